@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DataDump : MonoBehaviour
+{
+    public void Start()
+    {
+    }
+}

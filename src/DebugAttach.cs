@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Diagnostics;
+
+public class DebugAttach : MonoBehaviour
+{
+    public void Awake()
+	{
+        while (!Debugger.IsAttached) { }
+	}
+}

@@ -1,0 +1,25 @@
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using UnityEngine;
+
+public static class ExtensionMethods
+{
+    public static void SetActiveWithCheck(this GameObject gameObject, bool state)
+    {
+        if (gameObject!= null && gameObject.activeSelf != state)
+        {
+            gameObject.SetActive(state);
+        }
+    }
+
+    public static T DeepCopy<T>(T other)
+    {
+        using (MemoryStream ms = new MemoryStream())
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(ms, other);
+            ms.Position = 0;
+            return (T)formatter.Deserialize(ms);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SVGImporter.Utils { 
+	/// <summary>
+	/// Stroke linejoin attribute.
+	/// </summary>
+	public enum StrokeLineJoin {
+		miter,
+		miterClip,
+		round,
+		bevel,
+	}
+}
