@@ -1,4 +1,4 @@
-using GameEnums;
+using static GameEnums;
 using SecPlayerPrefs;
 using System.Linq;
 using System.Collections.Generic;

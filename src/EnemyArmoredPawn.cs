@@ -52,6 +52,7 @@ public class EnemyArmoredPawn : EnemyBase
 		}
 	}
 
+	protected override float BaseArmor { get { return _baseArmorValue; } }
 	protected override float BaseVelocity
 	{
 		get

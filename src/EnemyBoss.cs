@@ -84,6 +84,7 @@ public class EnemyBoss : EnemyBase
 		}
 	}
 
+	protected override float BaseArmor { get { return _baseArmorValue; } }
 	protected override float BaseVelocity
 	{
 		get

@@ -82,6 +82,7 @@ public class EnemyBossFlier : EnemyBase
 		}
 	}
 
+	protected override float BaseArmor { get { return _baseArmorValue; } }
 	protected override float BaseVelocity
 	{
 		get

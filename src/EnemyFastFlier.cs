@@ -54,6 +54,7 @@ public class EnemyFastFlier : EnemyBase
 		}
 	}
 
+	protected override float BaseArmor { get { return _baseArmorValue; } }
 	protected override float BaseVelocity
 	{
 		get

@@ -55,7 +55,7 @@ public class EnemyFrostBoss : EnemyBase
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopCoroutine(Debuff());
+        StopAllCoroutines();
         if (IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;
@@ -66,6 +66,7 @@ public class EnemyFrostBoss : EnemyBase
 
     protected override float BaseHealth { get { return _baseHealth; } }
 
+    protected override float BaseArmor { get { return _baseArmorValue; } }
     protected override float BaseVelocity { get { return _baseVelocity; } }
 
     protected override int CreditValue { get { return _baseCreditValue; } }

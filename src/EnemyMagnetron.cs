@@ -61,7 +61,7 @@ public class EnemyMagnetron : EnemyBase
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopCoroutine(Magnetize());
+        StopAllCoroutines();
         if(IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;
@@ -72,6 +72,7 @@ public class EnemyMagnetron : EnemyBase
 
     protected override float BaseHealth { get { return _baseHealth; } }
 
+    protected override float BaseArmor { get { return _baseArmorValue; } }
     protected override float BaseVelocity { get { return _baseVelocity; } }
 
     protected override int CreditValue { get { return _baseCreditValue; } }

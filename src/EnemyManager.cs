@@ -149,7 +149,7 @@ public class EnemyManager : Singleton<EnemyManager>
     {
         InitHealthBars();
 
-        if (setting == GameEnums.HPBarEnable.All)
+        if (setting == GameEnums.HPBarEnable.Full)
         {
             BasicHealthBars.SetActiveWithCheck(true);
             SpecialHealthBars.SetActiveWithCheck(true);

@@ -54,6 +54,7 @@ public class EnemyPawnFlier : EnemyBase
 		}
 	}
 
+	protected override float BaseArmor { get { return _baseArmorValue; } }
 	protected override float BaseVelocity
 	{
 		get

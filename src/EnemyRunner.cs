@@ -37,6 +37,7 @@ public class EnemyRunner : EnemyBase
 
     protected override float BaseHealth { get { return _baseHealth; } }
 
+    protected override float BaseArmor { get { return _baseArmorValue; } }
     protected override float BaseVelocity { get { return _baseVelocity; } }
 
     protected override int CreditValue { get { return _baseCreditValue; } }

@@ -4,15 +4,15 @@ using UnityEngine;
 
 public static class ExtensionMethods
 {
-    public static void SetActiveWithCheck(this GameObject gameObject, bool state)
+    public static void SetActiveWithCheck(this GameObject gameObject, bool value)
     {
-        if (gameObject!= null && gameObject.activeSelf != state)
+        if (gameObject!= null && gameObject.activeSelf != value)
         {
-            gameObject.SetActive(state);
+            gameObject.SetActive(value);
         }
     }
 
-    public static T DeepCopy<T>(T other)
+    public static T DeepCopy<T>(this T other)
     {
         using (MemoryStream ms = new MemoryStream())
         {

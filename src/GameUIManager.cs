@@ -173,17 +173,17 @@ public class GameUIManager : MonoBehaviour
 
 		int stars = 0;
 
-		if(CampaignManager.SelectedDifficulty >= GameEnums.Difficulties.Normal)
+		if(CampaignManager.SelectedDifficulty >= Difficulty.Normal)
         {
 			stars++;
         }
 
-		if(CampaignManager.SelectedDifficulty >= GameEnums.Difficulties.Hard)
+		if(CampaignManager.SelectedDifficulty >= Difficulty.Hard)
 		{
 			stars++;
 		}
 
-		if(CampaignManager.SelectedDifficulty >= GameEnums.Difficulties.Nightmare)
+		if(CampaignManager.SelectedDifficulty >= Difficulty.Nightmare)
 		{
 			stars++;
 		}

@@ -4,10 +4,8 @@
  * is always drawn larger than its original size.
  */
 using UnityEngine;
-using Allatec;
 using MelnoRo.Utilities;
 using MelnoRo.UI;
-using MelnoRo.Events;
 
 public class Jitter : MonoBehaviour
 {

@@ -17,7 +17,7 @@ using UnityEngine.EventSystems;
 /// column 4 (rows 12 to 15), row 12 (columns 4 to 8) and column 8 (rows 6 to 13). Every cell on
 /// that ring is Wa.
 /// </summary>
-public static class LayoutUtility
+public static partial class LayoutUtility
 {
     /// <summary>
     /// The method has no access modifier, so it is private and can only be called from inside

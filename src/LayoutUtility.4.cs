@@ -13,7 +13,7 @@ using UnityEngine;
 /// Holds only the layout literal and no fields, so there is no state to set up, reset or order
 /// calls around.
 /// </summary>
-public static class LayoutUtility
+public static partial class LayoutUtility
 {
     /// <summary>
     /// Returns a new nested list on every call, because the expression body runs all the collection

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-public static class LayoutUtility {
+public static partial class LayoutUtility {
     private static List<List<TileType>> GetDualCornersReverse() {
         return new List<List<TileType>>() {
             new List<TileType>() { TileType.Fi, TileType.NW, TileType.Fi, TileType.NW, TileType.Fi, TileType.NW, TileType.Fi, TileType.NW, TileType.Fi, TileType.NW, 

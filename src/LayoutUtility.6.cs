@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public static class LayoutUtility
+public static partial class LayoutUtility
 {
     private static List<List<TileType>> GetSingleSpiral()
     {

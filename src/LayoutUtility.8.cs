@@ -13,7 +13,7 @@ using UnityEngine;
 /// Declares no fields and keeps no state, so its one builder method needs no setup and no
 /// particular call order.
 /// </summary>
-public static class LayoutUtility
+public static partial class LayoutUtility
 {
 
 	/// <summary>

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 
-public static class LayoutUtility
+public static partial class LayoutUtility
 {
 
 

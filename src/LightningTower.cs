@@ -1,9 +1,10 @@
 /*
- * Decides whether to fire by checking if any ground or air enemy in the active waves lies within
- * Range * RangeBuff, then on firing strikes every ground, air and special enemy within twice that
- * radius with electrical damage that shrinks with each enemy's place in the list. The
- * _enemyInRange flag carries the result from FindTarget to FireOnTarget, so a shot happens only
- * after FindTarget has set it, and the flag is cleared once the shot is done.
+ * Decides whether to fire by checking if any ground or air enemy in the active waves, or any
+ * special enemy, lies within Range * RangeBuff, then on firing strikes every ground, air and
+ * special enemy within twice that radius with electrical damage that shrinks with each enemy's
+ * place in the list. The _enemyInRange flag carries the result from FindTarget to FireOnTarget,
+ * so a shot happens only after FindTarget has set it, and the flag is cleared once the shot is
+ * done.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -54,8 +55,8 @@ public class LightningTower : SpecialTower
     }
 
     /// <summary>
-    /// Only ground and air enemies set the flag, and the search returns at the first one found in
-    /// range.
+    /// Ground, air and special enemies set the flag; the wave search returns at the first one found
+    /// in range.
     /// </summary>
     protected override void FindTarget()
     {
@@ -91,7 +92,7 @@ public class LightningTower : SpecialTower
             enemy = specialEnemies[x];
             if (Vector2.Distance(_position, enemy.TheTransform.position) <= Range * RangeBuff)
             {
-                _enemiesInRange.Add(enemy);
+                _enemyInRange = true;
             }
         }
     }

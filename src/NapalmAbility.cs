@@ -44,7 +44,7 @@ public class NapalmAbility : Ability
 	{
 		GameObject particles = Object.Instantiate(ParticleEffectPrefab);
 		particles.transform.position = base.transform.position;
-		particles.SetActiveWithCheck(active: true);
+		particles.SetActiveWithCheck(value: true);
 		while (_tickCount != 16)
 		{
 			_tickCount++;

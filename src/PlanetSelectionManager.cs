@@ -103,11 +103,11 @@ public class PlanetSelectionManager : MonoBehaviour {
         // A repeat pick of the current planet opens its level view, while a different planet is
         // only focused and themed, so entering the levels takes two calls.
         if (planet == (int) _currentPlanet) {
-            if (planet == (int) Planets.Kepler452B ||
-                planet == (int) Planets.HD209R ||
-                planet == (int) Planets.MagnetarPrime ||
-                planet == (int) Planets.Corvus187 ||
-                planet == (int) Planets.StarfishBuzz) {
+            if (planet == (int) Planets.Mercury ||
+                planet == (int) Planets.Venus ||
+                planet == (int) Planets.Earth ||
+                planet == (int) Planets.Mars ||
+                planet == (int) Planets.Jupiter) {
                 // Only the first entry slides panel 0 in and sets up the camera; LevelSelected
                 // then activates SelectionUI, so later repeat picks skip this block and just
                 // reselect level 1.

@@ -6,7 +6,6 @@
  * the previous parent first, and Clear and OnDisable stop generation and destroy it too.
  */
 using UnityEngine;
-using GameResources = Allatec.GameResources;
 using System.Collections;
 
 public class PreviewGenerator : MonoBehaviour

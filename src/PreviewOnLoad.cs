@@ -2,7 +2,6 @@
  * Generates the preview of its Layout field once, on Start, with fixed colours.
  */
 using UnityEngine;
-using GameResources = Allatec.GameResources;
 
 public class PreviewOnLoad : PreviewGenerator
 {

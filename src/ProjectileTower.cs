@@ -247,9 +247,10 @@ public class ProjectileTower : TowerBase
         // space.
         pb.transform.position = transform.TransformPoint(new Vector3(offset.x, offset.y, 0));
         pb.transform.rotation = rotation;
-        pb.SetMultiplier(DamageBuff, ResearchUtilities.GetTotalRange(RangeBuff));
-        // The projectile is enabled only after its position, rotation and multipliers are set.
+        // The projectile is enabled after its position and rotation are set, and gets its
+        // multipliers after Enable, which resets them.
         pb.Enable();
+        pb.SetMultiplier(DamageBuff, ResearchUtilities.GetTotalRange(RangeBuff));
         return true;
     }
 }

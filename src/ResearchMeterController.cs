@@ -6,7 +6,6 @@
 using UnityEngine;
 using MelnoRo.Utilities;
 using UnityEngine.UI;
-using Allatec;
 
 public class ResearchMeterController : MonoBehaviour
 {

@@ -44,7 +44,7 @@ public class ResearchUIController : MonoBehaviour
     {
         CloseResearchWindow();
 
-        _nodes = this.WorldCanvas.GetComponentsInChildren<ResearchButton>();
+        _nodes = this.WorldCanvas.GetComponentsInChildren<ResearchButton>(true);
         if(CurrentPlayer.Premium)
         {
             ResearchText.text = "+100 RP!";

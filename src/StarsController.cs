@@ -11,15 +11,15 @@ public class StarsController : MonoBehaviour
     public void OnEnable()
     {
         int starsEarned = 0;
-        if(CampaignManager.SelectedDifficulty >= CampaignManager.DifficultyLevels.Hard)
+        if(CampaignManager.SelectedDifficulty >= Difficulty.Normal)
         {
             starsEarned++;
         }
-        if (CampaignManager.SelectedDifficulty >= CampaignManager.DifficultyLevels.VeryHard)
+        if (CampaignManager.SelectedDifficulty >= Difficulty.Hard)
         {
             starsEarned++;
         }
-        if (CampaignManager.SelectedDifficulty >= CampaignManager.DifficultyLevels.Impossible)
+        if (CampaignManager.SelectedDifficulty >= Difficulty.Nightmare)
         {
             starsEarned++;
         }

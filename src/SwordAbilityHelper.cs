@@ -62,6 +62,7 @@ public class SwordAbilityHelper : AbilityHelper
     {
         if(OverlayActive)
         {
+            ActiveAbility.transform.position = _main.ScreenToWorldPoint(Input.mousePosition);
             _timer += Time.deltaTime;
 
             if(LineRenderer.positionCount >= 20 || _timer >= .5f)

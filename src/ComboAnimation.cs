@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Collects combo rewards. While enabled, it exposes itself through the static Target. When a Combo
+/// reward's trigger enters, it spawns ParticleEffect at its own position, plays Audio and removes the
+/// reward, which CameraUtilities.PlayComboEffect instantiates outside any pool.
+/// </summary>
+public class ComboAnimation : MonoBehaviour
+{
+    public GameObject ParticleEffect;
+    public AudioClip Audio;
+    public static GameObject Target;
+
+    private void OnEnable()
+    {
+        Target = gameObject;
+    }
+
+    protected virtual void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "Reward")
+        {
+            RewardController reward = other.gameObject.GetComponent<RewardController>();
+            if (reward.RewardType == GameEnums.Rewards.Combo)
+            {
+                GameObject o = Instantiate(ParticleEffect);
+                o.transform.position = transform.position;
+                o.SetActiveWithCheck(true);
+                Singleton<SoundManager>.Instance.PlayUIEffect(Audio, 0f);
+                Destroy(reward.gameObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+public enum FiringType
+{
+    All,
+    Cycle,
+    Random
+}

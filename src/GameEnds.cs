@@ -1,0 +1,6 @@
+public enum GameEnds
+{
+    Win,
+    Lose,
+    Quit
+}

@@ -1,0 +1,7 @@
+public enum GameMode
+{
+    MainMenu,
+    Campaign,
+    SP_Endless,
+    SP_Mission
+}

@@ -1,0 +1,7 @@
+public enum WaveState
+{
+    None,
+    Timing,
+    Spawning,
+    FinalWave
+}

@@ -1,0 +1,19 @@
+// Stand-in for Google Play Games' ISavedGameClient: the saved-games calls a plain cloud save uses (select, open, read, commit).
+using System;
+
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+    public interface ISavedGameClient
+    {
+        void ShowSelectSavedGameUI(string uiTitle, uint maxDisplayedSavedGames, bool showCreateSaveUI, bool showDeleteSaveUI,
+            Action<SelectUIStatus, ISavedGameMetadata> callback);
+
+        void OpenWithAutomaticConflictResolution(string filename, DataSource source, ConflictResolutionStrategy resolutionStrategy,
+            Action<SavedGameRequestStatus, ISavedGameMetadata> completedCallback);
+
+        void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback);
+
+        void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData,
+            Action<SavedGameRequestStatus, ISavedGameMetadata> callback);
+    }
+}

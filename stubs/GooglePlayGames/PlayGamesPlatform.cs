@@ -1,0 +1,62 @@
+// Stand-in for Google Play Games' PlayGamesPlatform: activation with a client configuration, sign-out of Social's local user, and the saved-games client.
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.SavedGame;
+using UnityEngine.SocialPlatforms;
+
+namespace GooglePlayGames
+{
+    public class PlayGamesPlatform
+    {
+        private static PlayGamesPlatform _instance;
+
+        private readonly PlayGamesClientConfiguration _configuration;
+        private readonly SavedGameClient _savedGame = new SavedGameClient();
+
+        private PlayGamesPlatform(PlayGamesClientConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+
+        public static PlayGamesPlatform Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new PlayGamesPlatform(new PlayGamesClientConfiguration.Builder().Build());
+                }
+                return _instance;
+            }
+        }
+
+        internal static bool SavedGamesEnabled
+        {
+            get { return Instance._configuration.EnableSavedGames; }
+        }
+
+        public static void InitializeInstance(PlayGamesClientConfiguration configuration)
+        {
+            _instance = new PlayGamesPlatform(configuration);
+        }
+
+        public static PlayGamesPlatform Activate()
+        {
+            return Instance;
+        }
+
+        public ISavedGameClient SavedGame
+        {
+            get { return _savedGame; }
+        }
+
+        public bool IsAuthenticated()
+        {
+            return SocialStandIn.User.authenticated;
+        }
+
+        public void SignOut()
+        {
+            SocialStandIn.User.SignOut();
+        }
+    }
+}

@@ -1,0 +1,342 @@
+using System;
+using System.IO;
+using System.Linq;
+using MelnoRo.UI.Input;
+using UnityEngine;
+using Xunit;
+
+// Abilities in play (J21), cast from their buttons through the input facade, and the loadout (J31).
+public class AbilityTests : IDisposable
+{
+    private Camera _camera;
+    private GameAbilityController _abilities;
+
+    public AbilityTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "ability-tests-" + Guid.NewGuid().ToString("N")));
+        Engine.Reset();
+        InputManager.SelectedTile = null;
+        InputManager.TowerOverride = null;
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+    }
+
+    // The scene's part: a main camera with the input facade (kept through the scene loads) over the corridor
+    // of Corner_Narrow, the game started through LoadLevel, then the ability buttons (GUI/AbilityButtons) in
+    // the view's bottom-right corner, laid out by GameAbilityController for the chosen slots.
+    private void StartGame(GameEnums.Abilities ability1)
+    {
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        _camera = camera.AddComponent<Camera>();
+        camera.AddComponent<CameraUtilities>();
+        var facade = camera.AddComponent<InputFacade>();
+        facade.Main = _camera;
+        facade.GUICamera = _camera;
+        var canvas = new GameObject("UpperUICanvas");
+        canvas.AddComponent<Canvas>();
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(canvas);
+
+        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        Boot();
+
+        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, "Abilities", 1f, 1f, 1.5f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Narrow)));
+        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
+        camera.transform.position = Tile(20, 10).TileTransform.position + new Vector3(0f, 0f, -10f);
+
+        CurrentPlayer.Ability1 = ability1;
+        CurrentPlayer.Ability2 = CurrentPlayer.Ability3 = GameEnums.Abilities.None;
+        var panel = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GUI/AbilityButtons"));
+        panel.transform.position = (Vector2)camera.transform.position + new Vector2(480f, -320f);
+        _abilities = panel.GetComponent<GameAbilityController>();
+        Engine.Step();
+        CurrentPlayer.Mana = 100f;
+    }
+
+    private static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
+
+    private Vector3 Button(GameEnums.Abilities ability) => _abilities.AbilityButtons[(int)ability - 1].transform.position;
+
+    // The mouse at a world point, its button held or not, for one frame.
+    private void Point(Vector3 world, bool held)
+    {
+        Vector3 viewport = _camera.WorldToViewportPoint(world);
+        InputDevice.SetMouse(new Vector2(viewport.x * Screen.width, viewport.y * Screen.height), held);
+        Engine.Step();
+    }
+
+    // Pressed on the ability's button, dragged onto the board and released there.
+    private void DragCast(GameEnums.Abilities ability, Vector3 world)
+    {
+        Point(Button(ability), true);
+        Point(world, true);
+        Point(world, false);
+    }
+
+    private static EnemyBase Spawn(GameEnums.Enemies type, Tile tile)
+    {
+        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(tile, tile.TileTransform.position);
+        enemy.RemoveShield();
+        Engine.Step();
+        return enemy;
+    }
+
+    private static int Live<T>() where T : Ability => UnityEngine.Object.FindObjectsOfType<T>().Length;
+
+    [Fact]
+    public void J21_AnAbilityDraggedFromItsButtonOntoTheBoardActsThereAndIsPaidWithMana()
+    {
+        StartGame(GameEnums.Abilities.EMP);
+        EnemyBase pawn = Spawn(GameEnums.Enemies.Pawn, Tile(20, 10));
+        pawn.AddShield(50f, 10f, GameEnums.DamageType.Frost);
+        float health = pawn.InstanceHealth;
+
+        DragCast(GameEnums.Abilities.EMP, Tile(20, 10).TileTransform.position);
+
+        Assert.True(pawn.InstanceHealth < health);
+        Assert.True(pawn.GetComponentInChildren<ShieldEffect>().Recharging);
+        Assert.InRange(CurrentPlayer.Mana, 59f, 61f);
+        Assert.Equal(1, CurrentPlayer.AccumulatedAbilitiesUsed);
+    }
+
+    [Fact]
+    public void WithoutManaNoAbilityIsCastAndATapOnItsButtonCancels()
+    {
+        StartGame(GameEnums.Abilities.Sword);
+        Vector3 target = Tile(20, 10).TileTransform.position;
+
+        CurrentPlayer.Mana = 10f;
+        DragCast(GameEnums.Abilities.Bomb, target);
+        CurrentPlayer.Mana = 3f;
+        Point(Button(GameEnums.Abilities.Sword), true);
+        Point(Button(GameEnums.Abilities.Sword), false);
+        Point(target, true);
+        Point(target, false);
+        CurrentPlayer.Mana = 100f;
+        Point(Button(GameEnums.Abilities.Bomb), true);
+        Point(Button(GameEnums.Abilities.Bomb), false);
+        Point(target, true);
+        Point(target, false);
+
+        Assert.Equal(0, Live<BombAbility>() + Live<SwordAbility>());
+        Assert.Equal(0, CurrentPlayer.AccumulatedAbilitiesUsed);
+        Assert.Equal(100f, CurrentPlayer.Mana, 0);
+    }
+
+    [Fact]
+    public void Bomb_ExplodesOnTheEnemiesAfterItsThreeSecondCountdown()
+    {
+        StartGame(GameEnums.Abilities.None);
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        float health = tank.InstanceHealth;
+
+        DragCast(GameEnums.Abilities.Bomb, Tile(20, 10).TileTransform.position);
+        Engine.Steps(150);
+        Assert.Equal(health, tank.InstanceHealth);
+        Engine.Steps(60);
+
+        Assert.True(tank.InstanceHealth < health);
+        Assert.Equal(0, Live<BombAbility>());
+    }
+
+    [Fact]
+    public void Napalm_BurnsTheAreaTickAfterTickThenGoesOut()
+    {
+        StartGame(GameEnums.Abilities.Napalm);
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
+        float health = tank.InstanceHealth;
+
+        DragCast(GameEnums.Abilities.Napalm, Tile(20, 10).TileTransform.position);
+        float burst = tank.InstanceHealth;
+        Engine.Steps(120);
+
+        Assert.True(burst < health);
+        Assert.True(tank.InstanceHealth < burst);
+        Engine.Steps(420);
+        Assert.Equal(0, Live<NapalmAbility>());
+    }
+
+    [Fact]
+    public void Storm_StrikesTheAreaEachTickForItsDurationThenEnds()
+    {
+        StartGame(GameEnums.Abilities.Storm);
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
+        float health = tank.InstanceHealth;
+
+        DragCast(GameEnums.Abilities.Storm, Tile(20, 10).TileTransform.position);
+        Engine.Steps(30);
+        float struck = tank.InstanceHealth;
+        Engine.Steps(30);
+
+        Assert.True(struck < health);
+        Assert.True(tank.InstanceHealth < struck);
+        Engine.Steps((int)(ResearchUtilities.GetTotalAbilityDuration(40) * 6f));
+        Assert.Equal(0, Live<StormAbility>());
+    }
+
+    [Fact]
+    public void CoreShield_CoversTheCoresInRange()
+    {
+        StartGame(GameEnums.Abilities.CoreShield);
+        GameObject core = CurrentPlayer.Cores[0];
+        _camera.transform.position = core.transform.position + new Vector3(0f, 0f, -10f);
+        _abilities.transform.position = (Vector2)core.transform.position + new Vector2(480f, -320f);
+        Engine.Step();
+
+        DragCast(GameEnums.Abilities.CoreShield, core.transform.position + new Vector3(44f, 0f, 0f));
+
+        Assert.Contains(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name.StartsWith("CoreShieldEffect") && Vector2.Distance(t.position, core.transform.position) < 0.01f);
+    }
+
+    [Fact]
+    public void TowerBuff_BuffsTheTowersInRange()
+    {
+        StartGame(GameEnums.Abilities.TowerBuff);
+        CurrentPlayer.BuildTower(Tile(20, 10), GameEnums.Towers.Gunner);
+        CurrentPlayer.BuildTower(Tile(27, 10), GameEnums.Towers.Gunner);
+        Engine.Step();
+
+        DragCast(GameEnums.Abilities.TowerBuff, Tile(21, 10).TileTransform.position);
+
+        Assert.Equal(1.25f, Tile(20, 10).Tower.DamageBuff);
+        Assert.Equal(1f, Tile(27, 10).Tower.DamageBuff);
+    }
+
+    [Fact]
+    public void Sword_TappedThenDrawnAcrossEnemiesCutsThemAndCostsManaWhileDrawn()
+    {
+        StartGame(GameEnums.Abilities.Sword);
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(22, 10));
+        float health = tank.InstanceHealth;
+
+        Point(Button(GameEnums.Abilities.Sword), true);
+        Point(Button(GameEnums.Abilities.Sword), false);
+        Point(Tile(18, 10).TileTransform.position, true);
+        for (int x = 19; x <= 22; x++)
+        {
+            Point(Tile(x, 10).TileTransform.position, true);
+        }
+        Engine.Steps(30);
+        Point(Tile(22, 10).TileTransform.position, false);
+
+        Assert.True(tank.InstanceHealth < health);
+        Assert.True(CurrentPlayer.Mana <= 100f - 2 * 5f + 1f);
+        Assert.Equal(1, CurrentPlayer.AccumulatedAbilitiesUsed);
+        Assert.Equal(0, Live<SwordAbility>());
+    }
+
+    // The loadout screen's part: the slots, the tiles, the purchase buttons and the confirm box, with
+    // the endless set-up's panels to move between.
+    private static AbilityLoadoutController Loadout()
+    {
+        var endless = new GameObject("Endless");
+        endless.SetActive(false);
+        var controller = endless.AddComponent<EndlessModeUIController>();
+        controller.SubPanels = new[] { new GameObject("Setup"), new GameObject("Loadout") };
+        endless.SetActive(true);
+
+        var obj = new GameObject("AbilityLoadout");
+        obj.SetActive(false);
+        var loadout = obj.AddComponent<AbilityLoadoutController>();
+        loadout.EndlessController = controller;
+        loadout.PlanetSelectionController = null;
+        loadout.RPButton = PriceButton("RP");
+        loadout.GemButton = PriceButton("Gems");
+        loadout.SwordButton = new GameObject("SwordTile");
+        loadout.SwordButton.AddComponent<SpriteRenderer>().color = Color.gray;
+        obj.SetActive(true);
+        return loadout;
+    }
+
+    private static GameObject PriceButton(string name)
+    {
+        var button = new GameObject(name);
+        button.AddComponent<SpriteRenderer>();
+        button.AddComponent<BoxCollider2D>();
+        return button;
+    }
+
+    // What the boot (SceneInitializer) loads: the campaign, the player and the research tree.
+    private static void Boot()
+    {
+        var managers = new object[] { GDGameManager.Instance, SoundManager.Instance };
+        CampaignManager.Initialize();
+        CurrentPlayer.Initialize();
+        if (ResearchManager.ResearchTree.Count == 0)
+        {
+            ResearchManager.Initialize();
+        }
+        Engine.Step();
+    }
+
+    [Fact]
+    public void J31_TheLoadoutBuysAnAbilityWithResearchAndPutsItInTheChosenSlot()
+    {
+        Boot();
+        CurrentPlayer.AddResearchFromGems(AbilityUtilities.GetRPCost(GameEnums.Abilities.Sword));
+        AbilityLoadoutController loadout = Loadout();
+        Assert.Equal(ResearchUtilities.GetTotalAbilities() == 3, loadout.AbilitySelect3.activeSelf);
+
+        loadout.AddAbilitySelected(1);
+        loadout.AddAbilityClosed((int)GameEnums.Abilities.Sword);
+        Assert.True(loadout.RPButton.GetComponent<Collider2D>().enabled);
+        loadout.PromptForRP();
+        loadout.OKPressed();
+        loadout.AddAbilityClosed((int)GameEnums.Abilities.Sword);
+        Engine.Steps(10);
+
+        Assert.Equal(0f, CurrentPlayer.ResearchPoints);
+        Assert.True(CurrentPlayer.IsAbilityUnlocked(GameEnums.Abilities.Sword));
+        Assert.Equal(Color.white, loadout.SwordButton.GetComponent<SpriteRenderer>().color);
+        Assert.Equal(GameEnums.Abilities.Sword, CurrentPlayer.Ability1);
+    }
+
+    [Fact]
+    public void WithoutGemsTheGemPriceIsRedAndABuyWithGemsUnlocksNothing()
+    {
+        Boot();
+        AbilityLoadoutController loadout = Loadout();
+
+        loadout.AddAbilitySelected(2);
+        loadout.AddAbilityClosed((int)GameEnums.Abilities.Storm);
+        loadout.PromptForGems();
+        loadout.OKPressed();
+        loadout.AddAbilityClosed((int)GameEnums.Abilities.Storm);
+
+        Assert.False(loadout.GemButton.GetComponent<Collider2D>().enabled);
+        Assert.Equal(0, CurrentPlayer.Gems);
+        Assert.False(AbilityUtilities.IsAvailable(GameEnums.Abilities.Storm));
+        Assert.Equal(GameEnums.Abilities.None, CurrentPlayer.Ability2);
+    }
+
+    [Fact]
+    public void AbilitiesComeFromTheirPlanetOrTheirResearchNodeAndOnlyThePlanetOnesAreSold()
+    {
+        Boot();
+        ResearchNode towerBuff = ResearchManager.ResearchTree[(int)ResearchBranches.Abilities][ResearchNodes.Abilities_TowerBuff_I];
+        towerBuff.CurrentLevel = 0;
+
+        Assert.True(AbilityUtilities.IsAvailable(GameEnums.Abilities.Bomb));
+        Assert.False(AbilityUtilities.IsAvailable(GameEnums.Abilities.Napalm));
+        Assert.True(AbilityUtilities.AvailableToPurchase(GameEnums.Abilities.Napalm));
+        Assert.False(AbilityUtilities.IsAvailable(GameEnums.Abilities.TowerBuff));
+        Assert.False(AbilityUtilities.AvailableToPurchase(GameEnums.Abilities.TowerBuff));
+        Assert.False(AbilityUtilities.AvailableToPurchase(GameEnums.Abilities.BioBomb));
+
+        CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[6].NormalEarned = true;
+        towerBuff.CurrentLevel = 1;
+
+        Assert.True(AbilityUtilities.IsAvailable(GameEnums.Abilities.Napalm));
+        Assert.False(AbilityUtilities.AvailableToPurchase(GameEnums.Abilities.Napalm));
+        Assert.True(AbilityUtilities.IsAvailable(GameEnums.Abilities.TowerBuff));
+        towerBuff.CurrentLevel = 0;
+    }
+}

@@ -1,0 +1,353 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MelnoRo.UI.Input;
+using MelnoRo.Utilities;
+using UnityEngine;
+using Xunit;
+
+// The board, paths, waves and enemies (J14-J17, J27), through GDGameManager.LoadLevel as the game starts a mission.
+public class BoardTests : IDisposable
+{
+    public BoardTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "board-tests-" + Guid.NewGuid().ToString("N")));
+        Engine.Reset();
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+    }
+
+    // The boot's and the scene's part: a main camera with the input facade, then the game started through LoadLevel.
+    private static void StartGame(Layouts layout, string seed = "Seed", float flyingBias = 1.5f)
+    {
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        var cam = camera.AddComponent<Camera>();
+        camera.AddComponent<CameraUtilities>();
+        var facade = camera.AddComponent<InputFacade>();
+        facade.Main = cam;
+        facade.GUICamera = cam;
+        var canvas = new GameObject("UpperUICanvas");
+        canvas.AddComponent<Canvas>();
+        // The game scene holds these: kept through the scene load.
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(canvas);
+
+        // What the boot (SceneInitializer) loads: the campaign, the player and the research tree.
+        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        CampaignManager.Initialize();
+        CurrentPlayer.Initialize();
+        if (ResearchManager.ResearchTree.Count == 0)
+        {
+            ResearchManager.Initialize();
+        }
+        Engine.Step();
+
+        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, seed, 1f, 1f, flyingBias, new Grid(LayoutUtility.GetLayout(layout)));
+        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
+    }
+
+    private static Grid Board => GDGameManager.Instance.CurrentGrid;
+
+    private static List<Tile> TilesOf(TileType type)
+    {
+        var tiles = new List<Tile>();
+        foreach (var tile in Board.Layout.Tiles)
+        {
+            if (tile.Type == type)
+            {
+                tiles.Add(tile);
+            }
+        }
+        return tiles;
+    }
+
+    private static List<EnemyBase> LiveEnemies()
+    {
+        var enemies = new List<EnemyBase>(EnemyManager.Instance.SpecialEnemies);
+        foreach (var wave in EnemyManager.Instance.ActiveWaves)
+        {
+            enemies.AddRange(wave.GroundEnemies);
+            enemies.AddRange(wave.AirEnemies);
+        }
+        return enemies;
+    }
+
+    // An enemy spawned at the first enemy core as a wave spawns it, without its random shield; the test drives it.
+    private static EnemyBase Spawn(GameEnums.Enemies type)
+    {
+        var core = EnemyManager.Instance.Cores[0];
+        var start = Board.FindTile(core.transform.position);
+        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(EnemyManager.Instance.CoreMap[start][0], core.transform.position);
+        enemy.RemoveShield();
+        Engine.Step();
+        return enemy;
+    }
+
+    private static void Drive(EnemyBase enemy, int ticks, float dt = 1f / 60f)
+    {
+        for (int i = 0; i < ticks; i++)
+        {
+            enemy.UpdateEnemy(dt);
+        }
+    }
+
+    public static IEnumerable<object[]> AllLayouts => Enum.GetValues(typeof(Layouts)).Cast<Layouts>().Select(l => new object[] { l });
+
+    [Theory]
+    [MemberData(nameof(AllLayouts))]
+    public void J14_EveryLayoutBuildsABoardWithCoresJoinedByAGroundPath(Layouts layout)
+    {
+        StartGame(layout);
+
+        Assert.All(Board.Layout.Tiles.Cast<Tile>().Where(t => t.Type != TileType.NW), t => Assert.NotNull(t.TileTransform));
+        Assert.Equal(TilesOf(TileType.Co).Count, CurrentPlayer.Cores.Count);
+        Assert.Equal(TilesOf(TileType.EC).Count, EnemyManager.Instance.Cores.Count);
+        Assert.All(EnemyManager.Instance.Cores, c => Assert.NotNull(c.SpawnIndicator));
+
+        foreach (var mapping in EnemyManager.Instance.CoreMap)
+        {
+            Assert.NotEmpty(mapping.Value);
+            Vector2[] path;
+            Assert.True(AStarPathFinder.GetOrCreatePath(mapping.Key, mapping.Value[0], GameEnums.EnemyType.Ground, out path));
+            Assert.Equal((Vector2)mapping.Value[0].TileTransform.position, path[path.Length - 1]);
+        }
+    }
+
+    [Fact]
+    public void J15_SeededWavesRepeatAndSpawnFromTheEnemyCores()
+    {
+        var runs = new List<List<GameEnums.Enemies>>();
+        for (int run = 0; run < 2; run++)
+        {
+            Engine.Reset();
+            StartGame(Layouts.Dual_Lanes, "Repeat");
+            EnemyManager.Instance.StartNextWave();
+            Engine.Steps(240);
+
+            Assert.Equal(2, EnemyManager.Instance.CurrentWaveNumber);
+            runs.Add(LiveEnemies().Select(e => e.EnemyType).OrderBy(e => e).ToList());
+        }
+
+        Assert.NotEmpty(runs[0]);
+        Assert.Equal(runs[0], runs[1]);
+    }
+
+    [Fact]
+    public void J16_EnemiesFollowTheirPathAndRepathAroundANewTower()
+    {
+        StartGame(Layouts.Corner_Original);
+        var core = CurrentPlayer.Cores[0].transform.position;
+        EnemyManager.Instance.StartNextWave();
+        Engine.Steps(30);
+        var enemy = LiveEnemies().First(e => e.PathType == GameEnums.EnemyType.Ground);
+        float before = Vector2.Distance(enemy.transform.position, core);
+
+        Engine.Steps(30);
+        float walked = Vector2.Distance(enemy.transform.position, core);
+        Assert.True(walked < before);
+
+        Vector2[] path;
+        AStarPathFinder.GetOrCreatePath(Board.FindTile(enemy.transform.position), enemy.Target, GameEnums.EnemyType.Ground, out path);
+        var blocked = Board.FindTile(path[3]);
+        CurrentPlayer.BuildTower(blocked, GameEnums.Towers.Wall);
+        Assert.True(AStarPathFinder.IsDirty);
+
+        for (int i = 0; i < 300; i++)
+        {
+            Engine.Step();
+            Assert.NotSame(blocked, Board.FindTile(enemy.transform.position));
+        }
+        Assert.True(Vector2.Distance(enemy.transform.position, core) < walked);
+    }
+
+    [Fact]
+    public void J17_EnemiesReachingACoreCostHealthAndNoHealthLosesTheGame()
+    {
+        StartGame(Layouts.Corner_Original);
+        GameEnds? ended = null;
+        GDGameManager.Instance.OnGameEnded += e => ended = e;
+        float health = CurrentPlayer.Health;
+
+        EnemyManager.Instance.StartNextWave();
+        for (int i = 0; i < 60 * 60 && CurrentPlayer.Health == health; i++)
+        {
+            Engine.Step();
+        }
+        Assert.True(CurrentPlayer.Health < health);
+        Assert.Null(ended);
+
+        CurrentPlayer.Health = 1;
+        for (int i = 0; i < 60 * 60 && ended == null; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(GameEnds.Lose, ended);
+        Assert.Equal(GameState.Over, GDGameManager.Instance.GameState);
+    }
+
+    [Fact]
+    public void J27_PathDisplayShowsAndHidesTheEnemyPaths()
+    {
+        StartGame(Layouts.Corner_Original);
+        var display = new GameObject("Paths").AddComponent<EnemyPathDisplayController>();
+        display.GroundNode = new GameObject("GroundNode");
+        display.AirNode = new GameObject("AirNode");
+        display.NodeLink = new GameObject("NodeLink");
+
+        display.TogglePaths();
+        var shown = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(o => o.name == "EnemyPaths");
+        Assert.NotNull(shown);
+        Assert.True(shown.transform.childCount > 2);
+
+        display.TogglePaths();
+        Engine.Step();
+        Assert.True(shown == null);
+    }
+
+    // A 5 x 3 board of buildable tiles, one tile per 44 units, for the path rules.
+    private static Tile[,] SmallBoard()
+    {
+        var tiles = new Tile[5, 3];
+        for (int x = 0; x < 5; x++)
+        {
+            for (int y = 0; y < 3; y++)
+            {
+                tiles[x, y] = new Tile(TileType.Bu) { Location = new Point(x, y) };
+                tiles[x, y].TileTransform = new GameObject().transform;
+                tiles[x, y].TileTransform.position = new Vector3(x * 44f, -y * 44f, 0f);
+            }
+        }
+        AStarPathFinder.GenerateMap(new Grid(new Layout(Layouts.Corner_Original, tiles)));
+        return tiles;
+    }
+
+    [Fact]
+    public void PathsGoOverPassableTilesToTheTargetAndAreEmptyWhenBlocked()
+    {
+        var tiles = SmallBoard();
+        Vector2[] path;
+
+        Assert.True(AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out path));
+        Assert.Equal(new Vector2(0f, -44f), path[0]);
+        Assert.Equal(new Vector2(176f, -44f), path[path.Length - 1]);
+        Assert.Equal(5, path.Length);
+
+        for (int y = 0; y < 3; y++)
+        {
+            tiles[2, y].Type = TileType.Wa;
+        }
+        AStarPathFinder.IsDirty = true;
+
+        Assert.False(AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Air, out path));
+        Assert.NotNull(path);
+        Assert.Empty(path);
+        Assert.False(AStarPathFinder.TestPath(tiles[0, 1], tiles[4, 1]));
+        Assert.False(AStarPathFinder.GetOrCreatePath(tiles[0, 1], null, GameEnums.EnemyType.Ground, out path));
+        Assert.Empty(path);
+    }
+
+    [Fact]
+    public void PathsAreCachedUntilTheBoardChangesThenGoAroundTheBlock()
+    {
+        var tiles = SmallBoard();
+        Vector2[] first, cached, detour;
+        AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out first);
+
+        tiles[2, 1].WalkableOverride = false;
+        AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out cached);
+        Assert.Same(first, cached);
+        Assert.True(AStarPathFinder.TestPath(tiles[0, 1], tiles[4, 1]));
+
+        AStarPathFinder.IsDirty = true;
+        Assert.True(AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out detour));
+        Assert.Equal(7, detour.Length);
+        Assert.DoesNotContain(new Vector2(88f, -44f), detour);
+    }
+
+    [Fact]
+    public void TheSameSeedGivesTheSameWave()
+    {
+        var waves = new List<List<GameEnums.Enemies>>();
+        for (int i = 0; i < 2; i++)
+        {
+            WaveGenerator.Init(1234);
+            waves.Add(WaveGenerator.GenerateWave(12, 3, new WaveEnabler(), new WaveConstraints(), 1f, 1f).Select(e => e.EnemyType).ToList());
+        }
+
+        Assert.NotEmpty(waves[0]);
+        Assert.Equal(waves[0], waves[1]);
+    }
+
+    [Fact]
+    public void BurnAndPoisonHurtOverTimeFrostSlowsAndStunHolds()
+    {
+        StartGame(Layouts.Corner_Original);
+        var enemy = Spawn(GameEnums.Enemies.Runner);
+        float health = enemy.InstanceHealth;
+
+        // Runner armour is 10: burn deals 60 a second less a tenth, for its one second.
+        enemy.ApplyBurn(60f, 1f);
+        Drive(enemy, 30);
+        Assert.InRange(enemy.InstanceHealth, health - 28f, health - 26f);
+        Drive(enemy, 60);
+        Assert.InRange(enemy.InstanceHealth, health - 56f, health - 53f);
+
+        // Poison takes the armour away.
+
+        health = enemy.InstanceHealth;
+        enemy.ApplyPoison(30f, 1f);
+        Drive(enemy, 90);
+        Assert.InRange(enemy.InstanceHealth, health - 31f, health - 29f);
+
+        enemy.ApplyFrost(0.25f, 1f);
+        Drive(enemy, 30);
+        Assert.InRange(enemy.SpeedModifier, 0.25f, 0.26f);
+        Drive(enemy, 150);
+        Assert.True(enemy.SpeedModifier > 0.5f);
+
+        int seed = 0;
+        do
+        {
+            UnityEngine.Random.InitState(++seed);
+        } while (UnityEngine.Random.Range(0f, 100f) <= 50f);
+        UnityEngine.Random.InitState(seed);
+        enemy.ApplyStun(0.5f);
+        Vector3 held = enemy.transform.position;
+        Drive(enemy, 20);
+        Assert.Equal(held, enemy.transform.position);
+        Drive(enemy, 30);
+        Assert.NotEqual(held, enemy.transform.position);
+    }
+
+    [Fact]
+    public void ShieldsAbsorbTheirOwnDamageTypeAndArmourReducesTheRest()
+    {
+        StartGame(Layouts.Corner_Original);
+        var pawn = Spawn(GameEnums.Enemies.Pawn);
+        float health = pawn.InstanceHealth;
+
+        // Pawn armour is 15: 100 physical damage takes 85.
+        pawn.AttemptToDamage(100f, GameEnums.DamageType.Physical);
+        Assert.Equal(health - 85f, pawn.InstanceHealth, 3);
+
+        health = pawn.InstanceHealth;
+        pawn.AddShield(50f, 10f, GameEnums.DamageType.Frost);
+        pawn.AttemptToDamage(20f, GameEnums.DamageType.Frost);
+        Assert.Equal(health, pawn.InstanceHealth);
+
+        // Energy breaks the shield; then frost gets through.
+        pawn.AttemptToDamage(100f, GameEnums.DamageType.Energy);
+        health = pawn.InstanceHealth;
+        pawn.AttemptToDamage(20f, GameEnums.DamageType.Frost);
+        Assert.Equal(health - 17f, pawn.InstanceHealth, 3);
+    }
+}

@@ -1,0 +1,438 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using GeometryDefense.MelnoRo.Managers;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using MelnoRo.UI.Input;
+using SecPlayerPrefs;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+using Xunit;
+
+// The game's core: boot, rate request, profile and cloud save, sound, difficulty, a mission won,
+// achievements and the player data kept between runs (J01, J02, J06, J07, J09, J11, J33, J34).
+public class CoreTests : IDisposable
+{
+    public CoreTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
+        Engine.Reset();
+        SocialStandIn.Reset();
+        // A scene load cut short by an earlier test's reset would leave its static flag set.
+        typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
+        ResearchManager.ResearchTree.Clear();
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        SocialStandIn.Reset();
+    }
+
+    // A restart: every object is gone and the static data is loaded again from PlayerPrefs, as the boot does.
+    private static void Restart()
+    {
+        Engine.Reset();
+        CampaignManager.Initialize();
+        CurrentPlayer.Initialize();
+        ResearchManager.ResearchTree.Clear();
+        ResearchManager.Initialize();
+    }
+
+    private static void StepUntil(Func<bool> condition, int frames = 600, float deltaTime = 1f / 60f)
+    {
+        for (int i = 0; i < frames && !condition(); i++)
+        {
+            Engine.Step(deltaTime);
+        }
+        Assert.True(condition());
+    }
+
+    private static GameObject Inactive(string name)
+    {
+        var gameObject = new GameObject(name);
+        gameObject.SetActive(false);
+        return gameObject;
+    }
+
+    [Fact]
+    public void J01_BootLoadsTheSavedDataSignsInAndGoesOnToMain()
+    {
+        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { ResearchPoints = 123 });
+        var mercury = new PersistedPlanetData { Planet = Planets.Mercury, PersistedLevelData = new PersistedLevelData[6] };
+        for (int i = 0; i < 6; i++)
+        {
+            mercury.PersistedLevelData[i] = new PersistedLevelData(false);
+        }
+        mercury.PersistedLevelData[0].NormalEarned = true;
+        new SecureDataManager<PersistedPlanetData>("MercuryData").Save(mercury);
+        Engine.Reset();
+
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        new GameObject("SceneInitializer").AddComponent<SceneInitializer>();
+        new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
+
+        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+
+        Assert.Equal(123f, CurrentPlayer.ResearchPoints);
+        Assert.Equal(1, CurrentPlayer.LoadCount);
+        Assert.Equal(1, CampaignManager.TotalStarsEarned);
+        Assert.True(GDGameManager.Instance.SocialAvailable);
+        Assert.Equal(100.0, SocialStandIn.Achievements["Welcome"]);
+    }
+
+    [Fact]
+    public void Singleton_FindsTheLiveInstanceOrCreatesOneKeptAcrossScenes()
+    {
+        var placed = new GameObject("Placed").AddComponent<ResolutionManager>();
+        Assert.Same(placed, ResolutionManager.Instance);
+
+        var created = PoolManager.Instance;
+        Assert.Same(created, Singleton<PoolManager>.Instance);
+
+        var gameManager = GDGameManager.Instance;
+        Engine.Step();
+        gameManager.LoadScene("Main");
+        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        Assert.Same(created, PoolManager.Instance);
+        Assert.Same(gameManager, GDGameManager.Instance);
+    }
+
+    private static LoadMainScene RateScene()
+    {
+        var managers = new object[] { GDGameManager.Instance, SceneLoadManager.Instance };
+        var gameObject = Inactive("LoadMainScene");
+        var load = gameObject.AddComponent<LoadMainScene>();
+        load.MainCamera = new GameObject("Main Camera").AddComponent<Camera>();
+        load.RatePanel = Inactive("RatePanel");
+        load.ReviewText = new GameObject("ReviewText").AddComponent<Text>();
+        gameObject.SetActive(true);
+        Engine.Step();
+        return load;
+    }
+
+    [Fact]
+    public void J02_RateRequestIsShownOnceWhenMoreThan900SecondsWerePlayed()
+    {
+        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { PlayTime = 901 });
+        Restart();
+
+        var load = RateScene();
+        Assert.True(load.RatePanel.activeSelf);
+        Assert.Equal(1, CurrentPlayer.LoadCount);
+
+        load.LoadMain();
+        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+
+        Restart();
+        Assert.True(CurrentPlayer.HideRate);
+        load = RateScene();
+        Assert.False(load.RatePanel.activeSelf);
+        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+    }
+
+    [Fact]
+    public void RateRequest_Under900SecondsCountsTheLoadAndGoesStraightToMain()
+    {
+        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { PlayTime = 899, LoadCount = 4 });
+        Restart();
+
+        var load = RateScene();
+        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        Assert.False(load.RatePanel.activeSelf);
+        Assert.False(CurrentPlayer.HideRate);
+        Assert.Equal(5, CurrentPlayer.LoadCount);
+    }
+
+    [Fact]
+    public void J06_ProfilePanelShowsStarsNamePointsGemsAndThePremiumButton()
+    {
+        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { ResearchPoints = 1234, Gems = 5, Premium = true });
+        Restart();
+        Social.localUser.Authenticate(null);
+
+        var gameObject = Inactive("Profile");
+        var panel = gameObject.AddComponent<PlayerDataController>();
+        gameObject.SetActive(true);
+        Engine.Step();
+
+        Assert.Equal("0/265", panel.StarsText.text);
+        Assert.Equal(Social.localUser.userName, panel.PlayerName.text);
+        Assert.Equal(string.Format("{0:n0}", 1234f), panel.ResearchText.text);
+        Assert.Equal("5", panel.GemsText.text);
+        Assert.True(panel.PremiumProfileButton.activeSelf);
+        Assert.False(panel.ProfileButton.activeSelf);
+    }
+
+    [Fact]
+    public void CloudSave_TheSelectedSaveRestoresTheCampaignProgressOnAnotherDevice()
+    {
+        Restart();
+        Social.localUser.Authenticate(null);
+        PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration.Builder().EnableSavedGames().Build());
+
+        CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned = true;
+        SaveManager.AutoSave();
+
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
+        Restart();
+        Assert.False(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
+
+        SaveManager.ShowSelectUI();
+        Assert.True(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
+        Restart();
+        Assert.True(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
+    }
+
+    [Fact]
+    public void J07_MusicFollowsTheScene()
+    {
+        var sound = SoundManager.Instance;
+        var music = (AudioSource)typeof(SoundManager).GetField("_backgroundMusic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sound);
+        Engine.Step();
+
+        GDGameManager.Instance.LoadScene("Main");
+        StepUntil(() => music.clip != null && music.clip.name == "Audio/Music/Titlescreen");
+        Assert.True(music.isPlaying);
+
+        GDGameManager.Instance.LoadScene("Campaign");
+        StepUntil(() => music.clip.name == "Audio/Music/Fortuna Major" || music.clip.name == "Audio/Music/Wattlebird");
+        Assert.True(music.isPlaying);
+        Assert.Equal("Campaign", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void J09_ChoosingTheDifficultySetsItAndShowsItsReward()
+    {
+        Restart();
+        CampaignManager.CurrentPlanet = Planets.Mercury;
+        CampaignManager.SelectedLevel = 1;
+
+        var difficulty = new GameObject("Difficulty").AddComponent<DifficultyController>();
+        difficulty.NightmareText.transform.position = new Vector3(5f, 7f, 0f);
+        difficulty.SelectDifficulty("Nightmare");
+        Assert.Equal(Difficulty.Nightmare, CampaignManager.SelectedDifficulty);
+        Assert.Equal(new Vector3(5f, 7f, 0f), difficulty.Highlight.transform.position);
+
+        var planets = new GameObject("Planets").AddComponent<PlanetSelectionManager>();
+        planets.DifficultySelect();
+        // (25 + 25 + 25 + 50 + 50 + 75) x 0.8 (Mercury 1) x 1.5
+        Assert.Equal(" +300", planets.RewardsText.text);
+        Assert.True(planets.Rewards.activeSelf);
+    }
+
+    [Fact]
+    public void Reward_IsOnlyForStarsNotYetEarnedAndDoubledForPremium()
+    {
+        Restart();
+        CampaignManager.CurrentPlanet = Planets.Mercury;
+        CampaignManager.SelectedLevel = 1;
+        CampaignManager.SelectedDifficulty = Difficulty.Hard;
+        CampaignManager.SelectedLevelPersistedData.NormalEarned = true;
+        CampaignManager.SelectedLevelPersistedData.HardEarned = true;
+
+        Assert.False(CampaignManager.UpdateAvailableReward());
+        Assert.Equal(60, CampaignManager.AvailableReward);
+
+        CurrentPlayer.Premium = true;
+        CampaignManager.UpdateAvailableReward();
+        Assert.Equal(120, CampaignManager.AvailableReward);
+    }
+
+    [Fact]
+    public void J11_WinningAMissionEarnsStarsAndResearchUnlocksTheNextLevelAndIsFoundAgain()
+    {
+        Restart();
+        Social.localUser.Authenticate(null);
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        var cam = camera.AddComponent<Camera>();
+        camera.AddComponent<CameraUtilities>();
+        var facade = camera.AddComponent<InputFacade>();
+        facade.Main = cam;
+        facade.GUICamera = cam;
+        var canvas = new GameObject("UpperUICanvas");
+        canvas.AddComponent<Canvas>();
+        // The game scene holds these: kept through the scene load.
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(canvas);
+        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        Engine.Step();
+
+        CampaignManager.CurrentPlanet = Planets.Mercury;
+        CampaignManager.SelectedLevel = 1;
+        CampaignManager.SelectedDifficulty = Difficulty.Normal;
+        InputManager.LoadSelectedCampaignScene();
+        StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
+
+        // The player clears every wave: each wave is called at once and each enemy killed.
+        StepUntil(() =>
+        {
+            if (EnemyManager.Instance.WaveState == WaveState.Timing)
+            {
+                EnemyManager.Instance.StartNextWave();
+            }
+            var enemies = new List<EnemyBase>(EnemyManager.Instance.SpecialEnemies);
+            foreach (var wave in EnemyManager.Instance.ActiveWaves)
+            {
+                enemies.AddRange(wave.GroundEnemies);
+                enemies.AddRange(wave.AirEnemies);
+            }
+            foreach (var enemy in enemies)
+            {
+                enemy.RemoveShield();
+                enemy.AttemptToDamage(1e9f, GameEnums.DamageType.Physical, 1e9f);
+            }
+            return GDGameManager.Instance.GameState == GameState.Paused;
+        }, 20000, 0.1f);
+
+        // Normal star, half-health and full-health bonuses; (50 + 25) x 0.8 x 1.5 research points.
+        Assert.Equal(3, CampaignManager.EarnedStars);
+        Assert.Equal(90f, CurrentPlayer.ResearchPoints);
+        Assert.Equal(3L, SocialStandIn.Scores["CampaignStarsEarned"][SocialStandIn.Scores["CampaignStarsEarned"].Count - 1]);
+
+        Restart();
+        var levels = CampaignManager.PlanetCollection[Planets.Mercury].PersistedData.PersistedLevelData;
+        Assert.Equal(3, levels[0].Stars);
+        Assert.False(levels[1].Locked);
+        Assert.True(levels[2].Locked);
+        Assert.Equal(3, CampaignManager.TotalStarsEarned);
+        Assert.Equal(90f, CurrentPlayer.ResearchPoints);
+    }
+
+    [Fact]
+    public void J33_AchievementsAndLeaderboardsAreReportedAndKept()
+    {
+        Social.localUser.Authenticate(null);
+        var achievements = AchievementManager.Instance;
+
+        achievements.UnlockAchievement(GameEnums.Achievements.BukuBucks);
+        Assert.Equal(100.0, SocialStandIn.Achievements["BukuBucks"]);
+
+        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 1);
+        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 2);
+        Assert.False(SocialStandIn.Achievements.ContainsKey("TechnomageI"));
+        achievements.PostToLeaderboard(GameEnums.Leaderboards.EndlessModeWaveHard, 12);
+        achievements.IncrementLeaderboard(GameEnums.Leaderboards.EnemiesDestroyedNormal, 40);
+        achievements.SaveAchievements();
+        Assert.Equal(3.0, SocialStandIn.Achievements["TechnomageI"]);
+        Assert.Equal(new long[] { 12 }, SocialStandIn.Scores["EndlessModeWaveHard"]);
+
+        // The next run goes on from the kept counts.
+        Engine.Reset();
+        achievements = AchievementManager.Instance;
+        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 1);
+        achievements.IncrementLeaderboard(GameEnums.Leaderboards.EnemiesDestroyedNormal, 10);
+        achievements.SaveAchievements();
+        Assert.Equal(4.0, SocialStandIn.Achievements["TechnomageI"]);
+        Assert.Equal(new long[] { 40, 50 }, SocialStandIn.Scores["EnemiesDestroyedNormal"]);
+
+        // An unlock is reported once.
+        SocialStandIn.Achievements.Clear();
+        achievements.UnlockAchievement(GameEnums.Achievements.BukuBucks);
+        Assert.False(SocialStandIn.Achievements.ContainsKey("BukuBucks"));
+    }
+
+    [Fact]
+    public void J34_PlayerDataIsKeptBetweenRuns()
+    {
+        Restart();
+        CurrentPlayer.AddResearchFromGems(500f);
+        CurrentPlayer.UseResearch(100f);
+        CurrentPlayer.AddGems(30);
+        CurrentPlayer.AddGems(-10);
+        CurrentPlayer.Premium = true;
+        CurrentPlayer.UnlockAbilityWithPurchase(GameEnums.Abilities.Storm);
+        CurrentPlayer.Ability1 = GameEnums.Abilities.Storm;
+        CurrentPlayer.LoadCount = 3;
+        CurrentPlayer.HideRate = true;
+        Assert.True(CurrentPlayer.NewEnemy(GameEnums.Enemies.Tank));
+        Assert.False(CurrentPlayer.NewEnemy(GameEnums.Enemies.Tank));
+        CurrentPlayer.InstantiateGamePlayer(new PlayerProperties(100, 2500, 50, 100));
+        Engine.Step(2f);
+        CurrentPlayer.Update();
+        CurrentPlayer.SavePlayerData();
+
+        Restart();
+        Assert.Equal(400f, CurrentPlayer.ResearchPoints);
+        Assert.Equal(20, CurrentPlayer.Gems);
+        Assert.True(CurrentPlayer.Premium);
+        Assert.True(AbilityUtilities.IsAvailable(GameEnums.Abilities.Storm));
+        Assert.False(AbilityUtilities.IsAvailable(GameEnums.Abilities.EMP));
+        Assert.Equal(GameEnums.Abilities.Storm, CurrentPlayer.Ability1);
+        Assert.Equal(GameEnums.Abilities.None, CurrentPlayer.Ability2);
+        Assert.Equal(3, CurrentPlayer.LoadCount);
+        Assert.True(CurrentPlayer.HideRate);
+        Assert.Equal(2.0, CurrentPlayer.TimePlayed, 3);
+        Assert.False(CurrentPlayer.NewEnemy(GameEnums.Enemies.Tank));
+        Assert.True(CurrentPlayer.NewEnemy(GameEnums.Enemies.Boss));
+    }
+
+    [Fact]
+    public void AddResearch_AppliesTheGameModifierAndDoublesForPremiumOnlyWhenAsked()
+    {
+        Restart();
+        Assert.Equal(10, CurrentPlayer.AddResearch(10f, true));
+
+        CurrentPlayer.Premium = true;
+        Assert.Equal(10, CurrentPlayer.AddResearch(10f, false));
+        Assert.Equal(20, CurrentPlayer.AddResearch(10f, true));
+        Assert.Equal(40f, CurrentPlayer.ResearchPoints);
+
+        // An endless game's research modifier multiplies what is earned in it.
+        var gameManager = GDGameManager.Instance;
+        Engine.Step();
+        gameManager.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Hard, 3f, "Seed", 1f, 1f, 0f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Original)));
+        Assert.Equal(15, CurrentPlayer.AddResearch(5f, false));
+    }
+
+    [Fact]
+    public void Update_RegeneratesManaUpToTheCapAndRaisesTheChange()
+    {
+        Restart();
+        CurrentPlayer.InstantiateGamePlayer(new PlayerProperties(100, 2500, 50, 100));
+        int changes = 0;
+        CurrentPlayer.PlayerManaChanged handler = () => changes++;
+        CurrentPlayer.OnPlayerManaChanged += handler;
+        try
+        {
+            float mana = CurrentPlayer.Mana;
+            Engine.Step(1f);
+            CurrentPlayer.Update();
+            Assert.Equal(mana + 1f, CurrentPlayer.Mana, 3);
+            Assert.Equal(1, changes);
+
+            CurrentPlayer.Mana = CurrentPlayer.ManaCap - 0.5f;
+            CurrentPlayer.Update();
+            Assert.Equal(CurrentPlayer.ManaCap, CurrentPlayer.Mana);
+        }
+        finally
+        {
+            CurrentPlayer.OnPlayerManaChanged -= handler;
+        }
+    }
+
+    [Fact]
+    public void PoolManager_ReusesReturnedObjectsPerPathAndResetDestroysThem()
+    {
+        var pools = PoolManager.Instance;
+        var first = pools.GetPooledObject("Particles/EnemyDeath");
+        first.Instance.SetActive(true);
+        first.Return();
+        Assert.False(first.Instance.activeSelf);
+        Assert.Same(first, pools.GetPooledObject("Particles/EnemyDeath"));
+        Assert.NotSame(first, pools.GetPooledObject("Particles/EnemyDeath"));
+
+        var instance = first.Instance;
+        pools.Reset();
+        Engine.Step();
+        Assert.True(instance == null);
+        Assert.NotSame(first, pools.GetPooledObject("Particles/EnemyDeath"));
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Research: earned in play (J25), the tree and its purchase (J29), and its effects (J30).
+/// </summary>
+public class ResearchTests
+{
+    public ResearchTests()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "research-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", folder);
+        Engine.Reset();
+
+        CampaignManager.TotalStarsEarned = 0;
+        ResearchManager.SelectedNode = null;
+        ResearchManager.ResearchTree.Clear();
+        CurrentPlayer.Initialize();
+        ResearchManager.Initialize();
+    }
+
+    /// <summary>
+    /// The game's start again: the player and the research tree are loaded from what was saved.
+    /// </summary>
+    private static void Restart()
+    {
+        Engine.Reset();
+        ResearchManager.SelectedNode = null;
+        ResearchManager.ResearchTree.Clear();
+        CurrentPlayer.Initialize();
+        ResearchManager.Initialize();
+    }
+
+    private static ResearchNode Node(ResearchBranches branch, ResearchNodes node)
+    {
+        return ResearchManager.ResearchTree[(int)branch][node];
+    }
+
+    private static void Buy(ResearchBranches branch, ResearchNodes node, int levels)
+    {
+        for (int i = 0; i < levels; i++)
+        {
+            ResearchManager.SelectNode(Vector2.zero, branch, node);
+            ResearchManager.UnlockCurrentNode();
+        }
+    }
+
+    /// <summary>
+    /// The research window as its scene holds it: the controller, its world canvas with one node
+    /// button, the upper canvas the button labels go on, and an unlock button.
+    /// </summary>
+    private static ResearchUIController OpenResearchScene(ResearchBranches branch, ResearchNodes node, out ResearchButton button, out GameObject upper)
+    {
+        GameObject root = new GameObject("Research");
+        root.SetActive(false);
+        ResearchUIController ui = root.AddComponent<ResearchUIController>();
+
+        ui.WorldCanvas = new GameObject("WorldCanvas");
+        ui.WorldCanvas.transform.SetParent(root.transform);
+        upper = new GameObject("UpperCanvas");
+        upper.transform.SetParent(root.transform);
+        ui.UpperCanvas = upper;
+        ui.UnlockButton.AddComponent<SpriteRenderer>();
+        ui.UnlockButton.AddComponent<BoxCollider2D>();
+
+        GameObject buttonObject = new GameObject("Node");
+        buttonObject.transform.SetParent(ui.WorldCanvas.transform);
+        buttonObject.AddComponent<SpriteRenderer>();
+        button = buttonObject.AddComponent<ResearchButton>();
+        button.Branch = branch;
+        button.Node = node;
+        button.UpperCanvas = upper.AddComponent<Canvas>();
+
+        root.SetActive(true);
+        Engine.Step();
+        return ui;
+    }
+
+    [Fact]
+    public void J25_FullResearchMeter_GivesAPoint_AndItsRewardFliesToTheCounter()
+    {
+        CurrentPlayer.InstantiateGamePlayer(new PlayerProperties(100, 1000, 50, 100));
+        GDGameManager.Instance.NewInfoClosed();
+
+        GameObject counter = new GameObject("ResearchCounter");
+        CircleCollider2D trigger = counter.AddComponent<CircleCollider2D>();
+        trigger.radius = 20f;
+        trigger.isTrigger = true;
+        ResearchAnimation animation = counter.AddComponent<ResearchAnimation>();
+
+        GameObject meter = new GameObject("ResearchMeter");
+        meter.transform.position = new Vector3(300f, 200f, 0f);
+        meter.AddComponent<ResearchMeterController>();
+
+        // An enemy's research bounty fills the meter.
+        CurrentPlayer.ResearchMeter += ResearchUtilities.GetTotalResearchBounty(100f);
+        Engine.Step();
+
+        Assert.Equal(1f, CurrentPlayer.ResearchPoints);
+        Assert.Equal(0f, CurrentPlayer.ResearchMeter);
+
+        for (int i = 0; i < 900 && animation.ResearchText.text != "1"; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal("1", animation.ResearchText.text);
+    }
+
+    [Fact]
+    public void J29_BuyingALevel_TakesThePoints_RefreshesTheTree_AndIsFoundAgainAfterARestart()
+    {
+        CurrentPlayer.AddResearchFromGems(100);
+        ResearchUIController ui = OpenResearchScene(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, out ResearchButton button, out GameObject upper);
+
+        button.OnTap.Invoke();
+        ui.Unlock();
+
+        Assert.Equal(1, Node(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I).CurrentLevel);
+        Assert.Equal(70f, CurrentPlayer.ResearchPoints);
+        // The window is closed, yet its node buttons are refreshed.
+        Assert.Contains(upper.GetComponentsInChildren<Text>(true), t => t.text == "1/30");
+
+        Restart();
+
+        Assert.Equal(1, Node(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I).CurrentLevel);
+        Assert.Equal(70f, CurrentPlayer.ResearchPoints);
+    }
+
+    [Fact]
+    public void J30_BoughtLevels_RaiseThePlayersHealthAndManaCap()
+    {
+        CurrentPlayer.AddResearchFromGems(1000);
+        PlayerProperties properties = new PlayerProperties(100, 1000, 50, 100);
+        CurrentPlayer.InstantiateGamePlayer(properties);
+        Assert.Equal(100f, CurrentPlayer.Health);
+
+        Buy(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 2);
+        Buy(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 1);
+        CurrentPlayer.InstantiateGamePlayer(properties);
+
+        Assert.Equal(102f, CurrentPlayer.Health);
+        Assert.Equal(101, CurrentPlayer.ManaCap);
+    }
+
+    [Fact]
+    public void Research_ANodeIsLockedByStarsAndByItsPreviousNode_AndTheWindowRefusesIt()
+    {
+        CurrentPlayer.AddResearchFromGems(10000);
+        ResearchUIController ui = OpenResearchScene(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, out ResearchButton button, out GameObject upper);
+        ResearchNode node = Node(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II);
+
+        button.OnTap.Invoke();
+        ui.Unlock();
+        Assert.Equal(0, node.CurrentLevel);
+        Assert.Equal(10000f, CurrentPlayer.ResearchPoints);
+
+        CampaignManager.TotalStarsEarned = 9;
+        Assert.True(node.IsLocked);
+        Buy(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5);
+        Assert.False(node.IsLocked);
+    }
+
+    [Fact]
+    public void Research_ALevelCostingMoreThanThePointsHeldIsNotBought()
+    {
+        CurrentPlayer.AddResearchFromGems(29);
+
+        Buy(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 1);
+
+        Assert.Equal(0, Node(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I).CurrentLevel);
+        Assert.Equal(29f, CurrentPlayer.ResearchPoints);
+    }
+
+    [Fact]
+    public void ResearchUtilities_TiersOfALineAddUp_AndTowerDamageCountsOnlyForTowerShots()
+    {
+        CurrentPlayer.AddResearchFromGems(10000);
+        CampaignManager.TotalStarsEarned = 9;
+
+        Buy(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5);
+        Buy(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 1);
+
+        Assert.Equal(106.5f, ResearchUtilities.GetTotalDamage(GameEnums.DamageType.Physical, 100f, 1), 3);
+        Assert.Equal(100f, ResearchUtilities.GetTotalDamage(GameEnums.DamageType.Physical, 100f, 0), 3);
+    }
+}

@@ -1,0 +1,369 @@
+using System;
+using System.IO;
+using MelnoRo.UI.Input;
+using MelnoRo.Utilities.Buttons;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Towers (J18-J20): building through the device stand-in, targeting, firing and damage, the info panel.
+public class TowerTests : IDisposable
+{
+    private Camera _camera;
+    private TileSelector _selector;
+    private SimpleButton _gunnerButton;
+
+    public TowerTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "tower-tests-" + Guid.NewGuid().ToString("N")));
+        Engine.Reset();
+        InputManager.SelectedTile = null;
+        InputManager.TowerOverride = null;
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+    }
+
+    // The scene's part: a main camera with the input facade over the corridor of Corner_Narrow (Bu tiles
+    // x 11-28, y 9-12, the only way from the enemy core to the player core), the game started through
+    // LoadLevel, then the game UI with its tile selector and a Gunner button.
+    private void StartGame()
+    {
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        _camera = camera.AddComponent<Camera>();
+        camera.AddComponent<CameraUtilities>();
+        var facade = camera.AddComponent<InputFacade>();
+        facade.Main = _camera;
+        facade.GUICamera = _camera;
+        // The Game scene's camera: kept over the scene loads, as the stand-in loads empty scenes.
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        new GameObject("UpperUICanvas").AddComponent<Canvas>();
+
+        ResearchManager.Initialize();
+        CurrentPlayer.Initialize();
+        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        Engine.Step();
+
+        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, "Towers", 1f, 1f, 1.5f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Narrow)));
+        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
+        {
+            Engine.Step();
+        }
+        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
+        camera.transform.position = Tile(20, 10).TileTransform.position + new Vector3(0f, 0f, -10f);
+
+        var selector = new GameObject("TileSelector");
+        selector.SetActive(false);
+        _selector = selector.AddComponent<TileSelector>();
+        _selector.BuildMenu = Child(selector, "BuildMenu", Vector3.zero);
+        _gunnerButton = Button(_selector.BuildMenu, "Gunner", new Vector3(0f, 88f, 0f));
+        _selector.TowerButtons = new[] { _gunnerButton };
+        _selector.ButtonTowers = new[] { GameEnums.Towers.Gunner };
+        _selector.TowerMenu = Child(selector, "TowerMenu", Vector3.zero);
+        _selector.PriorityButton = Button(_selector.TowerMenu, "Priority", new Vector3(0f, 88f, 0f));
+        _selector.PriorityText = Child(_selector.TowerMenu, "PriorityText", Vector3.zero).AddComponent<Text>();
+        var info = Child(selector, "InfoPanel", Vector3.zero);
+        info.SetActive(false);
+        _selector.InfoPanel = info.AddComponent<TowerInfoUpdate>();
+        _selector.RangeIndicator = Child(selector, "Range", Vector3.zero);
+        selector.SetActive(true);
+
+        var ui = new GameObject("GameUI");
+        ui.SetActive(false);
+        var manager = ui.AddComponent<GameUIManager>();
+        manager.TileSelector = _selector;
+        manager.WaveAnimation = Child(ui, "WaveAnimation", Vector3.zero);
+        for (int i = 0; i < 3; i++)
+        {
+            Child(manager.WaveAnimation, "Text" + i, Vector3.zero).AddComponent<Text>();
+        }
+        manager.WaveSpeedButton = Child(ui, "WaveSpeed", Vector3.zero);
+        manager.WaveSpeedButton.AddComponent<SpriteRenderer>();
+        manager.WaveSpeedButton.AddComponent<CircleCollider2D>();
+        ui.SetActive(true);
+        Engine.Step();
+    }
+
+    private static GameObject Child(GameObject parent, string name, Vector3 localPosition)
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform);
+        child.transform.localPosition = localPosition;
+        return child;
+    }
+
+    private static SimpleButton Button(GameObject parent, string name, Vector3 localPosition)
+    {
+        var obj = Child(parent, name, localPosition);
+        obj.layer = LayerMask.NameToLayer("UI");
+        obj.AddComponent<BoxCollider2D>().size = new Vector2(40f, 40f);
+        return obj.AddComponent<SimpleButton>();
+    }
+
+    private static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
+
+    // A tap through the device: a touch on one frame, lifted on the next.
+    private void Tap(Vector3 world)
+    {
+        Vector3 viewport = _camera.WorldToViewportPoint(world);
+        InputDevice.SetTouches(new Vector2(viewport.x * Screen.width, viewport.y * Screen.height));
+        Engine.Step();
+        InputDevice.SetTouches();
+        Engine.Step();
+    }
+
+    // An enemy that stays on its tile (its target), without its random shield; not part of a wave.
+    private static EnemyBase Spawn(GameEnums.Enemies type, Tile tile)
+    {
+        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(tile, tile.TileTransform.position);
+        enemy.RemoveShield();
+        Engine.Step();
+        return enemy;
+    }
+
+    // Moves an enemy as its wave would, frame by frame, without running the frame.
+    private static void Drive(EnemyBase enemy, int ticks)
+    {
+        for (int i = 0; i < ticks; i++)
+        {
+            enemy.UpdateEnemy(1f / 60f);
+        }
+    }
+
+    private static TowerBase Build(GameEnums.Towers type, Tile tile)
+    {
+        CurrentPlayer.BuildTower(tile, type);
+        Engine.Step();
+        return tile.Tower;
+    }
+
+    private static bool AimsAt(TowerBase tower, EnemyBase enemy)
+    {
+        Vector3 up = tower.transform.rotation * Vector3.up;
+        Vector3 to = enemy.transform.position - tower.transform.position;
+        double cos = (up.x * to.x + up.y * to.y) / (Math.Sqrt(up.x * up.x + up.y * up.y) * Math.Sqrt(to.x * to.x + to.y * to.y));
+        return cos > 0.999;
+    }
+
+    [Fact]
+    public void J18_TapATileThenATowerTwiceBuildsItAndPaysItsCost()
+    {
+        StartGame();
+        Tile tile = Tile(20, 10);
+        float credits = CurrentPlayer.Credits;
+
+        Tap(tile.TileTransform.position);
+        Assert.Same(tile, InputManager.SelectedTile);
+        Assert.True(_selector.BuildMenu.activeSelf);
+
+        Tap(_gunnerButton.transform.position);
+        Assert.NotNull(InputManager.TowerOverride);
+        Assert.Null(tile.Tower);
+
+        Tap(_gunnerButton.transform.position);
+        Assert.Equal(GameEnums.Towers.Gunner, tile.Tower.Type);
+        Assert.Equal(credits - TowerUtilities.GetTowerCost(GameEnums.Towers.Gunner, 1), CurrentPlayer.Credits);
+        Assert.Null(InputManager.TowerOverride);
+        Assert.True(_selector.TowerMenu.activeSelf);
+    }
+
+    [Fact]
+    public void Build_TooFewCreditsIsIgnored()
+    {
+        StartGame();
+        Tile tile = Tile(20, 10);
+        CurrentPlayer.Credits = TowerUtilities.GetTowerCost(GameEnums.Towers.Gunner, 1) - 1f;
+
+        Tap(tile.TileTransform.position);
+        Tap(_gunnerButton.transform.position);
+        Tap(_gunnerButton.transform.position);
+
+        Assert.Null(tile.Tower);
+        Assert.Null(InputManager.TowerOverride);
+        Assert.Equal(TowerUtilities.GetTowerCost(GameEnums.Towers.Gunner, 1) - 1f, CurrentPlayer.Credits);
+    }
+
+    [Fact]
+    public void Build_ThatWouldCloseThePathIsRefused()
+    {
+        StartGame();
+        Build(GameEnums.Towers.Wall, Tile(20, 9));
+        Build(GameEnums.Towers.Wall, Tile(20, 11));
+
+        // A tile beside the walls leaves the path open; the last gap in the column does not.
+        Assert.True(_selector.CanBuildTower(Tile(21, 10)));
+        Build(GameEnums.Towers.Wall, Tile(20, 12));
+        float credits = CurrentPlayer.Credits;
+        Tile gap = Tile(20, 10);
+
+        Tap(gap.TileTransform.position);
+        Tap(_gunnerButton.transform.position);
+        Tap(_gunnerButton.transform.position);
+
+        Assert.Null(gap.Tower);
+        Assert.True(gap.Walkable);
+        Assert.Equal(credits, CurrentPlayer.Credits);
+        Assert.True(AStarPathFinder.TestPath(Tile(12, 10), Tile(28, 10)));
+    }
+
+    [Fact]
+    public void J19_EveryTowerTypeFindsAimsAtAndKillsAnEnemyForItsBounty()
+    {
+        StartGame();
+        Tile towerTile = Tile(20, 10);
+        Tile enemyTile = Tile(21, 10);
+
+        foreach (GameEnums.Towers type in Enum.GetValues(typeof(GameEnums.Towers)))
+        {
+            if (type == GameEnums.Towers.None || type == GameEnums.Towers.Wall)
+            {
+                continue;
+            }
+
+            CurrentPlayer.Credits = 10000f;
+            TowerBase tower = Build(type, towerTile);
+            bool air = tower.Properties.TargetTypes == GameEnums.TargetType.Air;
+            EnemyBase enemy = Spawn(air ? GameEnums.Enemies.PawnFlier : GameEnums.Enemies.Pawn, enemyTile);
+            var wave = new Wave(1);
+            wave.AddEnemy(enemy);
+            EnemyManager.Instance.ActiveWaves.Add(wave);
+            float credits = CurrentPlayer.Credits;
+            int kills = CurrentPlayer.AccumulatedEnemiesKilled;
+            bool aimed = false;
+
+            for (int i = 0; i < 900 && !enemy.IsDead; i++)
+            {
+                Engine.Step();
+                aimed |= AimsAt(tower, enemy);
+            }
+
+            Assert.True(enemy.IsDead, type + " did not kill its enemy");
+            Assert.True(aimed || tower is LightningTower, type + " did not aim");
+            Assert.True(CurrentPlayer.Credits > credits, type + " earned no bounty");
+            Assert.True(CurrentPlayer.AccumulatedEnemiesKilled > kills);
+
+            UnityEngine.Object.Destroy(tower.gameObject);
+            towerTile.Tower = null;
+            Engine.Steps(60);
+        }
+    }
+
+    [Fact]
+    public void TargetPriority_EachRuleAimsAtItsOwnEnemy()
+    {
+        StartGame();
+        var tower = (ProjectileTower)Build(GameEnums.Towers.Gunner, Tile(20, 10));
+        EnemyBase pawn = Spawn(GameEnums.Enemies.Pawn, Tile(18, 10));
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 12));
+        EnemyBase runner = Spawn(GameEnums.Enemies.Runner, Tile(22, 10));
+
+        // Furthest along: the runner, then the tank, then the pawn. Least health: the tank.
+        Drive(runner, 600);
+        Drive(tank, 60);
+        Drive(pawn, 3);
+        tank.AttemptToDamage(tank.InstanceHealth - 50f, GameEnums.DamageType.Physical, 1000f);
+
+        var expected = new[] { runner, pawn, pawn, tank, runner, tank };
+        for (int rule = 0; rule < expected.Length; rule++)
+        {
+            Assert.Equal((TargetPriority)rule, tower.TargetPriority);
+            Engine.Step();
+            Assert.True(AimsAt(tower, expected[rule]), tower.TargetPriority + " aimed elsewhere");
+            tower.CyclePriority();
+        }
+        Assert.Equal(TargetPriority.First, tower.TargetPriority);
+    }
+
+    [Fact]
+    public void ProjectileTower_BuffReachesTheShot()
+    {
+        StartGame();
+        TowerBase tower = Build(GameEnums.Towers.Cannon, Tile(20, 10));
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+
+        float health = tank.InstanceHealth;
+        for (int i = 0; i < 300 && tank.InstanceHealth == health; i++)
+        {
+            Engine.Step();
+        }
+        float plain = health - tank.InstanceHealth;
+
+        tower.BuffTower(2f, 1f, 1f, 10f);
+        health = tank.InstanceHealth;
+        for (int i = 0; i < 300 && tank.InstanceHealth == health; i++)
+        {
+            Engine.Step();
+        }
+
+        Assert.True(plain > 0f);
+        Assert.Equal(plain * 2f, health - tank.InstanceHealth, 2);
+    }
+
+    [Fact]
+    public void Tesla_FiresOnASpecialEnemyAlone()
+    {
+        StartGame();
+        Build(GameEnums.Towers.Tesla, Tile(20, 10));
+        EnemyBase enemy = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        EnemyManager.Instance.SpecialEnemies.Add(enemy);
+        float health = enemy.InstanceHealth;
+
+        Engine.Steps(30);
+
+        Assert.True(enemy.InstanceHealth < health);
+    }
+
+    [Fact]
+    public void SappedTower_StopsFiring()
+    {
+        StartGame();
+        TowerBase tower = Build(GameEnums.Towers.Cannon, Tile(20, 10));
+        tower.Sapped = true;
+        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        float health = tank.InstanceHealth;
+
+        Engine.Steps(180);
+
+        Assert.Equal(health, tank.InstanceHealth);
+    }
+
+    [Fact]
+    public void J20_TappingATowerShowsItsInfoPanelAndPriority()
+    {
+        StartGame();
+        Tile tile = Tile(20, 10);
+        Build(GameEnums.Towers.Gunner, tile);
+
+        Tap(tile.TileTransform.position);
+
+        TowerInfoUpdate info = _selector.InfoPanel;
+        ProjectileProperties shot = ProjectileUtilities.GetProjectilePropertiesByTower(GameEnums.Towers.Gunner, 1);
+        Assert.True(info.gameObject.activeSelf);
+        Assert.Equal("Gunner - MK1", info.InfoTitle.text);
+        Assert.Equal(ResearchUtilities.GetTotalDamage(shot.DamageType, shot.Damage, shot.Tier).ToString(), info.Damage.text);
+        Assert.Equal(ResearchUtilities.GetTotalRateOfFire(tile.Tower.Properties.RateOfFire).ToString(), info.RoF.text);
+        Assert.Equal(GameEnums.Towers.Gunner.GetTowerInfo(), info.InfoContent.text);
+        Assert.True(_selector.PriorityButton.gameObject.activeSelf);
+
+        Tap(_selector.PriorityButton.transform.position);
+        Assert.Equal(TargetPriority.Last, tile.Tower.TargetPriority);
+        Assert.Equal("Last", _selector.PriorityText.text);
+    }
+
+    [Fact]
+    public void InfoPanel_AWallShowsNoStatsAndNoPriority()
+    {
+        StartGame();
+        Tile tile = Tile(20, 10);
+        Build(GameEnums.Towers.Wall, tile);
+
+        Tap(tile.TileTransform.position);
+
+        Assert.Equal("Wall", _selector.InfoPanel.InfoTitle.text);
+        Assert.Equal("-", _selector.InfoPanel.Damage.text);
+        Assert.False(_selector.PriorityButton.gameObject.activeSelf);
+    }
+}
