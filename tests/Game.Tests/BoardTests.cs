@@ -125,11 +125,19 @@ public class BoardTests : IDisposable
     [Fact]
     public void J15_SeededWavesRepeatAndSpawnFromTheEnemyCores()
     {
+        StartGame(Layouts.Dual_Lanes, "Repeat");
         var runs = new List<List<GameEnums.Enemies>>();
         for (int run = 0; run < 2; run++)
         {
-            Engine.Reset();
-            StartGame(Layouts.Dual_Lanes, "Repeat");
+            if (run == 1)
+            {
+                GDGameManager.Instance.ReloadLevel();
+                Engine.Step();
+                for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
+                {
+                    Engine.Step();
+                }
+            }
             EnemyManager.Instance.StartNextWave();
             Engine.Steps(240);
 

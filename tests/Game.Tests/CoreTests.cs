@@ -271,10 +271,10 @@ public class CoreTests : IDisposable
         InputManager.LoadSelectedCampaignScene();
         StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
 
-        // The player clears every wave: each wave is called at once and each enemy killed.
+        // The player clears every wave: each wave is called at once (the first one too) and each enemy killed.
         StepUntil(() =>
         {
-            if (EnemyManager.Instance.WaveState == WaveState.Timing)
+            if (EnemyManager.Instance.WaveState == WaveState.None || EnemyManager.Instance.WaveState == WaveState.Timing)
             {
                 EnemyManager.Instance.StartNextWave();
             }

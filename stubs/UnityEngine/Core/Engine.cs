@@ -88,14 +88,20 @@ namespace UnityEngine
             {
                 foreach (GameObject go in _gameObjects.ToArray())
                 {
-                    if (!go._destroyed && go._transform._parent == null)
+                    if (!go._destroyed && go._transform._parent == null && !go._template && !go._placeholder)
                     {
                         DestroyNow(go);
                     }
                 }
+                _gameObjects.RemoveAll(go => go._destroyed);
+                if (_gameObjects.TrueForAll(Kept))
+                {
+                    break;
+                }
             }
-            _gameObjects.Clear();
-            _components.Clear();
+            // Loaded prefabs are assets, and blanks stand for assets: they outlive a reset, as they outlive scenes.
+            _gameObjects.RemoveAll(go => go._destroyed);
+            _components.RemoveAll(c => c._destroyed || !Kept(c._gameObject));
             _coroutines.Clear();
             _invokes.Clear();
             _destroyQueue.Clear();
@@ -104,10 +110,14 @@ namespace UnityEngine
             Screen.Reset();
             Random.Reset();
             QuitRequested = false;
-            Resources.Reset();
             SceneManagement.SceneManager.Reset();
             PlayerPrefs.Reload();
             InputDevice.Reset();
+        }
+
+        private static bool Kept(GameObject go)
+        {
+            return go.Root._template || go.Root._placeholder;
         }
 
         internal static void Register(GameObject go)

@@ -89,11 +89,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        internal static void Reset()
-        {
-            _cache.Clear();
-        }
-
         // A simple class name (searched in every loaded assembly, components first) or a full name.
         internal static Type FindType(string name)
         {
