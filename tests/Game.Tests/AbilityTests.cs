@@ -1,21 +1,15 @@
 using System;
-using System.IO;
-using MelnoRo.UI.Input;
 using UnityEngine;
 using Xunit;
 
 // Abilities in play (J21), cast from their buttons through the input facade, and the loadout (J31).
 public class AbilityTests : IDisposable
 {
-    private Camera _camera;
     private GameAbilityController _abilities;
 
     public AbilityTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "ability-tests-" + Guid.NewGuid().ToString("N")));
-        Engine.Reset();
-        InputManager.SelectedTile = null;
-        InputManager.TowerOverride = null;
+        TestGame.Reset();
     }
 
     public void Dispose()
@@ -23,69 +17,33 @@ public class AbilityTests : IDisposable
         Engine.Reset();
     }
 
-    // The scene's part: a main camera with the input facade (kept through the scene loads) over the corridor
-    // of Corner_Narrow, the game started through LoadLevel, then the ability buttons (GUI/AbilityButtons) in
-    // the view's bottom-right corner, laid out by GameAbilityController for the chosen slots.
+    // The scene's part: the game started on Corner_Narrow with the camera over its corridor, then the
+    // ability buttons (GUI/AbilityButtons) in the view's bottom-right corner, laid out by
+    // GameAbilityController for the chosen slots.
     private void StartGame(GameEnums.Abilities ability1)
     {
-        var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        _camera = camera.AddComponent<Camera>();
-        camera.AddComponent<CameraUtilities>();
-        var facade = camera.AddComponent<InputFacade>();
-        facade.Main = _camera;
-        facade.GUICamera = _camera;
-        var canvas = new GameObject("UpperUICanvas");
-        canvas.AddComponent<Canvas>();
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(canvas);
-
-        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
-        Boot();
-
-        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, "Abilities", 1f, 1f, 1.5f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Narrow)));
-        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
-        {
-            Engine.Step();
-        }
-        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
-        camera.transform.position = Tile(20, 10).TileTransform.position + new Vector3(0f, 0f, -10f);
+        TestGame.StartGame(Layouts.Corner_Narrow, "Abilities");
+        TestGame.LookAt(Tile(20, 10).TileTransform.position);
 
         CurrentPlayer.Ability1 = ability1;
         CurrentPlayer.Ability2 = CurrentPlayer.Ability3 = GameEnums.Abilities.None;
         var panel = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GUI/AbilityButtons"));
-        panel.transform.position = (Vector2)camera.transform.position + new Vector2(480f, -320f);
+        panel.transform.position = (Vector2)TestGame.MainCamera.transform.position + new Vector2(480f, -320f);
         _abilities = panel.GetComponent<GameAbilityController>();
         Engine.Step();
         CurrentPlayer.Mana = 100f;
     }
 
-    private static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
+    private static Tile Tile(int x, int y) => TestGame.Tile(x, y);
 
     private Vector3 Button(GameEnums.Abilities ability) => _abilities.AbilityButtons[(int)ability - 1].transform.position;
-
-    // The mouse at a world point, its button held or not, for one frame.
-    private void Point(Vector3 world, bool held)
-    {
-        Vector3 viewport = _camera.WorldToViewportPoint(world);
-        InputDevice.SetMouse(new Vector2(viewport.x * Screen.width, viewport.y * Screen.height), held);
-        Engine.Step();
-    }
 
     // Pressed on the ability's button, dragged onto the board and released there.
     private void DragCast(GameEnums.Abilities ability, Vector3 world)
     {
-        Point(Button(ability), true);
-        Point(world, true);
-        Point(world, false);
-    }
-
-    private static EnemyBase Spawn(GameEnums.Enemies type, Tile tile)
-    {
-        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(tile, tile.TileTransform.position);
-        enemy.RemoveShield();
-        Engine.Step();
-        return enemy;
+        TestGame.Point(Button(ability), true);
+        TestGame.Point(world, true);
+        TestGame.Point(world, false);
     }
 
     private static int Live<T>() where T : Ability => UnityEngine.Object.FindObjectsOfType<T>().Length;
@@ -94,7 +52,7 @@ public class AbilityTests : IDisposable
     public void J21_AnAbilityDraggedFromItsButtonOntoTheBoardActsThereAndIsPaidWithMana()
     {
         StartGame(GameEnums.Abilities.EMP);
-        EnemyBase pawn = Spawn(GameEnums.Enemies.Pawn, Tile(20, 10));
+        EnemyBase pawn = TestGame.Spawn(GameEnums.Enemies.Pawn, Tile(20, 10));
         pawn.AddShield(50f, 10f, GameEnums.DamageType.Frost);
         float health = pawn.InstanceHealth;
 
@@ -115,15 +73,15 @@ public class AbilityTests : IDisposable
         CurrentPlayer.Mana = 10f;
         DragCast(GameEnums.Abilities.Bomb, target);
         CurrentPlayer.Mana = 3f;
-        Point(Button(GameEnums.Abilities.Sword), true);
-        Point(Button(GameEnums.Abilities.Sword), false);
-        Point(target, true);
-        Point(target, false);
+        TestGame.Point(Button(GameEnums.Abilities.Sword), true);
+        TestGame.Point(Button(GameEnums.Abilities.Sword), false);
+        TestGame.Point(target, true);
+        TestGame.Point(target, false);
         CurrentPlayer.Mana = 100f;
-        Point(Button(GameEnums.Abilities.Bomb), true);
-        Point(Button(GameEnums.Abilities.Bomb), false);
-        Point(target, true);
-        Point(target, false);
+        TestGame.Point(Button(GameEnums.Abilities.Bomb), true);
+        TestGame.Point(Button(GameEnums.Abilities.Bomb), false);
+        TestGame.Point(target, true);
+        TestGame.Point(target, false);
 
         Assert.Equal(0, Live<BombAbility>() + Live<SwordAbility>());
         Assert.Equal(0, CurrentPlayer.AccumulatedAbilitiesUsed);
@@ -134,7 +92,7 @@ public class AbilityTests : IDisposable
     public void Bomb_ExplodesOnTheEnemiesAfterItsThreeSecondCountdown()
     {
         StartGame(GameEnums.Abilities.None);
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
         float health = tank.InstanceHealth;
 
         DragCast(GameEnums.Abilities.Bomb, Tile(20, 10).TileTransform.position);
@@ -150,7 +108,7 @@ public class AbilityTests : IDisposable
     public void Napalm_BurnsTheAreaTickAfterTickThenGoesOut()
     {
         StartGame(GameEnums.Abilities.Napalm);
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
         float health = tank.InstanceHealth;
 
         DragCast(GameEnums.Abilities.Napalm, Tile(20, 10).TileTransform.position);
@@ -167,7 +125,7 @@ public class AbilityTests : IDisposable
     public void Storm_StrikesTheAreaEachTickForItsDurationThenEnds()
     {
         StartGame(GameEnums.Abilities.Storm);
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(20, 10));
         float health = tank.InstanceHealth;
 
         DragCast(GameEnums.Abilities.Storm, Tile(20, 10).TileTransform.position);
@@ -186,7 +144,7 @@ public class AbilityTests : IDisposable
     {
         StartGame(GameEnums.Abilities.CoreShield);
         GameObject core = CurrentPlayer.Cores[0];
-        _camera.transform.position = core.transform.position + new Vector3(0f, 0f, -10f);
+        TestGame.LookAt(core.transform.position);
         _abilities.transform.position = (Vector2)core.transform.position + new Vector2(480f, -320f);
         Engine.Step();
 
@@ -213,18 +171,18 @@ public class AbilityTests : IDisposable
     public void Sword_TappedThenDrawnAcrossEnemiesCutsThemAndCostsManaWhileDrawn()
     {
         StartGame(GameEnums.Abilities.Sword);
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(22, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(22, 10));
         float health = tank.InstanceHealth;
 
-        Point(Button(GameEnums.Abilities.Sword), true);
-        Point(Button(GameEnums.Abilities.Sword), false);
-        Point(Tile(18, 10).TileTransform.position, true);
+        TestGame.Point(Button(GameEnums.Abilities.Sword), true);
+        TestGame.Point(Button(GameEnums.Abilities.Sword), false);
+        TestGame.Point(Tile(18, 10).TileTransform.position, true);
         for (int x = 19; x <= 22; x++)
         {
-            Point(Tile(x, 10).TileTransform.position, true);
+            TestGame.Point(Tile(x, 10).TileTransform.position, true);
         }
         Engine.Steps(30);
-        Point(Tile(22, 10).TileTransform.position, false);
+        TestGame.Point(Tile(22, 10).TileTransform.position, false);
 
         Assert.True(tank.InstanceHealth < health);
         Assert.True(CurrentPlayer.Mana <= 100f - 2 * 5f + 1f);
@@ -263,23 +221,10 @@ public class AbilityTests : IDisposable
         return button;
     }
 
-    // What the boot (SceneInitializer) loads: the campaign, the player and the research tree.
-    private static void Boot()
-    {
-        var managers = new object[] { GDGameManager.Instance, SoundManager.Instance };
-        CampaignManager.Initialize();
-        CurrentPlayer.Initialize();
-        if (ResearchManager.ResearchTree.Count == 0)
-        {
-            ResearchManager.Initialize();
-        }
-        Engine.Step();
-    }
-
     [Fact]
     public void J31_TheLoadoutBuysAnAbilityWithResearchAndPutsItInTheChosenSlot()
     {
-        Boot();
+        TestGame.Boot();
         CurrentPlayer.AddResearchFromGems(AbilityUtilities.GetRPCost(GameEnums.Abilities.Sword));
         AbilityLoadoutController loadout = Loadout();
         Assert.Equal(ResearchUtilities.GetTotalAbilities() == 3, loadout.AbilitySelect3.activeSelf);
@@ -301,7 +246,7 @@ public class AbilityTests : IDisposable
     [Fact]
     public void WithoutGemsTheGemPriceIsRedAndABuyWithGemsUnlocksNothing()
     {
-        Boot();
+        TestGame.Boot();
         AbilityLoadoutController loadout = Loadout();
 
         loadout.AddAbilitySelected(2);
@@ -319,7 +264,7 @@ public class AbilityTests : IDisposable
     [Fact]
     public void AbilitiesComeFromTheirPlanetOrTheirResearchNodeAndOnlyThePlanetOnesAreSold()
     {
-        Boot();
+        TestGame.Boot();
         ResearchNode towerBuff = ResearchManager.ResearchTree[(int)ResearchBranches.Abilities][ResearchNodes.Abilities_TowerBuff_I];
         towerBuff.CurrentLevel = 0;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using MelnoRo.UI.Input;
 using MelnoRo.Utilities;
 using UnityEngine;
 using Xunit;
@@ -12,47 +10,12 @@ public class BoardTests : IDisposable
 {
     public BoardTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "board-tests-" + Guid.NewGuid().ToString("N")));
-        Engine.Reset();
+        TestGame.Reset();
     }
 
     public void Dispose()
     {
         Engine.Reset();
-    }
-
-    // The boot's and the scene's part: a main camera with the input facade, then the game started through LoadLevel.
-    private static void StartGame(Layouts layout, string seed = "Seed", float flyingBias = 1.5f)
-    {
-        var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        var cam = camera.AddComponent<Camera>();
-        camera.AddComponent<CameraUtilities>();
-        var facade = camera.AddComponent<InputFacade>();
-        facade.Main = cam;
-        facade.GUICamera = cam;
-        var canvas = new GameObject("UpperUICanvas");
-        canvas.AddComponent<Canvas>();
-        // The game scene holds these: kept through the scene load.
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(canvas);
-
-        // What the boot (SceneInitializer) loads: the campaign, the player and the research tree.
-        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
-        CampaignManager.Initialize();
-        CurrentPlayer.Initialize();
-        if (ResearchManager.ResearchTree.Count == 0)
-        {
-            ResearchManager.Initialize();
-        }
-        Engine.Step();
-
-        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, seed, 1f, 1f, flyingBias, new Grid(LayoutUtility.GetLayout(layout)));
-        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
-        {
-            Engine.Step();
-        }
-        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
     }
 
     private static Grid Board => GDGameManager.Instance.CurrentGrid;
@@ -70,34 +33,12 @@ public class BoardTests : IDisposable
         return tiles;
     }
 
-    private static List<EnemyBase> LiveEnemies()
-    {
-        var enemies = new List<EnemyBase>(EnemyManager.Instance.SpecialEnemies);
-        foreach (var wave in EnemyManager.Instance.ActiveWaves)
-        {
-            enemies.AddRange(wave.GroundEnemies);
-            enemies.AddRange(wave.AirEnemies);
-        }
-        return enemies;
-    }
-
     // An enemy spawned at the first enemy core as a wave spawns it, without its random shield; the test drives it.
     private static EnemyBase Spawn(GameEnums.Enemies type)
     {
         var core = EnemyManager.Instance.Cores[0];
         var start = Board.FindTile(core.transform.position);
-        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(EnemyManager.Instance.CoreMap[start][0], core.transform.position);
-        enemy.RemoveShield();
-        Engine.Step();
-        return enemy;
-    }
-
-    private static void Drive(EnemyBase enemy, int ticks, float dt = 1f / 60f)
-    {
-        for (int i = 0; i < ticks; i++)
-        {
-            enemy.UpdateEnemy(dt);
-        }
+        return TestGame.Spawn(type, EnemyManager.Instance.CoreMap[start][0], core.transform.position);
     }
 
     public static IEnumerable<object[]> AllLayouts => Enum.GetValues(typeof(Layouts)).Cast<Layouts>().Select(l => new object[] { l });
@@ -106,7 +47,7 @@ public class BoardTests : IDisposable
     [MemberData(nameof(AllLayouts))]
     public void J14_EveryLayoutBuildsABoardWithCoresJoinedByAGroundPath(Layouts layout)
     {
-        StartGame(layout);
+        TestGame.StartGame(layout);
 
         Assert.All(Board.Layout.Tiles.Cast<Tile>().Where(t => t.Type != TileType.NW), t => Assert.NotNull(t.TileTransform));
         Assert.Equal(TilesOf(TileType.Co).Count, CurrentPlayer.Cores.Count);
@@ -125,7 +66,7 @@ public class BoardTests : IDisposable
     [Fact]
     public void J15_SeededWavesRepeatAndSpawnFromTheEnemyCores()
     {
-        StartGame(Layouts.Dual_Lanes, "Repeat");
+        TestGame.StartGame(Layouts.Dual_Lanes, "Repeat");
         var runs = new List<List<GameEnums.Enemies>>();
         for (int run = 0; run < 2; run++)
         {
@@ -133,16 +74,13 @@ public class BoardTests : IDisposable
             {
                 GDGameManager.Instance.ReloadLevel();
                 Engine.Step();
-                for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
-                {
-                    Engine.Step();
-                }
+                TestGame.StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
             }
             EnemyManager.Instance.StartNextWave();
             Engine.Steps(240);
 
             Assert.Equal(2, EnemyManager.Instance.CurrentWaveNumber);
-            runs.Add(LiveEnemies().Select(e => e.EnemyType).OrderBy(e => e).ToList());
+            runs.Add(TestGame.LiveEnemies().Select(e => e.EnemyType).OrderBy(e => e).ToList());
         }
 
         Assert.NotEmpty(runs[0]);
@@ -152,11 +90,11 @@ public class BoardTests : IDisposable
     [Fact]
     public void J16_EnemiesFollowTheirPathAndRepathAroundANewTower()
     {
-        StartGame(Layouts.Corner_Original);
+        TestGame.StartGame(Layouts.Corner_Original);
         var core = CurrentPlayer.Cores[0].transform.position;
         EnemyManager.Instance.StartNextWave();
         Engine.Steps(30);
-        var enemy = LiveEnemies().First(e => e.PathType == GameEnums.EnemyType.Ground);
+        var enemy = TestGame.LiveEnemies().First(e => e.PathType == GameEnums.EnemyType.Ground);
         float before = Vector2.Distance(enemy.transform.position, core);
 
         Engine.Steps(30);
@@ -180,7 +118,7 @@ public class BoardTests : IDisposable
     [Fact]
     public void J17_EnemiesReachingACoreCostHealthAndNoHealthLosesTheGame()
     {
-        StartGame(Layouts.Corner_Original);
+        TestGame.StartGame(Layouts.Corner_Original);
         GameEnds? ended = null;
         GDGameManager.Instance.OnGameEnded += e => ended = e;
         float health = CurrentPlayer.Health;
@@ -205,7 +143,7 @@ public class BoardTests : IDisposable
     [Fact]
     public void J27_PathDisplayShowsAndHidesTheEnemyPaths()
     {
-        StartGame(Layouts.Corner_Original);
+        TestGame.StartGame(Layouts.Corner_Original);
         var display = new GameObject("Paths").AddComponent<EnemyPathDisplayController>();
         display.GroundNode = new GameObject("GroundNode");
         display.AirNode = new GameObject("AirNode");
@@ -298,28 +236,28 @@ public class BoardTests : IDisposable
     [Fact]
     public void BurnAndPoisonHurtOverTimeFrostSlowsAndStunHolds()
     {
-        StartGame(Layouts.Corner_Original);
+        TestGame.StartGame(Layouts.Corner_Original);
         var enemy = Spawn(GameEnums.Enemies.Runner);
         float health = enemy.InstanceHealth;
 
         // Runner armour is 10: burn deals 60 a second less a tenth, for its one second.
         enemy.ApplyBurn(60f, 1f);
-        Drive(enemy, 30);
+        TestGame.Drive(enemy, 30);
         Assert.InRange(enemy.InstanceHealth, health - 28f, health - 26f);
-        Drive(enemy, 60);
+        TestGame.Drive(enemy, 60);
         Assert.InRange(enemy.InstanceHealth, health - 56f, health - 53f);
 
         // Poison takes the armour away.
 
         health = enemy.InstanceHealth;
         enemy.ApplyPoison(30f, 1f);
-        Drive(enemy, 90);
+        TestGame.Drive(enemy, 90);
         Assert.InRange(enemy.InstanceHealth, health - 31f, health - 29f);
 
         enemy.ApplyFrost(0.25f, 1f);
-        Drive(enemy, 30);
+        TestGame.Drive(enemy, 30);
         Assert.InRange(enemy.SpeedModifier, 0.25f, 0.26f);
-        Drive(enemy, 150);
+        TestGame.Drive(enemy, 150);
         Assert.True(enemy.SpeedModifier > 0.5f);
 
         int seed = 0;
@@ -330,16 +268,16 @@ public class BoardTests : IDisposable
         UnityEngine.Random.InitState(seed);
         enemy.ApplyStun(0.5f);
         Vector3 held = enemy.transform.position;
-        Drive(enemy, 20);
+        TestGame.Drive(enemy, 20);
         Assert.Equal(held, enemy.transform.position);
-        Drive(enemy, 30);
+        TestGame.Drive(enemy, 30);
         Assert.NotEqual(held, enemy.transform.position);
     }
 
     [Fact]
     public void ShieldsAbsorbTheirOwnDamageTypeAndArmourReducesTheRest()
     {
-        StartGame(Layouts.Corner_Original);
+        TestGame.StartGame(Layouts.Corner_Original);
         var pawn = Spawn(GameEnums.Enemies.Pawn);
         float health = pawn.InstanceHealth;
 

@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using GeometryDefense.MelnoRo.Managers;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using MelnoRo.UI.Input;
 using SecPlayerPrefs;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,37 +16,13 @@ public class CoreTests : IDisposable
 {
     public CoreTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
-        Engine.Reset();
-        SocialStandIn.Reset();
-        // A scene load cut short by an earlier test's reset would leave its static flag set.
-        typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
-        ResearchManager.ResearchTree.Clear();
+        TestGame.Reset();
     }
 
     public void Dispose()
     {
         Engine.Reset();
         SocialStandIn.Reset();
-    }
-
-    // A restart: every object is gone and the static data is loaded again from PlayerPrefs, as the boot does.
-    private static void Restart()
-    {
-        Engine.Reset();
-        CampaignManager.Initialize();
-        CurrentPlayer.Initialize();
-        ResearchManager.ResearchTree.Clear();
-        ResearchManager.Initialize();
-    }
-
-    private static void StepUntil(Func<bool> condition, int frames = 600, float deltaTime = 1f / 60f)
-    {
-        for (int i = 0; i < frames && !condition(); i++)
-        {
-            Engine.Step(deltaTime);
-        }
-        Assert.True(condition());
     }
 
     private static GameObject Inactive(string name)
@@ -78,7 +51,7 @@ public class CoreTests : IDisposable
         new GameObject("SceneInitializer").AddComponent<SceneInitializer>();
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
 
-        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
 
         Assert.Equal(123f, CurrentPlayer.ResearchPoints);
         Assert.Equal(1, CurrentPlayer.LoadCount);
@@ -99,7 +72,7 @@ public class CoreTests : IDisposable
         var gameManager = GDGameManager.Instance;
         Engine.Step();
         gameManager.LoadScene("Main");
-        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
         Assert.Same(created, PoolManager.Instance);
         Assert.Same(gameManager, GDGameManager.Instance);
     }
@@ -121,30 +94,30 @@ public class CoreTests : IDisposable
     public void J02_RateRequestIsShownOnceWhenMoreThan900SecondsWerePlayed()
     {
         new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { PlayTime = 901 });
-        Restart();
+        TestGame.Restart();
 
         var load = RateScene();
         Assert.True(load.RatePanel.activeSelf);
         Assert.Equal(1, CurrentPlayer.LoadCount);
 
         load.LoadMain();
-        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
 
-        Restart();
+        TestGame.Restart();
         Assert.True(CurrentPlayer.HideRate);
         load = RateScene();
         Assert.False(load.RatePanel.activeSelf);
-        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
     }
 
     [Fact]
     public void RateRequest_Under900SecondsCountsTheLoadAndGoesStraightToMain()
     {
         new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { PlayTime = 899, LoadCount = 4 });
-        Restart();
+        TestGame.Restart();
 
         var load = RateScene();
-        StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
         Assert.False(load.RatePanel.activeSelf);
         Assert.False(CurrentPlayer.HideRate);
         Assert.Equal(5, CurrentPlayer.LoadCount);
@@ -154,7 +127,7 @@ public class CoreTests : IDisposable
     public void J06_ProfilePanelShowsStarsNamePointsGemsAndThePremiumButton()
     {
         new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { ResearchPoints = 1234, Gems = 5, Premium = true });
-        Restart();
+        TestGame.Restart();
         Social.localUser.Authenticate(null);
 
         var gameObject = Inactive("Profile");
@@ -173,20 +146,20 @@ public class CoreTests : IDisposable
     [Fact]
     public void CloudSave_TheSelectedSaveRestoresTheCampaignProgressOnAnotherDevice()
     {
-        Restart();
+        TestGame.Restart();
         Social.localUser.Authenticate(null);
         PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration.Builder().EnableSavedGames().Build());
 
         CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned = true;
         SaveManager.AutoSave();
 
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
-        Restart();
+        TestGame.NewDataFolder();
+        TestGame.Restart();
         Assert.False(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
 
         SaveManager.ShowSelectUI();
         Assert.True(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
-        Restart();
+        TestGame.Restart();
         Assert.True(CampaignManager.PlanetCollection[Planets.Venus].PersistedData.PersistedLevelData[0].HardEarned);
     }
 
@@ -198,11 +171,11 @@ public class CoreTests : IDisposable
         Engine.Step();
 
         GDGameManager.Instance.LoadScene("Main");
-        StepUntil(() => music.clip != null && music.clip.name == "Audio/Music/Titlescreen");
+        TestGame.StepUntil(() => music.clip != null && music.clip.name == "Audio/Music/Titlescreen");
         Assert.True(music.isPlaying);
 
         GDGameManager.Instance.LoadScene("Campaign");
-        StepUntil(() => music.clip.name == "Audio/Music/Fortuna Major" || music.clip.name == "Audio/Music/Wattlebird");
+        TestGame.StepUntil(() => music.clip.name == "Audio/Music/Fortuna Major" || music.clip.name == "Audio/Music/Wattlebird");
         Assert.True(music.isPlaying);
         Assert.Equal("Campaign", SceneManager.GetActiveScene().name);
     }
@@ -210,7 +183,7 @@ public class CoreTests : IDisposable
     [Fact]
     public void J09_ChoosingTheDifficultySetsItAndShowsItsReward()
     {
-        Restart();
+        TestGame.Restart();
         CampaignManager.CurrentPlanet = Planets.Mercury;
         CampaignManager.SelectedLevel = 1;
 
@@ -230,7 +203,7 @@ public class CoreTests : IDisposable
     [Fact]
     public void Reward_IsOnlyForStarsNotYetEarnedAndDoubledForPremium()
     {
-        Restart();
+        TestGame.Restart();
         CampaignManager.CurrentPlanet = Planets.Mercury;
         CampaignManager.SelectedLevel = 1;
         CampaignManager.SelectedDifficulty = Difficulty.Hard;
@@ -248,56 +221,25 @@ public class CoreTests : IDisposable
     [Fact]
     public void J11_WinningAMissionEarnsStarsAndResearchUnlocksTheNextLevelAndIsFoundAgain()
     {
-        Restart();
         Social.localUser.Authenticate(null);
-        var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        var cam = camera.AddComponent<Camera>();
-        camera.AddComponent<CameraUtilities>();
-        var facade = camera.AddComponent<InputFacade>();
-        facade.Main = cam;
-        facade.GUICamera = cam;
-        var canvas = new GameObject("UpperUICanvas");
-        canvas.AddComponent<Canvas>();
-        // The game scene holds these: kept through the scene load.
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        UnityEngine.Object.DontDestroyOnLoad(canvas);
-        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
-        Engine.Step();
+        TestGame.Scene();
+        TestGame.Boot();
 
         CampaignManager.CurrentPlanet = Planets.Mercury;
         CampaignManager.SelectedLevel = 1;
         CampaignManager.SelectedDifficulty = Difficulty.Normal;
         InputManager.LoadSelectedCampaignScene();
-        StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
+        TestGame.StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
 
-        // The player clears every wave: each wave is called at once (the first one too) and each enemy killed.
-        StepUntil(() =>
-        {
-            if (EnemyManager.Instance.WaveState == WaveState.None || EnemyManager.Instance.WaveState == WaveState.Timing)
-            {
-                EnemyManager.Instance.StartNextWave();
-            }
-            var enemies = new List<EnemyBase>(EnemyManager.Instance.SpecialEnemies);
-            foreach (var wave in EnemyManager.Instance.ActiveWaves)
-            {
-                enemies.AddRange(wave.GroundEnemies);
-                enemies.AddRange(wave.AirEnemies);
-            }
-            foreach (var enemy in enemies)
-            {
-                enemy.RemoveShield();
-                enemy.AttemptToDamage(1e9f, GameEnums.DamageType.Physical, 1e9f);
-            }
-            return GDGameManager.Instance.GameState == GameState.Paused;
-        }, 20000, 0.1f);
+        TestGame.ClearAllWaves();
+        Assert.Equal(GameState.Paused, GDGameManager.Instance.GameState);
 
         // Normal star, half-health and full-health bonuses; (50 + 25) x 0.8 x 1.5 research points.
         Assert.Equal(3, CampaignManager.EarnedStars);
         Assert.Equal(90f, CurrentPlayer.ResearchPoints);
         Assert.Equal(3L, SocialStandIn.Scores["CampaignStarsEarned"][SocialStandIn.Scores["CampaignStarsEarned"].Count - 1]);
 
-        Restart();
+        TestGame.Restart();
         var levels = CampaignManager.PlanetCollection[Planets.Mercury].PersistedData.PersistedLevelData;
         Assert.Equal(3, levels[0].Stars);
         Assert.False(levels[1].Locked);
@@ -342,7 +284,7 @@ public class CoreTests : IDisposable
     [Fact]
     public void J34_PlayerDataIsKeptBetweenRuns()
     {
-        Restart();
+        TestGame.Restart();
         CurrentPlayer.AddResearchFromGems(500f);
         CurrentPlayer.UseResearch(100f);
         CurrentPlayer.AddGems(30);
@@ -359,7 +301,7 @@ public class CoreTests : IDisposable
         CurrentPlayer.Update();
         CurrentPlayer.SavePlayerData();
 
-        Restart();
+        TestGame.Restart();
         Assert.Equal(400f, CurrentPlayer.ResearchPoints);
         Assert.Equal(20, CurrentPlayer.Gems);
         Assert.True(CurrentPlayer.Premium);
@@ -377,7 +319,7 @@ public class CoreTests : IDisposable
     [Fact]
     public void AddResearch_AppliesTheGameModifierAndDoublesForPremiumOnlyWhenAsked()
     {
-        Restart();
+        TestGame.Restart();
         Assert.Equal(10, CurrentPlayer.AddResearch(10f, true));
 
         CurrentPlayer.Premium = true;
@@ -395,7 +337,7 @@ public class CoreTests : IDisposable
     [Fact]
     public void Update_RegeneratesManaUpToTheCapAndRaisesTheChange()
     {
-        Restart();
+        TestGame.Restart();
         CurrentPlayer.InstantiateGamePlayer(new PlayerProperties(100, 2500, 50, 100));
         int changes = 0;
         CurrentPlayer.PlayerManaChanged handler = () => changes++;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,28 +11,8 @@ public class ResearchTests
 {
     public ResearchTests()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "research-tests-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", folder);
-        Engine.Reset();
-
-        CampaignManager.TotalStarsEarned = 0;
-        ResearchManager.SelectedNode = null;
-        ResearchManager.ResearchTree.Clear();
-        CurrentPlayer.Initialize();
-        ResearchManager.Initialize();
-    }
-
-    /// <summary>
-    /// The game's start again: the player and the research tree are loaded from what was saved.
-    /// </summary>
-    private static void Restart()
-    {
-        Engine.Reset();
-        ResearchManager.SelectedNode = null;
-        ResearchManager.ResearchTree.Clear();
-        CurrentPlayer.Initialize();
-        ResearchManager.Initialize();
+        TestGame.Reset();
+        TestGame.Load();
     }
 
     private static ResearchNode Node(ResearchBranches branch, ResearchNodes node)
@@ -125,7 +104,7 @@ public class ResearchTests
         // The window is closed, yet its node buttons are refreshed.
         Assert.Contains(upper.GetComponentsInChildren<Text>(true), t => t.text == "1/30");
 
-        Restart();
+        TestGame.Restart();
 
         Assert.Equal(1, Node(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I).CurrentLevel);
         Assert.Equal(70f, CurrentPlayer.ResearchPoints);

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using MelnoRo.UI.Input;
 using MelnoRo.Utilities.Buttons;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,16 +7,12 @@ using Xunit;
 // Towers (J18-J20): building through the device stand-in, targeting, firing and damage, the info panel.
 public class TowerTests : IDisposable
 {
-    private Camera _camera;
     private TileSelector _selector;
     private SimpleButton _gunnerButton;
 
     public TowerTests()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "tower-tests-" + Guid.NewGuid().ToString("N")));
-        Engine.Reset();
-        InputManager.SelectedTile = null;
-        InputManager.TowerOverride = null;
+        TestGame.Reset();
     }
 
     public void Dispose()
@@ -26,34 +20,13 @@ public class TowerTests : IDisposable
         Engine.Reset();
     }
 
-    // The scene's part: a main camera, the game started through LoadLevel on Corner_Narrow (Bu tiles
-    // x 11-28, y 9-12, the only way from the enemy core to the player core), then the input facade
-    // over that corridor and the game UI with its tile selector and a Gunner button.
+    // The scene's part: the game started on Corner_Narrow (Bu tiles x 11-28, y 9-12, the only way from
+    // the enemy core to the player core) with the camera over that corridor, then the game UI with its
+    // tile selector and a Gunner button.
     private void StartGame()
     {
-        var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        _camera = camera.AddComponent<Camera>();
-        camera.AddComponent<CameraUtilities>();
-        // The Game scene's camera: kept over the scene loads, as the stand-in loads empty scenes.
-        UnityEngine.Object.DontDestroyOnLoad(camera);
-        new GameObject("UpperUICanvas").AddComponent<Canvas>();
-
-        ResearchManager.Initialize();
-        CurrentPlayer.Initialize();
-        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
-        Engine.Step();
-
-        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, "Towers", 1f, 1f, 1.5f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Narrow)));
-        for (int i = 0; i < 600 && GDGameManager.Instance.GameState != GameState.Playing; i++)
-        {
-            Engine.Step();
-        }
-        Assert.Equal(GameState.Playing, GDGameManager.Instance.GameState);
-        camera.transform.position = Tile(20, 10).TileTransform.position + new Vector3(0f, 0f, -10f);
-        var facade = camera.AddComponent<InputFacade>();
-        facade.Main = _camera;
-        facade.GUICamera = _camera;
+        TestGame.StartGame(Layouts.Corner_Narrow, "Towers");
+        TestGame.LookAt(Tile(20, 10).TileTransform.position);
 
         var selector = new GameObject("TileSelector");
         selector.SetActive(false);
@@ -103,35 +76,7 @@ public class TowerTests : IDisposable
         return obj.AddComponent<SimpleButton>();
     }
 
-    private static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
-
-    // A tap through the device: a touch on one frame, lifted on the next.
-    private void Tap(Vector3 world)
-    {
-        Vector3 viewport = _camera.WorldToViewportPoint(world);
-        InputDevice.SetTouches(new Vector2(viewport.x * Screen.width, viewport.y * Screen.height));
-        Engine.Step();
-        InputDevice.SetTouches();
-        Engine.Step();
-    }
-
-    // An enemy that stays on its tile (its target), without its random shield; not part of a wave.
-    private static EnemyBase Spawn(GameEnums.Enemies type, Tile tile)
-    {
-        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(tile, tile.TileTransform.position);
-        enemy.RemoveShield();
-        Engine.Step();
-        return enemy;
-    }
-
-    // Moves an enemy as its wave would, frame by frame, without running the frame.
-    private static void Drive(EnemyBase enemy, int ticks)
-    {
-        for (int i = 0; i < ticks; i++)
-        {
-            enemy.UpdateEnemy(1f / 60f);
-        }
-    }
+    private static Tile Tile(int x, int y) => TestGame.Tile(x, y);
 
     private static TowerBase Build(GameEnums.Towers type, Tile tile)
     {
@@ -155,15 +100,15 @@ public class TowerTests : IDisposable
         Tile tile = Tile(20, 10);
         float credits = CurrentPlayer.Credits;
 
-        Tap(tile.TileTransform.position);
+        TestGame.Tap(tile.TileTransform.position);
         Assert.Same(tile, InputManager.SelectedTile);
         Assert.True(_selector.BuildMenu.activeSelf);
 
-        Tap(_gunnerButton.transform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
         Assert.NotNull(InputManager.TowerOverride);
         Assert.Null(tile.Tower);
 
-        Tap(_gunnerButton.transform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
         Assert.Equal(GameEnums.Towers.Gunner, tile.Tower.Type);
         Assert.Equal(credits - TowerUtilities.GetTowerCost(GameEnums.Towers.Gunner, 1), CurrentPlayer.Credits);
         Assert.Null(InputManager.TowerOverride);
@@ -177,9 +122,9 @@ public class TowerTests : IDisposable
         Tile tile = Tile(20, 10);
         CurrentPlayer.Credits = TowerUtilities.GetTowerCost(GameEnums.Towers.Gunner, 1) - 1f;
 
-        Tap(tile.TileTransform.position);
-        Tap(_gunnerButton.transform.position);
-        Tap(_gunnerButton.transform.position);
+        TestGame.Tap(tile.TileTransform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
 
         Assert.Null(tile.Tower);
         Assert.Null(InputManager.TowerOverride);
@@ -199,9 +144,9 @@ public class TowerTests : IDisposable
         float credits = CurrentPlayer.Credits;
         Tile gap = Tile(20, 10);
 
-        Tap(gap.TileTransform.position);
-        Tap(_gunnerButton.transform.position);
-        Tap(_gunnerButton.transform.position);
+        TestGame.Tap(gap.TileTransform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
+        TestGame.Tap(_gunnerButton.transform.position);
 
         Assert.Null(gap.Tower);
         Assert.True(gap.Walkable);
@@ -228,7 +173,7 @@ public class TowerTests : IDisposable
             bool air = tower.Properties.TargetTypes == GameEnums.TargetType.Air;
             float credits = CurrentPlayer.Credits;
             int kills = CurrentPlayer.AccumulatedEnemiesKilled;
-            EnemyBase enemy = Spawn(air ? GameEnums.Enemies.PawnFlier : GameEnums.Enemies.Pawn, enemyTile);
+            EnemyBase enemy = TestGame.Spawn(air ? GameEnums.Enemies.PawnFlier : GameEnums.Enemies.Pawn, enemyTile);
             var wave = new Wave(1);
             wave.AddEnemy(enemy);
             EnemyManager.Instance.ActiveWaves.Add(wave);
@@ -253,14 +198,14 @@ public class TowerTests : IDisposable
     {
         StartGame();
         var tower = (ProjectileTower)Build(GameEnums.Towers.Gunner, Tile(20, 10));
-        EnemyBase pawn = Spawn(GameEnums.Enemies.Pawn, Tile(18, 10));
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(20, 12));
-        EnemyBase runner = Spawn(GameEnums.Enemies.Runner, Tile(22, 10));
+        EnemyBase pawn = TestGame.Spawn(GameEnums.Enemies.Pawn, Tile(18, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(20, 12));
+        EnemyBase runner = TestGame.Spawn(GameEnums.Enemies.Runner, Tile(22, 10));
 
         // Furthest along: the runner, then the tank, then the pawn. Least health: the tank.
-        Drive(runner, 600);
-        Drive(tank, 60);
-        Drive(pawn, 3);
+        TestGame.Drive(runner, 600);
+        TestGame.Drive(tank, 60);
+        TestGame.Drive(pawn, 3);
         tank.AttemptToDamage(tank.InstanceHealth - 50f, GameEnums.DamageType.Physical, 1000f);
 
         var expected = new[] { runner, pawn, pawn, tank, runner, tank };
@@ -279,7 +224,7 @@ public class TowerTests : IDisposable
     {
         StartGame();
         TowerBase tower = Build(GameEnums.Towers.Cannon, Tile(20, 10));
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
 
         float health = tank.InstanceHealth;
         for (int i = 0; i < 300 && tank.InstanceHealth == health; i++)
@@ -304,7 +249,7 @@ public class TowerTests : IDisposable
     {
         StartGame();
         Build(GameEnums.Towers.Tesla, Tile(20, 10));
-        EnemyBase enemy = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        EnemyBase enemy = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
         EnemyManager.Instance.SpecialEnemies.Add(enemy);
         float health = enemy.InstanceHealth;
 
@@ -319,7 +264,7 @@ public class TowerTests : IDisposable
         StartGame();
         TowerBase tower = Build(GameEnums.Towers.Cannon, Tile(20, 10));
         tower.Sapped = true;
-        EnemyBase tank = Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
+        EnemyBase tank = TestGame.Spawn(GameEnums.Enemies.Tank, Tile(21, 10));
         float health = tank.InstanceHealth;
 
         Engine.Steps(180);
@@ -334,7 +279,7 @@ public class TowerTests : IDisposable
         Tile tile = Tile(20, 10);
         Build(GameEnums.Towers.Gunner, tile);
 
-        Tap(tile.TileTransform.position);
+        TestGame.Tap(tile.TileTransform.position);
 
         TowerInfoUpdate info = _selector.InfoPanel;
         ProjectileProperties shot = ProjectileUtilities.GetProjectilePropertiesByTower(GameEnums.Towers.Gunner, 1);
@@ -345,7 +290,7 @@ public class TowerTests : IDisposable
         Assert.Equal(GameEnums.Towers.Gunner.GetTowerInfo(), info.InfoContent.text);
         Assert.True(_selector.PriorityButton.gameObject.activeSelf);
 
-        Tap(_selector.PriorityButton.transform.position);
+        TestGame.Tap(_selector.PriorityButton.transform.position);
         Assert.Equal(TargetPriority.Last, tile.Tower.TargetPriority);
         Assert.Equal("Last", _selector.PriorityText.text);
     }
@@ -357,7 +302,7 @@ public class TowerTests : IDisposable
         Tile tile = Tile(20, 10);
         Build(GameEnums.Towers.Wall, tile);
 
-        Tap(tile.TileTransform.position);
+        TestGame.Tap(tile.TileTransform.position);
 
         Assert.Equal("Wall", _selector.InfoPanel.InfoTitle.text);
         Assert.Equal("-", _selector.InfoPanel.Damage.text);

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using MelnoRo.UI.Input;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+
+// The set-up the test classes share: a clean start for each test, the boot, a game started on a layout,
+// frames stepped, the device driven at world points, and enemies spawned and moved.
+internal static class TestGame
+{
+    // The main camera of the last Scene(); Point and Tap aim through it.
+    public static Camera MainCamera { get; private set; }
+
+    // Before each test: fresh PlayerPrefs, no objects, and the game's static state as at launch.
+    public static void Reset()
+    {
+        NewDataFolder();
+        Engine.Reset();
+        SocialStandIn.Reset();
+        StoreStandIn.Paid = false;
+        // A scene load cut short by an earlier test's reset would leave its static flag set.
+        typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
+        InputManager.SelectedTile = null;
+        InputManager.TowerOverride = null;
+        ResearchManager.SelectedNode = null;
+        ResearchManager.ResearchTree.Clear();
+        CampaignManager.TotalStarsEarned = 0;
+    }
+
+    // PlayerPrefs in a new, empty folder (as on another device).
+    public static void NewDataFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", folder);
+    }
+
+    // What the boot (SceneInitializer) loads from PlayerPrefs: the campaign, the player and the research tree.
+    public static void Load()
+    {
+        CampaignManager.Initialize();
+        CurrentPlayer.Initialize();
+        ResearchManager.ResearchTree.Clear();
+        ResearchManager.Initialize();
+    }
+
+    // A restart: every object is gone and the static data is loaded again, as the boot does.
+    public static void Restart()
+    {
+        Engine.Reset();
+        ResearchManager.SelectedNode = null;
+        Load();
+    }
+
+    // The boot: the loaded data, the managers (made after it, as the game subscribes them on load), and a first frame.
+    public static void Boot()
+    {
+        Load();
+        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        Engine.Step();
+    }
+
+    // The game scene's main camera and upper UI canvas, kept through the scene loads.
+    public static Camera Scene()
+    {
+        var camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        MainCamera = camera.AddComponent<Camera>();
+        camera.AddComponent<CameraUtilities>();
+        var canvas = new GameObject("UpperUICanvas");
+        canvas.AddComponent<Canvas>();
+        UnityEngine.Object.DontDestroyOnLoad(camera);
+        UnityEngine.Object.DontDestroyOnLoad(canvas);
+        return MainCamera;
+    }
+
+    // The scene and the boot, then an endless game started through LoadLevel on the layout, and the
+    // input facade on the camera once the game is playing.
+    public static void StartGame(Layouts layout, string seed = "Seed", float flyingBias = 1.5f)
+    {
+        Scene();
+        Boot();
+        GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, seed, 1f, 1f, flyingBias, new Grid(LayoutUtility.GetLayout(layout)));
+        StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
+        var facade = MainCamera.gameObject.AddComponent<InputFacade>();
+        facade.Main = MainCamera;
+        facade.GUICamera = MainCamera;
+    }
+
+    // The main camera over a world point.
+    public static void LookAt(Vector3 world)
+    {
+        MainCamera.transform.position = new Vector3(world.x, world.y, -10f);
+    }
+
+    public static void StepUntil(Func<bool> condition, int frames = 600, float deltaTime = 1f / 60f)
+    {
+        for (int i = 0; i < frames && !condition(); i++)
+        {
+            Engine.Step(deltaTime);
+        }
+        Assert.True(condition());
+    }
+
+    public static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
+
+    public static Vector2 ScreenPoint(Vector3 world)
+    {
+        Vector3 viewport = MainCamera.WorldToViewportPoint(world);
+        return new Vector2(viewport.x * Screen.width, viewport.y * Screen.height);
+    }
+
+    // The mouse at a world point, its button held or not, for one frame.
+    public static void Point(Vector3 world, bool held)
+    {
+        InputDevice.SetMouse(ScreenPoint(world), held);
+        Engine.Step();
+    }
+
+    // A tap through the device: a touch on one frame, lifted on the next.
+    public static void Tap(Vector3 world)
+    {
+        InputDevice.SetTouches(ScreenPoint(world));
+        Engine.Step();
+        InputDevice.SetTouches();
+        Engine.Step();
+    }
+
+    // An enemy on its tile (its target), without its random shield; not part of a wave.
+    public static EnemyBase Spawn(GameEnums.Enemies type, Tile tile)
+    {
+        return Spawn(type, tile, tile.TileTransform.position);
+    }
+
+    public static EnemyBase Spawn(GameEnums.Enemies type, Tile target, Vector3 position)
+    {
+        var enemy = new EnemyWaveData(type, 0f).SpawnEnemy(target, position);
+        enemy.RemoveShield();
+        Engine.Step();
+        return enemy;
+    }
+
+    // Moves an enemy as its wave would, tick by tick, without running the frame.
+    public static void Drive(EnemyBase enemy, int ticks, float deltaTime = 1f / 60f)
+    {
+        for (int i = 0; i < ticks; i++)
+        {
+            enemy.UpdateEnemy(deltaTime);
+        }
+    }
+
+    // The enemies in play: the special ones and those of the active waves.
+    public static List<EnemyBase> LiveEnemies()
+    {
+        var enemies = new List<EnemyBase>(EnemyManager.Instance.SpecialEnemies);
+        foreach (var wave in EnemyManager.Instance.ActiveWaves)
+        {
+            enemies.AddRange(wave.GroundEnemies);
+            enemies.AddRange(wave.AirEnemies);
+        }
+        return enemies;
+    }
+
+    // The player clears every wave until the game is no longer playing: each wave called at once (the
+    // first one too) and each enemy killed.
+    public static void ClearAllWaves()
+    {
+        StepUntil(() =>
+        {
+            if (EnemyManager.Instance.WaveState == WaveState.None || EnemyManager.Instance.WaveState == WaveState.Timing)
+            {
+                EnemyManager.Instance.StartNextWave();
+            }
+            foreach (var enemy in LiveEnemies())
+            {
+                enemy.RemoveShield();
+                enemy.AttemptToDamage(1e9f, GameEnums.DamageType.Physical, 1e9f);
+            }
+            return GDGameManager.Instance.GameState != GameState.Playing;
+        }, 20000, 0.1f);
+    }
+}
