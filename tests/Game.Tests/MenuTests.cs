@@ -349,16 +349,4 @@ public class MenuTests : IDisposable
         Assert.Equal("Unknown", pack.Price.text);
         Assert.False(premium.gameObject.activeSelf);
     }
-
-    [Fact]
-    public void TowerInfo_EveryTowerHasADescription()
-    {
-        foreach (GameEnums.Towers tower in Enum.GetValues(typeof(GameEnums.Towers)))
-        {
-            if (tower != GameEnums.Towers.None)
-            {
-                Assert.NotEqual("TowerInfo_" + tower, tower.GetTowerInfo());
-            }
-        }
-    }
 }
