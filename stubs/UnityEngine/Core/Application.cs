@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 
-        public static string identifier { get { return "com.melnoro.game"; } }
+        public static string identifier { get { return "com.example.game"; } }
 
         public static string persistentDataPath
         {
