@@ -8,7 +8,7 @@ using UnityEngine;
 public static class AStarPathFinder
 {
     private static Tile[,] _tiles;
-    private static Dictionary<Tile, int> _indices = new Dictionary<Tile, int>(ReferenceComparer.Instance);
+    private static Dictionary<Tile, int> _indices = new Dictionary<Tile, int>();
     private static Dictionary<long, Vector2[]> _paths = new Dictionary<long, Vector2[]>();
     private static bool _isDirty;
 
@@ -187,23 +187,5 @@ public static class AStarPathFinder
         }
 
         return null;
-    }
-
-    /// <summary>
-    /// Tiles compare by Location; the map keys them by reference so a tile is found before its Location is set.
-    /// </summary>
-    private class ReferenceComparer : IEqualityComparer<Tile>
-    {
-        public static readonly ReferenceComparer Instance = new ReferenceComparer();
-
-        public bool Equals(Tile a, Tile b)
-        {
-            return ReferenceEquals(a, b);
-        }
-
-        public int GetHashCode(Tile tile)
-        {
-            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(tile);
-        }
     }
 }

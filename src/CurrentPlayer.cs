@@ -315,18 +315,12 @@ public static class CurrentPlayer
             case GameEnums.Abilities.Storm:
                 _data.StormUnlocked = true;
                 break;
-            case GameEnums.Abilities.BioBomb:
-                _data.BioBombUnlocked = true;
-                break;
-            case GameEnums.Abilities.FrostBomb:
-                _data.FrostBombUnlocked = true;
-                break;
         }
         SavePlayerData();
     }
 
     /// <summary>
-    /// Whether the ability was bought (abilities without a purchase flag are never bought).
+    /// Whether the ability was bought (only the Sword, Napalm, EMP and Storm are sold).
     /// </summary>
     public static bool IsAbilityUnlocked(GameEnums.Abilities ability)
     {
@@ -340,10 +334,6 @@ public static class CurrentPlayer
                 return _data.EMPUnlocked;
             case GameEnums.Abilities.Storm:
                 return _data.StormUnlocked;
-            case GameEnums.Abilities.BioBomb:
-                return _data.BioBombUnlocked;
-            case GameEnums.Abilities.FrostBomb:
-                return _data.FrostBombUnlocked;
             default:
                 return false;
         }

@@ -57,8 +57,6 @@ public static class ProjectileUtilities
         return new ProjectileProperties[]
         {
             //                       projectile                             lvl uses life   type        damage tier AP    speed  targets
-            new ProjectileProperties(GameEnums.Projectiles.Wall,             1, 0,  0f,    GameEnums.DamageType.None, 0f, 1, 0f, 0f, GameEnums.TargetType.None),
-
             new ProjectileProperties(GameEnums.Projectiles.Gunner,           1, 1,  0.3f,  Physical,   20f,   1,   10f,  600f,  All),
             new ProjectileProperties(GameEnums.Projectiles.Gunner,           2, 1,  0.3f,  Physical,   28f,   1,   15f,  600f,  All),
             new ProjectileProperties(GameEnums.Projectiles.Gunner,           3, 1,  0.33f, Physical,   38f,   1,   20f,  600f,  All),
@@ -74,11 +72,6 @@ public static class ProjectileUtilities
             new ProjectileProperties(GameEnums.Projectiles.BioCannon,        1, 1,  0.5f,  Bio,        80f,   1,   20f,  400f,  Ground),
             new ProjectileProperties(GameEnums.Projectiles.BioCannon,        2, 1,  0.5f,  Bio,        115f,  1,   20f,  400f,  Ground),
             new ProjectileProperties(GameEnums.Projectiles.BioCannon,        3, 1,  0.5f,  Bio,        160f,  1,   20f,  400f,  Ground),
-
-            // An area pool (ProjectilePool): damage per second to the ground enemies on it.
-            new ProjectileProperties(GameEnums.Projectiles.BioCannonMine,    1, 1,  3f,    Bio,        40f,   1,   10f,  0f,    Ground),
-            new ProjectileProperties(GameEnums.Projectiles.BioCannonMine,    2, 1,  3f,    Bio,        55f,   1,   10f,  0f,    Ground),
-            new ProjectileProperties(GameEnums.Projectiles.BioCannonMine,    3, 1,  3f,    Bio,        75f,   1,   10f,  0f,    Ground),
 
             new ProjectileProperties(GameEnums.Projectiles.Beamer,           1, 1,  0.25f, Energy,     30f,   2,   25f,  900f,  All),
             new ProjectileProperties(GameEnums.Projectiles.Beamer,           2, 1,  0.25f, Energy,     42f,   2,   30f,  900f,  All),

@@ -39,7 +39,6 @@ public static class SaveManager
                     byte[] bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(data, _options));
 
                     SavedGameMetadataUpdate update = new SavedGameMetadataUpdate.Builder()
-                        .WithUpdatedDescription("Stars: " + CampaignManager.TotalStarsEarned)
                         .WithUpdatedPlayedTime(TimeSpan.FromSeconds(CurrentPlayer.TimePlayed))
                         .Build();
                     savedGameClient.CommitUpdate(game, update, bytes, (SavedGameRequestStatus commitStatus, ISavedGameMetadata committed) => { });

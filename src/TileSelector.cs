@@ -34,17 +34,9 @@ public class TileSelector : MonoBehaviour
         {
             SimpleButton button = TowerButtons[i];
             GameEnums.Towers tower = ButtonTowers[i];
-            if (button.OnTap == null)
-            {
-                button.OnTap = new UnityEngine.Events.UnityEvent();
-            }
             button.OnTap.AddListener(() => InputManager.BuildOrSelectTower(tower, 1, button.transform.position));
         }
 
-        if (PriorityButton.OnTap == null)
-        {
-            PriorityButton.OnTap = new UnityEngine.Events.UnityEvent();
-        }
         PriorityButton.OnTap.AddListener(CyclePriority);
     }
 

@@ -32,16 +32,12 @@ public class TowerProperties
     public int NumberOfBarrels { get { return FiringOffsets.Length; } }
     public GameEnums.Projectiles Projectile { get; private set; }
     /// <summary>
-    /// The pooled projectile prefab of this level, or null for towers that fire none (Wall, Tesla).
+    /// The pooled projectile prefab of this level.
     /// </summary>
     public string ProjectileLoadPath
     {
         get
         {
-            if (Tower == GameEnums.Towers.Wall || Tower == GameEnums.Towers.Tesla)
-            {
-                return null;
-            }
             return "Projectiles/" + Projectile.ToString() + "_L" + Level;
         }
     }

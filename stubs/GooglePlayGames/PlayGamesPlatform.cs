@@ -49,11 +49,6 @@ namespace GooglePlayGames
             get { return _savedGame; }
         }
 
-        public bool IsAuthenticated()
-        {
-            return SocialStandIn.User.authenticated;
-        }
-
         public void SignOut()
         {
             SocialStandIn.User.SignOut();

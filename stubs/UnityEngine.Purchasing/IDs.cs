@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-    public class IDs : IEnumerable<KeyValuePair<string, string>>
+    public class IDs : IEnumerable
     {
         // store name -> the product's id in that store
         private readonly Dictionary<string, string> _ids = new Dictionary<string, string>();
@@ -23,14 +23,10 @@ namespace UnityEngine.Purchasing
             return _ids.TryGetValue(store, out id) ? id : defaultValue;
         }
 
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator()
-        {
-            return _ids.GetEnumerator();
-        }
-
+        // A collection initializer needs the type to be enumerable.
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return GetEnumerator();
+            return _ids.GetEnumerator();
         }
     }
 }

@@ -27,7 +27,6 @@ namespace UnityEngine.Purchasing
             product.receipt = JsonSerializer.Serialize(new StoreReceipt
             {
                 Store = StoreStandIn.StoreName,
-                TransactionID = Guid.NewGuid().ToString(),
                 Payload = product.definition.storeSpecificId
             });
             _listener.ProcessPurchase(new PurchaseEventArgs(product));
@@ -46,11 +45,10 @@ namespace UnityEngine.Purchasing
         }
     }
 
-    // The stand-in store's receipt: the store, a transaction id and, as payload, the product's store id.
+    // The stand-in store's receipt: the store and, as payload, the product's store id.
     internal class StoreReceipt
     {
         public string Store { get; set; }
-        public string TransactionID { get; set; }
         public string Payload { get; set; }
     }
 

@@ -37,11 +37,6 @@ namespace UnityEngine.SocialPlatforms
                 get { return _authenticated ? "Player" : string.Empty; }
             }
 
-            public string id
-            {
-                get { return _authenticated ? "local-player" : "0"; }
-            }
-
             public void Authenticate(Action<bool> callback)
             {
                 _authenticated = true;

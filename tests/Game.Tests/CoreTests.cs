@@ -51,8 +51,17 @@ public class CoreTests : IDisposable
         new GameObject("SceneInitializer").AddComponent<SceneInitializer>();
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
 
-        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
+        TestGame.StepUntil(() => SceneManager.GetSceneByName("Load").isLoaded);
+        var bar = new GameObject("Loadbar").AddComponent<LoadbarController>();
+        UnityEngine.Object.DontDestroyOnLoad(bar.gameObject);
+        float shown = 0f;
+        TestGame.StepUntil(() =>
+        {
+            shown = Mathf.Max(shown, bar.transform.localScale.x);
+            return SceneManager.GetActiveScene().name == "Main";
+        });
 
+        Assert.True(shown > 0f);
         Assert.Equal(123f, CurrentPlayer.ResearchPoints);
         Assert.Equal(1, CurrentPlayer.LoadCount);
         Assert.Equal(1, CampaignManager.TotalStarsEarned);

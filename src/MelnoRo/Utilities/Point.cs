@@ -30,15 +30,5 @@ namespace MelnoRo.Utilities
         {
             return X * 397 ^ Y;
         }
-
-        public static bool operator ==(Point a, Point b)
-        {
-            return a.Equals(b);
-        }
-
-        public static bool operator !=(Point a, Point b)
-        {
-            return !a.Equals(b);
-        }
     }
 }

@@ -1,9 +1,7 @@
-// Stand-in for Google Play Games' ResponseStatus: positive values are successes (CommonTypesUtil.StatusIsSuccess reads them so).
+// Stand-in for Google Play Games' ResponseStatus: the game names no value; CommonTypesUtil.StatusIsSuccess reads positive ones as successes.
 namespace GooglePlayGames.BasicApi
 {
     public enum ResponseStatus
     {
-        Success = 1,
-        InternalError = -2
     }
 }

@@ -29,19 +29,17 @@ namespace UnityEngine.Purchasing.Security
             {
                 throw new IAPSecurityException();
             }
-            return new IPurchaseReceipt[] { new PurchaseReceipt(receipt.Payload, receipt.TransactionID) };
+            return new IPurchaseReceipt[] { new PurchaseReceipt(receipt.Payload) };
         }
 
         private class PurchaseReceipt : IPurchaseReceipt
         {
-            public PurchaseReceipt(string productID, string transactionID)
+            public PurchaseReceipt(string productID)
             {
                 this.productID = productID;
-                this.transactionID = transactionID;
             }
 
             public string productID { get; private set; }
-            public string transactionID { get; private set; }
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stands in for the Unity engine's UnityEngine.Component and Behaviour: a part of a GameObject; a Behaviour can be
 // enabled and disabled (OnEnable/OnDisable).
-using System;
 
 namespace UnityEngine
 {
@@ -31,27 +30,11 @@ namespace UnityEngine
         public string tag
         {
             get { return _gameObject.tag; }
-            set { _gameObject.tag = value; }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return _gameObject.tag == tag;
         }
 
         public T GetComponent<T>()
         {
             return _gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return _gameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return _gameObject.GetComponents<T>();
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -67,11 +50,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>()
         {
             return _gameObject.GetComponentInParent<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            _gameObject.SendMessage(methodName, value);
         }
 
         // Whether the Engine treats this component as enabled (a Behaviour's flag; other components always are).
@@ -100,11 +78,6 @@ namespace UnityEngine
                     Engine.Sync(this);
                 }
             }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return _enabled && _gameObject.activeInHierarchy; }
         }
 
         internal override bool IsEnabledFlag

@@ -36,11 +36,6 @@ namespace UnityEngine
             return !(x == y);
         }
 
-        public static implicit operator bool(Object exists)
-        {
-            return !IsNull(exists);
-        }
-
         public override bool Equals(object other)
         {
             return other is Object o ? this == o : (other == null && IsNull(this));
@@ -76,11 +71,6 @@ namespace UnityEngine
             return Cloner.Clone(original, parent, false, null);
         }
 
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return Cloner.Clone(original, parent, instantiateInWorldSpace, null);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Instantiate((Object)original);
@@ -99,11 +89,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, instantiateInWorldSpace);
         }
 
         // Queued: the object goes at the end of the frame (or t seconds of game time later).
@@ -131,12 +116,6 @@ namespace UnityEngine
             {
                 go._scene = SceneManagement.SceneManager.DontDestroyOnLoadScene;
             }
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            T[] found = FindObjectsOfType<T>();
-            return found.Length > 0 ? found[0] : null;
         }
 
         // Live objects in the scenes that are active in the hierarchy (not prefab templates nor blank placeholders).

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
         public bool isDone
         {
@@ -43,7 +42,6 @@ namespace UnityEngine.SceneManagement
     internal class SceneRecord
     {
         public string Name;
-        public int BuildIndex;
         public bool Loaded;
     }
 
@@ -56,23 +54,11 @@ namespace UnityEngine.SceneManagement
             get { return _record?.Name; }
         }
 
-        public int buildIndex
-        {
-            get { return _record != null ? _record.BuildIndex : -1; }
-        }
-
         public bool isLoaded
         {
             get { return _record != null && _record.Loaded; }
         }
 
-        public bool IsValid()
-        {
-            return _record != null;
-        }
-
-        public static bool operator ==(Scene a, Scene b) { return a._record == b._record; }
-        public static bool operator !=(Scene a, Scene b) { return a._record != b._record; }
         public override bool Equals(object other) { return other is Scene s && s._record == _record; }
         public override int GetHashCode() { return _record == null ? 0 : _record.GetHashCode(); }
     }
@@ -84,10 +70,9 @@ namespace UnityEngine.SceneManagement
 
         private static readonly List<SceneRecord> _loaded = new List<SceneRecord>();
         private static readonly List<Operation> _operations = new List<Operation>();
-        private static readonly Dictionary<string, int> _buildIndices = new Dictionary<string, int>();
         private static SceneRecord _active;
 
-        internal static SceneRecord DontDestroyOnLoadScene = new SceneRecord { Name = "DontDestroyOnLoad", BuildIndex = -1, Loaded = true };
+        internal static SceneRecord DontDestroyOnLoadScene = new SceneRecord { Name = "DontDestroyOnLoad", Loaded = true };
 
         private class Operation
         {
@@ -114,8 +99,7 @@ namespace UnityEngine.SceneManagement
         {
             _loaded.Clear();
             _operations.Clear();
-            _buildIndices.Clear();
-            DontDestroyOnLoadScene = new SceneRecord { Name = "DontDestroyOnLoad", BuildIndex = -1, Loaded = true };
+            DontDestroyOnLoadScene = new SceneRecord { Name = "DontDestroyOnLoad", Loaded = true };
             _active = NewRecord(BootSceneName);
             _active.Loaded = true;
             _loaded.Add(_active);
@@ -123,13 +107,7 @@ namespace UnityEngine.SceneManagement
 
         private static SceneRecord NewRecord(string name)
         {
-            int index;
-            if (!_buildIndices.TryGetValue(name, out index))
-            {
-                index = _buildIndices.Count;
-                _buildIndices[name] = index;
-            }
-            return new SceneRecord { Name = name, BuildIndex = index };
+            return new SceneRecord { Name = name };
         }
 
         public static Scene GetActiveScene()

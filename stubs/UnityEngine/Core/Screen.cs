@@ -40,7 +40,7 @@ namespace UnityEngine
             get { return new Resolution { width = width, height = height, refreshRate = refreshRate }; }
         }
 
-        public static Resolution[] resolutions { get; set; } =
+        public static Resolution[] resolutions { get; } =
         {
             new Resolution { width = 960, height = 640, refreshRate = 60 },
             new Resolution { width = 1280, height = 720, refreshRate = 60 },

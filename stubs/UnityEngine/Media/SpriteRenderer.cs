@@ -1,22 +1,16 @@
-// Stands in for UnityEngine.SpriteRenderer: keeps its sprite and tint; nothing is drawn, so the
-// sprite takes no room and its bounds are a point at the object.
+// Stands in for UnityEngine.SpriteRenderer: keeps its tint; it has no sprite (no art) and nothing is
+// drawn, so its bounds have no size.
 namespace UnityEngine
 {
     public class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
 
-        private Sprite _sprite;
-
-        public Sprite sprite
-        {
-            get { return _sprite; }
-            set { _sprite = value; }
-        }
+        public Sprite sprite { get; }
 
         public Bounds bounds
         {
-            get { return new Bounds(transform.position, Vector3.zero); }
+            get { return new Bounds(); }
         }
     }
 }

@@ -19,16 +19,6 @@ namespace UnityEngine
             set { _mask = value; }
         }
 
-        public static implicit operator int(LayerMask mask)
-        {
-            return mask._mask;
-        }
-
-        public static implicit operator LayerMask(int intVal)
-        {
-            return new LayerMask { _mask = intVal };
-        }
-
         /// <summary>
         /// The layer number of a name in the layer table, or -1 when there is no such layer.
         /// </summary>

@@ -1,14 +1,8 @@
 // Stand-in for Google Play Games' ISavedGameMetadata: what is known of one saved game.
-using System;
-
 namespace GooglePlayGames.BasicApi.SavedGame
 {
     public interface ISavedGameMetadata
     {
-        bool IsOpen { get; }
         string Filename { get; }
-        string Description { get; }
-        TimeSpan TotalTimePlayed { get; }
-        DateTime LastModifiedTimestamp { get; }
     }
 }

@@ -64,7 +64,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
             StoredGame game;
             if (!_games.TryGetValue(filename, out game))
             {
-                game = new StoredGame { Filename = filename, Description = string.Empty, Data = new byte[0], LastModifiedTimestamp = DateTime.Now };
+                game = new StoredGame { Filename = filename, Data = new byte[0], LastModifiedTimestamp = DateTime.Now };
                 _games[filename] = game;
             }
             completedCallback(SavedGameRequestStatus.Success, new Metadata(game, true));
@@ -104,10 +104,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
             }
             StoredGame game = opened.Game;
             game.Data = (byte[])updatedBinaryData.Clone();
-            if (updateForMetadata.IsDescriptionUpdated)
-            {
-                game.Description = updateForMetadata.UpdatedDescription;
-            }
             if (updateForMetadata.IsPlayedTimeUpdated)
             {
                 game.TotalTimePlayed = updateForMetadata.UpdatedPlayedTime.Value;
@@ -134,7 +130,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
         private class StoredGame
         {
             public string Filename;
-            public string Description;
             public TimeSpan TotalTimePlayed;
             public DateTime LastModifiedTimestamp;
             public byte[] Data;
@@ -160,21 +155,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
             public string Filename
             {
                 get { return Game.Filename; }
-            }
-
-            public string Description
-            {
-                get { return Game.Description; }
-            }
-
-            public TimeSpan TotalTimePlayed
-            {
-                get { return Game.TotalTimePlayed; }
-            }
-
-            public DateTime LastModifiedTimestamp
-            {
-                get { return Game.LastModifiedTimestamp; }
             }
 
             public void Close()

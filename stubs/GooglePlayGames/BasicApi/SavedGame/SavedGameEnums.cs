@@ -19,17 +19,11 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
     public enum DataSource
     {
-        ReadCacheOrNetwork,
-        ReadNetworkOnly
+        ReadCacheOrNetwork
     }
 
     public enum ConflictResolutionStrategy
     {
-        UseLongestPlaytime,
-        UseOriginal,
-        UseUnmerged,
-        UseManual,
-        UseLastKnownGood,
-        UseMostRecentlySaved
+        UseLongestPlaytime
     }
 }
