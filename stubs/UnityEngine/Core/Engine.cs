@@ -80,27 +80,23 @@ namespace UnityEngine
             }
         }
 
-        // For tests: destroys every object, clears the scenes, time and the quit flag; PlayerPrefs are read afresh.
+        // For tests: destroys every object but the loaded prefabs and blanks, clears the scenes, time and the quit flag;
+        // PlayerPrefs are read afresh.
         public static void Reset()
         {
             // OnDisable/OnDestroy handlers may make new objects (a singleton looked up again): those go too.
-            for (int pass = 0; pass < 10 && _gameObjects.Count > 0; pass++)
+            // Loaded prefabs are assets, and blanks stand for assets: they outlive a reset, as they outlive scenes.
+            for (int pass = 0; pass < 10 && !_gameObjects.TrueForAll(Kept); pass++)
             {
                 foreach (GameObject go in _gameObjects.ToArray())
                 {
-                    if (!go._destroyed && go._transform._parent == null && !go._template && !go._placeholder)
+                    if (!go._destroyed && go._transform._parent == null && !Kept(go))
                     {
                         DestroyNow(go);
                     }
                 }
                 _gameObjects.RemoveAll(go => go._destroyed);
-                if (_gameObjects.TrueForAll(Kept))
-                {
-                    break;
-                }
             }
-            // Loaded prefabs are assets, and blanks stand for assets: they outlive a reset, as they outlive scenes.
-            _gameObjects.RemoveAll(go => go._destroyed);
             _components.RemoveAll(c => c._destroyed || !Kept(c._gameObject));
             _coroutines.Clear();
             _invokes.Clear();
