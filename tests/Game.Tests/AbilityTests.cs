@@ -194,14 +194,12 @@ public class AbilityTests : IDisposable
     // the endless set-up's panels to move between.
     private static AbilityLoadoutController Loadout()
     {
-        var endless = new GameObject("Endless");
-        endless.SetActive(false);
+        var endless = TestGame.Inactive("Endless");
         var controller = endless.AddComponent<EndlessModeUIController>();
         controller.SubPanels = new[] { new GameObject("Setup"), new GameObject("Loadout") };
         endless.SetActive(true);
 
-        var obj = new GameObject("AbilityLoadout");
-        obj.SetActive(false);
+        var obj = TestGame.Inactive("AbilityLoadout");
         var loadout = obj.AddComponent<AbilityLoadoutController>();
         loadout.EndlessController = controller;
         loadout.PlanetSelectionController = null;

@@ -25,13 +25,6 @@ public class CoreTests : IDisposable
         SocialStandIn.Reset();
     }
 
-    private static GameObject Inactive(string name)
-    {
-        var gameObject = new GameObject(name);
-        gameObject.SetActive(false);
-        return gameObject;
-    }
-
     [Fact]
     public void J01_BootLoadsTheSavedDataSignsInAndGoesOnToMain()
     {
@@ -89,10 +82,10 @@ public class CoreTests : IDisposable
     private static LoadMainScene RateScene()
     {
         var managers = new object[] { GDGameManager.Instance, SceneLoadManager.Instance };
-        var gameObject = Inactive("LoadMainScene");
+        var gameObject = TestGame.Inactive("LoadMainScene");
         var load = gameObject.AddComponent<LoadMainScene>();
         load.MainCamera = new GameObject("Main Camera").AddComponent<Camera>();
-        load.RatePanel = Inactive("RatePanel");
+        load.RatePanel = TestGame.Inactive("RatePanel");
         load.ReviewText = new GameObject("ReviewText").AddComponent<Text>();
         gameObject.SetActive(true);
         Engine.Step();
@@ -139,7 +132,7 @@ public class CoreTests : IDisposable
         TestGame.Restart();
         Social.localUser.Authenticate(null);
 
-        var gameObject = Inactive("Profile");
+        var gameObject = TestGame.Inactive("Profile");
         var panel = gameObject.AddComponent<PlayerDataController>();
         gameObject.SetActive(true);
         Engine.Step();

@@ -60,8 +60,7 @@ public class EndlessTests : IDisposable
         TestGame.Scene();
         TestGame.Boot();
         // The main scene's endless panel: the options, the big preview and a thumbnail button per layout.
-        var panel = new GameObject("EndlessMode");
-        panel.SetActive(false);
+        var panel = TestGame.Inactive("EndlessMode");
         var endless = panel.AddComponent<EndlessModeUIController>();
         endless.DifficultyDropdown.AddOptions(new List<string> { "Normal", "Hard", "Nightmare" });
         endless.DifficultyDropdown.onValueChanged.AddListener(endless.HandleDifficultyChange);
@@ -283,8 +282,7 @@ public class EndlessTests : IDisposable
         Assert.Equal(credits + 100000f, CurrentPlayer.Credits);
         Assert.Equal(research + 100000f, CurrentPlayer.ResearchPoints);
 
-        var screen = new GameObject("AbilityLoadout");
-        screen.SetActive(false);
+        var screen = TestGame.Inactive("AbilityLoadout");
         var loadout = screen.AddComponent<AbilityLoadoutController>();
         screen.SetActive(true);
         Assert.True(loadout.AbilitySelect3.activeSelf);

@@ -174,8 +174,7 @@ public class MenuTests : IDisposable
     // An enemy's stat bars in the encyclopedia; they are filled when the panel's object wakes.
     private static EnemyDataController EnemyData(GameEnums.Enemies type)
     {
-        var gameObject = new GameObject(type + "Data");
-        gameObject.SetActive(false);
+        var gameObject = TestGame.Inactive(type + "Data");
         var data = gameObject.AddComponent<EnemyDataController>();
         data.EnemyType = type;
         gameObject.SetActive(true);
@@ -229,8 +228,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void J05_CancelAsksToConfirmThenQuits()
     {
-        var exitUI = new GameObject("ExitUI");
-        exitUI.SetActive(false);
+        var exitUI = TestGame.Inactive("ExitUI");
         var exit = new GameObject("Exit").AddComponent<ExitGameController>();
         exit.ExitUI = exitUI;
 
@@ -274,12 +272,10 @@ public class MenuTests : IDisposable
         var shop = new GameObject("Shop").AddComponent<ShopUIController>();
         shop.ItemsToDisable = new[] { new GameObject("Menu") };
         var gems = new GameObject("GemShop").AddComponent<GemShopUIController>();
-        var packObject = new GameObject("Gems300");
-        packObject.SetActive(false);
+        var packObject = TestGame.Inactive("Gems300");
         var pack = packObject.AddComponent<GemButton>();
         pack.ProductID = ShopManager.Gems_300;
-        var premiumObject = new GameObject("Premium");
-        premiumObject.SetActive(false);
+        var premiumObject = TestGame.Inactive("Premium");
         var premium = premiumObject.AddComponent<PremiumButton>();
         return (shop, gems, pack, premium);
     }

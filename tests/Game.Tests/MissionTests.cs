@@ -46,17 +46,6 @@ public class MissionTests : IDisposable
         }
     }
 
-    private static GameObject Inactive(string name, GameObject parent = null)
-    {
-        var gameObject = new GameObject(name);
-        gameObject.SetActive(false);
-        if (parent != null)
-        {
-            gameObject.transform.SetParent(parent.transform);
-        }
-        return gameObject;
-    }
-
     private InputFacade Camera()
     {
         var camera = new GameObject("Main Camera");
@@ -74,11 +63,11 @@ public class MissionTests : IDisposable
     private void BuildCampaign()
     {
         _facade = Camera();
-        var selection = Inactive("PlanetSelection");
+        var selection = TestGame.Inactive("PlanetSelection");
         _planets = selection.AddComponent<PlanetSelectionManager>();
         _planets.InputFacade = _facade;
         _planets.SubPanels = new[] { new GameObject("LevelPanel") };
-        _planets.DifficultyStars = Enumerable.Range(0, 5).Select(i => Inactive("Star" + i, selection)).ToArray();
+        _planets.DifficultyStars = Enumerable.Range(0, 5).Select(i => TestGame.Inactive("Star" + i, selection)).ToArray();
         var roots = new List<PlanetRoot>();
         for (var planet = Planets.None; planet <= Planets.Jupiter; planet++)
         {
@@ -90,7 +79,7 @@ public class MissionTests : IDisposable
             int levels = planet == Planets.None ? 0 : CampaignManager.PlanetCollection[planet].Levels.Length;
             for (int level = 1; level <= levels; level++)
             {
-                var gameObject = Inactive("Level" + level, root.LevelButtonsRoot);
+                var gameObject = TestGame.Inactive("Level" + level, root.LevelButtonsRoot);
                 gameObject.AddComponent<SpriteRenderer>();
                 gameObject.AddComponent<CircleCollider2D>();
                 var button = gameObject.AddComponent<LevelButtonController>();
@@ -114,7 +103,7 @@ public class MissionTests : IDisposable
     {
         _facade = Camera();
         new GameObject("UpperUICanvas").AddComponent<Canvas>();
-        var ui = Inactive("GameUI");
+        var ui = TestGame.Inactive("GameUI");
         _ui = ui.AddComponent<GameUIManager>();
         foreach (var hidden in new[] { _ui.ScreenOverlay, _ui.TitleImage.gameObject, _ui.ResultsBox, _ui.Stars, _ui.Buttons,
             _ui.ResumeButton, _ui.RestartButton, _ui.QuitButton, _ui.NextLevelButton, _ui.VideoButton })
@@ -132,14 +121,14 @@ public class MissionTests : IDisposable
         _ui.WaveSpeedButton.AddComponent<CircleCollider2D>();
         ui.SetActive(true);
 
-        var panel = Inactive("NewEnemy");
+        var panel = TestGame.Inactive("NewEnemy");
         _newEnemy = panel.AddComponent<NewEnemyController>();
-        _newEnemy.Root = Inactive("Root", panel);
+        _newEnemy.Root = TestGame.Inactive("Root", panel);
         int enemies = Enum.GetValues(typeof(GameEnums.Enemies)).Length;
-        _newEnemy.EnemyImages = Enumerable.Range(0, enemies).Select(i => Inactive("Image" + i, panel)).ToArray();
-        _newEnemy.EnemyAbilities = Enumerable.Range(0, enemies).Select(i => Inactive("Ability" + i, panel)).ToArray();
-        _newEnemy.T1Towers = Enumerable.Range(0, enemies).Select(i => Inactive("T1" + i, panel)).ToArray();
-        _newEnemy.T2Towers = Enumerable.Range(0, enemies).Select(i => Inactive("T2" + i, panel)).ToArray();
+        _newEnemy.EnemyImages = Enumerable.Range(0, enemies).Select(i => TestGame.Inactive("Image" + i, panel)).ToArray();
+        _newEnemy.EnemyAbilities = Enumerable.Range(0, enemies).Select(i => TestGame.Inactive("Ability" + i, panel)).ToArray();
+        _newEnemy.T1Towers = Enumerable.Range(0, enemies).Select(i => TestGame.Inactive("T1" + i, panel)).ToArray();
+        _newEnemy.T2Towers = Enumerable.Range(0, enemies).Select(i => TestGame.Inactive("T2" + i, panel)).ToArray();
         panel.SetActive(true);
     }
 

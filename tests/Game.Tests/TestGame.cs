@@ -105,6 +105,20 @@ internal static class TestGame
         Assert.True(condition());
     }
 
+    /// <summary>
+    /// A new object, inactive so that its components wake only once the test has set their fields.
+    /// </summary>
+    public static GameObject Inactive(string name, GameObject parent = null)
+    {
+        var gameObject = new GameObject(name);
+        gameObject.SetActive(false);
+        if (parent != null)
+        {
+            gameObject.transform.SetParent(parent.transform);
+        }
+        return gameObject;
+    }
+
     public static Tile Tile(int x, int y) => GDGameManager.Instance.CurrentGrid.Layout.Tiles[x, y];
 
     public static Vector2 ScreenPoint(Vector3 world)

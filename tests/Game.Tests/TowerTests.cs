@@ -28,8 +28,7 @@ public class TowerTests : IDisposable
         TestGame.StartGame(Layouts.Corner_Narrow, "Towers");
         TestGame.LookAt(Tile(20, 10).TileTransform.position);
 
-        var selector = new GameObject("TileSelector");
-        selector.SetActive(false);
+        var selector = TestGame.Inactive("TileSelector");
         _selector = selector.AddComponent<TileSelector>();
         _selector.BuildMenu = Child(selector, "BuildMenu", Vector3.zero);
         _gunnerButton = Button(_selector.BuildMenu, "Gunner", new Vector3(0f, 88f, 0f));
@@ -44,8 +43,7 @@ public class TowerTests : IDisposable
         _selector.RangeIndicator = Child(selector, "Range", Vector3.zero);
         selector.SetActive(true);
 
-        var ui = new GameObject("GameUI");
-        ui.SetActive(false);
+        var ui = TestGame.Inactive("GameUI");
         var manager = ui.AddComponent<GameUIManager>();
         manager.TileSelector = _selector;
         manager.WaveAnimation = Child(ui, "WaveAnimation", Vector3.zero);
