@@ -22,7 +22,7 @@ namespace UnityEngine
 
         static InputDevice()
         {
-            Hook();
+            Engine.BeforeFrame += BeginFrame;
         }
 
         // The frame's state, read by Input and Lean Touch.
@@ -49,7 +49,6 @@ namespace UnityEngine
         /// </summary>
         public static void SetMouse(Vector2 position, bool pressed)
         {
-            Hook();
             _mousePosition = position;
             _mousePressed = pressed;
         }
@@ -60,7 +59,6 @@ namespace UnityEngine
         /// </summary>
         public static void SetTouches(params Vector2[] positions)
         {
-            Hook();
             _touches = (Vector2[])positions.Clone();
         }
 
@@ -70,7 +68,6 @@ namespace UnityEngine
         /// </summary>
         public static void PressButton(string name)
         {
-            Hook();
             _buttons.Add(name);
         }
 
@@ -79,7 +76,6 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            Hook();
             _mousePosition = Vector2.zero;
             _mousePressed = false;
             _touches = new Vector2[0];
@@ -93,12 +89,6 @@ namespace UnityEngine
             MouseHeld = false;
             ButtonsDown = new HashSet<string>();
             Cleared?.Invoke();
-        }
-
-        private static void Hook()
-        {
-            Engine.BeforeFrame -= BeginFrame;
-            Engine.BeforeFrame += BeginFrame;
         }
 
         private static void BeginFrame()

@@ -110,7 +110,7 @@ namespace UnityEngine
             }
 
             List<Collider2D> live = LiveColliders();
-            var bodies = new Dictionary<Collider2D, Rigidbody2D>(new RefComparer<Collider2D>());
+            var bodies = new Dictionary<Collider2D, Rigidbody2D>(ReferenceEqualityComparer.Instance);
             foreach (Collider2D collider in live)
             {
                 bodies[collider] = collider.GetComponentInParent<Rigidbody2D>();
@@ -168,19 +168,6 @@ namespace UnityEngine
             if (body != null && to != null && !ReferenceEquals(body.gameObject, to.gameObject))
             {
                 body.gameObject.SendMessage(message, other);
-            }
-        }
-
-        private class RefComparer<T> : IEqualityComparer<T>
-        {
-            public bool Equals(T x, T y)
-            {
-                return ReferenceEquals(x, y);
-            }
-
-            public int GetHashCode(T obj)
-            {
-                return RuntimeHelpers.GetHashCode(obj);
             }
         }
 
