@@ -142,7 +142,11 @@ public static class CurrentPlayer
     public static int LoadCount
     {
         get { return _data.LoadCount; }
-        set { _data.LoadCount = value; }
+        set
+        {
+            _data.LoadCount = value;
+            SavePlayerData();
+        }
     }
     /// <summary>
     /// Seconds played in games.
@@ -152,10 +156,22 @@ public static class CurrentPlayer
         get { return _data.PlayTime; }
     }
 
-    //Chosen abilities (None when a slot is empty)
-    public static GameEnums.Abilities Ability1 { get; set; }
-    public static GameEnums.Abilities Ability2 { get; set; }
-    public static GameEnums.Abilities Ability3 { get; set; }
+    //Chosen abilities (None when a slot is empty), kept in PlayerPrefs when set
+    public static GameEnums.Abilities Ability1
+    {
+        get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY1_KEY); }
+        set { PlayerPrefs.SetInt(ABILITY1_KEY, (int)value); }
+    }
+    public static GameEnums.Abilities Ability2
+    {
+        get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY2_KEY); }
+        set { PlayerPrefs.SetInt(ABILITY2_KEY, (int)value); }
+    }
+    public static GameEnums.Abilities Ability3
+    {
+        get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY3_KEY); }
+        set { PlayerPrefs.SetInt(ABILITY3_KEY, (int)value); }
+    }
 
     /// <summary>
     /// Loads the saved player data, or starts new data when there is none or it is older than the
@@ -170,24 +186,15 @@ public static class CurrentPlayer
         {
             _data = new PersistedPlayerData();
         }
-
-        Ability1 = (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY1_KEY);
-        Ability2 = (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY2_KEY);
-        Ability3 = (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY3_KEY);
     }
 
     /// <summary>
-    /// Keeps the player data and the chosen abilities.
+    /// Keeps the player data.
     /// </summary>
     public static void SavePlayerData()
     {
         SecureDataManager<PersistedPlayerData> dataManager = new SecureDataManager<PersistedPlayerData>(PLAYER_DATA_KEY);
         dataManager.Save(_data);
-
-        PlayerPrefs.SetInt(ABILITY1_KEY, (int)Ability1);
-        PlayerPrefs.SetInt(ABILITY2_KEY, (int)Ability2);
-        PlayerPrefs.SetInt(ABILITY3_KEY, (int)Ability3);
-        PlayerPrefs.Save();
     }
 
     /// <summary>
@@ -274,6 +281,7 @@ public static class CurrentPlayer
 
         int research = Mathf.RoundToInt(amount);
         ResearchPoints += research;
+        SavePlayerData();
 
         return research;
     }

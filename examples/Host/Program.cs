@@ -2,7 +2,7 @@
 // MainCamera, SceneInitializer, LoadMainScene) and runs the stand-in's frame loop until Application.Quit,
 // or for the number of frames given as the first argument (default 600, ten seconds of game time).
 using System;
-using GeometryDefense.MelnoRo.Managers;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -16,7 +16,8 @@ public static class Program
         GameObject camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
-        new GameObject("SceneInitializer").AddComponent<SceneInitializer>();
+        // SceneInitializer, taken by its simple name from the game's assembly.
+        new GameObject("SceneInitializer").AddComponent(typeof(GDGameManager).Assembly.GetTypes().Single(type => type.Name == "SceneInitializer"));
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
 
         int frame = 0;

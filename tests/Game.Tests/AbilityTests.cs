@@ -239,6 +239,10 @@ public class AbilityTests : IDisposable
         Assert.True(CurrentPlayer.IsAbilityUnlocked(GameEnums.Abilities.Sword));
         Assert.Equal(Color.white, loadout.SwordButton.GetComponent<SpriteRenderer>().color);
         Assert.Equal(GameEnums.Abilities.Sword, CurrentPlayer.Ability1);
+
+        // The game closed at once: the loadout comes back at the next start.
+        TestGame.Restart();
+        Assert.Equal(GameEnums.Abilities.Sword, CurrentPlayer.Ability1);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using GeometryDefense.MelnoRo.Managers;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using SecPlayerPrefs;
@@ -41,7 +40,7 @@ public class CoreTests : IDisposable
         var camera = new GameObject("Main Camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
-        new GameObject("SceneInitializer").AddComponent<SceneInitializer>();
+        new GameObject("SceneInitializer").AddComponent(TestGame.SceneInitializer);
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
 
         TestGame.StepUntil(() => SceneManager.GetSceneByName("Load").isLoaded);
@@ -122,6 +121,7 @@ public class CoreTests : IDisposable
         TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
         Assert.False(load.RatePanel.activeSelf);
         Assert.False(CurrentPlayer.HideRate);
+        TestGame.Restart();
         Assert.Equal(5, CurrentPlayer.LoadCount);
     }
 

@@ -299,7 +299,10 @@ public class EndlessTests : IDisposable
         Console.SetOut(log);
         try
         {
-            // Signed out, the leaderboards button signs in and shows nothing yet.
+            // Signed in at the boot; signed out, the leaderboards button signs in and shows nothing yet.
+            facade.SocialSignInOut();
+            Assert.False(Social.localUser.authenticated);
+            Assert.False(GDGameManager.Instance.SocialAvailable);
             facade.ShowLeaderBoards();
             Assert.True(Social.localUser.authenticated);
             Assert.DoesNotContain("leaderboards screen", log.ToString());
@@ -309,8 +312,6 @@ public class EndlessTests : IDisposable
             Assert.Contains("achievements screen", log.ToString());
 
             facade.SocialSignInOut();
-            Assert.False(Social.localUser.authenticated);
-            Assert.False(GDGameManager.Instance.SocialAvailable);
             facade.SocialSignInOut();
             Assert.True(Social.localUser.authenticated);
             Assert.True(GDGameManager.Instance.SocialAvailable);

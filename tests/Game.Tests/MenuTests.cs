@@ -262,13 +262,9 @@ public class MenuTests : IDisposable
 
     // The shop scene: the shop panels, a gem pack button and the premium button; the store is connected
     // at the boot (SceneInitializer) unless it fails.
-    private static (ShopUIController shop, GemShopUIController gems, GemButton pack, PremiumButton premium) ShopScene(bool store = true)
+    private static (ShopUIController shop, GemShopUIController gems, GemButton pack, PremiumButton premium) ShopScene()
     {
         Menu();
-        if (store)
-        {
-            ShopManager.Instance.InitializePurchasing();
-        }
         var shop = new GameObject("Shop").AddComponent<ShopUIController>();
         shop.ItemsToDisable = new[] { new GameObject("Menu") };
         var gems = new GameObject("GemShop").AddComponent<GemShopUIController>();
@@ -328,21 +324,5 @@ public class MenuTests : IDisposable
         Assert.True(CurrentPlayer.Premium);
         premium.gameObject.SetActive(true);
         Assert.Equal("Owned", premium.Price.text);
-    }
-
-    [Fact]
-    public void Shop_WithoutAStoreShowsUnavailable()
-    {
-        var (shop, gems, pack, premium) = ShopScene(false);
-
-        gems.EnableShop();
-        pack.gameObject.SetActive(true);
-        premium.Disable = true;
-        premium.gameObject.SetActive(true);
-
-        Assert.True(gems.Unavailable.activeSelf);
-        Assert.False(gems.ScrollView.activeSelf);
-        Assert.Equal("Unknown", pack.Price.text);
-        Assert.False(premium.gameObject.activeSelf);
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using MelnoRo.UI.Input;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -11,6 +13,9 @@ using Xunit;
 // frames stepped, the device driven at world points, and enemies spawned and moved.
 internal static class TestGame
 {
+    // The boot's own component, taken by its simple name from the game's assembly.
+    public static readonly Type SceneInitializer = typeof(GDGameManager).Assembly.GetTypes().Single(type => type.Name == "SceneInitializer");
+
     // The main camera of the last Scene(); Point and Tap aim through it.
     public static Camera MainCamera { get; private set; }
 
@@ -23,6 +28,7 @@ internal static class TestGame
         StoreStandIn.Paid = false;
         // A scene load cut short by an earlier test's reset would leave its static flag set.
         typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
+        SceneInitializer.GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         InputManager.SelectedTile = null;
         InputManager.TowerOverride = null;
         ResearchManager.SelectedNode = null;
@@ -55,11 +61,11 @@ internal static class TestGame
         Load();
     }
 
-    // The boot: the loaded data, the managers (made after it, as the game subscribes them on load), and a first frame.
+    // The boot through the start's own SceneInitializer (the managers, then the saved data, then the
+    // sign-in), and a first frame.
     public static void Boot()
     {
-        Load();
-        var managers = new object[] { GDGameManager.Instance, EnemyManager.Instance, PoolManager.Instance, SoundManager.Instance, SceneLoadManager.Instance };
+        new GameObject("SceneInitializer").AddComponent(SceneInitializer);
         Engine.Step();
     }
 
