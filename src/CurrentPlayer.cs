@@ -15,7 +15,7 @@ public static class CurrentPlayer
     private const string ABILITY2_KEY = "Ability2";
     private const string ABILITY3_KEY = "Ability3";
 
-    // Mana regained each second of play.
+    // Mana regained each second of play, before the mana regeneration research.
     private const float MANA_PER_SECOND = 1f;
 
     private static float _version = 2f;
@@ -233,10 +233,9 @@ public static class CurrentPlayer
     {
         _data.PlayTime += Time.unscaledDeltaTime;
 
-        // The Abilities_ManaRegen research would raise this rate; ResearchUtilities names no member for it.
         if (Mana < ManaCap)
         {
-            Mana = Mathf.Min(Mana + MANA_PER_SECOND * Time.deltaTime, ManaCap);
+            Mana = Mathf.Min(Mana + ResearchUtilities.GetTotalManaRegen(MANA_PER_SECOND) * Time.deltaTime, ManaCap);
         }
     }
 

@@ -120,6 +120,11 @@ public static class ResearchUtilities
         return (int)Increase(manaCap, GetBonus(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, ResearchNodes.Abilities_ManaMeterLimit_V));
     }
 
+    public static float GetTotalManaRegen(float mana)
+    {
+        return Increase(mana, GetBonus(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_I, ResearchNodes.Abilities_ManaRegen_V));
+    }
+
     public static float GetTotalAbilityDuration(float duration)
     {
         return Increase(duration, GetBonus(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_I, ResearchNodes.Abilities_AbilityDuration_V));
@@ -140,7 +145,7 @@ public static class ResearchUtilities
 
     private static float Increase(float value, float percent)
     {
-        return value * (1f + percent / 100f);
+        return value + value * percent / 100f;
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class ResearchTests
     public ResearchTests()
     {
         TestGame.Reset();
-        TestGame.Load();
+        TestGame.Boot();
     }
 
     private static ResearchNode Node(ResearchBranches branch, ResearchNodes node)
@@ -111,19 +111,21 @@ public class ResearchTests
     }
 
     [Fact]
-    public void J30_BoughtLevels_RaiseThePlayersHealthAndManaCap()
+    public void J30_BoughtLevels_RaiseTheStartHealthManaCapAndManaRegenerationOfAStartedGame()
     {
-        CurrentPlayer.AddResearchFromGems(1000);
-        PlayerProperties properties = new PlayerProperties(100, 1000, 50, 100);
-        CurrentPlayer.InstantiateGamePlayer(properties);
-        Assert.Equal(100f, CurrentPlayer.Health);
+        CurrentPlayer.AddResearchFromGems(10000);
+        Buy(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5);
+        Buy(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5);
+        Buy(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_I, 5);
+        TestGame.Scene();
+        TestGame.Launch(Layouts.Corner_Original);
 
-        Buy(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 2);
-        Buy(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 1);
-        CurrentPlayer.InstantiateGamePlayer(properties);
-
-        Assert.Equal(102f, CurrentPlayer.Health);
-        Assert.Equal(101, CurrentPlayer.ManaCap);
+        Assert.Equal(105f, CurrentPlayer.Health);
+        Assert.Equal(105, CurrentPlayer.ManaCap);
+        // Five seconds of play regain 5% more than the base mana per second.
+        CurrentPlayer.Mana = 0f;
+        Engine.Steps(300);
+        Assert.Equal(5.25f, CurrentPlayer.Mana, 2);
     }
 
     [Fact]

@@ -89,6 +89,11 @@ internal static class TestGame
     {
         Scene();
         Boot();
+        Launch(layout, seed, flyingBias);
+    }
+
+    public static void Launch(Layouts layout, string seed = "Seed", float flyingBias = 1.5f)
+    {
         GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, seed, 1f, 1f, flyingBias, new Grid(LayoutUtility.GetLayout(layout)));
         StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
         var facade = MainCamera.gameObject.AddComponent<InputFacade>();
