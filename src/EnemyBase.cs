@@ -498,6 +498,10 @@ public class EnemyBase : MonoBehaviour, IPooledObject
                     {
                         ApplyStun(1);
                     }
+                    else if (type == GameEnums.DamageType.Frost)
+                    {
+                        ApplyFrost(.5f, 3);
+                    }
 
                     _damaged = true;
                 }

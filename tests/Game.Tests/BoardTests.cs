@@ -104,15 +104,19 @@ public class BoardTests : IDisposable
         Vector2[] path;
         AStarPathFinder.GetOrCreatePath(Board.FindTile(enemy.transform.position), enemy.Target, GameEnums.EnemyType.Ground, out path);
         var blocked = Board.FindTile(path[3]);
-        CurrentPlayer.BuildTower(blocked, GameEnums.Towers.Wall);
+        CurrentPlayer.BuildTower(blocked, GameEnums.Towers.Frost);
         Assert.True(AStarPathFinder.IsDirty);
 
+        // The Frost tower's pool slows the enemy going round it for a while.
+        float slowest = 1f;
         for (int i = 0; i < 300; i++)
         {
             Engine.Step();
             Assert.NotSame(blocked, Board.FindTile(enemy.transform.position));
+            slowest = Mathf.Min(slowest, enemy.SpeedModifier);
         }
         Assert.True(Vector2.Distance(enemy.transform.position, core) < walked);
+        Assert.InRange(slowest, 0.5f, 0.51f);
     }
 
     [Fact]
@@ -254,11 +258,12 @@ public class BoardTests : IDisposable
         TestGame.Drive(enemy, 90);
         Assert.InRange(enemy.InstanceHealth, health - 31f, health - 29f);
 
-        enemy.ApplyFrost(0.25f, 1f);
-        TestGame.Drive(enemy, 30);
-        Assert.InRange(enemy.SpeedModifier, 0.25f, 0.26f);
+        // Frost damage slows for three seconds, then the speed comes back.
+        enemy.AttemptToDamage(1f, GameEnums.DamageType.Frost);
         TestGame.Drive(enemy, 150);
-        Assert.True(enemy.SpeedModifier > 0.5f);
+        Assert.InRange(enemy.SpeedModifier, 0.5f, 0.51f);
+        TestGame.Drive(enemy, 150);
+        Assert.True(enemy.SpeedModifier > 0.75f);
 
         int seed = 0;
         do
@@ -295,5 +300,6 @@ public class BoardTests : IDisposable
         health = pawn.InstanceHealth;
         pawn.AttemptToDamage(20f, GameEnums.DamageType.Frost);
         Assert.Equal(health - 17f, pawn.InstanceHealth, 3);
+        Assert.Equal(1f, pawn.SpeedModifier);
     }
 }
