@@ -20,13 +20,14 @@ public class AbilityTests : IDisposable
     // The scene's part: the game started on Corner_Narrow with the camera over its corridor, then the
     // ability buttons (GUI/AbilityButtons) in the view's bottom-right corner, laid out by
     // GameAbilityController for the chosen slots.
-    private void StartGame(GameEnums.Abilities ability1)
+    private void StartGame(GameEnums.Abilities ability1, GameEnums.Abilities ability2 = GameEnums.Abilities.None, GameEnums.Abilities ability3 = GameEnums.Abilities.None)
     {
         TestGame.StartGame(Layouts.Corner_Narrow, "Abilities");
         TestGame.LookAt(Tile(20, 10).TileTransform.position);
 
         CurrentPlayer.Ability1 = ability1;
-        CurrentPlayer.Ability2 = CurrentPlayer.Ability3 = GameEnums.Abilities.None;
+        CurrentPlayer.Ability2 = ability2;
+        CurrentPlayer.Ability3 = ability3;
         var panel = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("GUI/AbilityButtons"));
         panel.transform.position = (Vector2)TestGame.MainCamera.transform.position + new Vector2(480f, -320f);
         _abilities = panel.GetComponent<GameAbilityController>();
@@ -51,7 +52,10 @@ public class AbilityTests : IDisposable
     [Fact]
     public void J21_AnAbilityDraggedFromItsButtonOntoTheBoardActsThereAndIsPaidWithMana()
     {
-        StartGame(GameEnums.Abilities.EMP);
+        StartGame(GameEnums.Abilities.EMP, GameEnums.Abilities.Napalm, GameEnums.Abilities.Storm);
+        Assert.Equal(new Vector3(-124f, 40f, 0f), Button(GameEnums.Abilities.EMP) - _abilities.transform.position);
+        Assert.Equal(new Vector3(-40f, 40f, 0f), Button(GameEnums.Abilities.Napalm) - _abilities.transform.position);
+        Assert.Equal(new Vector3(-124f, 124f, 0f), Button(GameEnums.Abilities.Storm) - _abilities.transform.position);
         EnemyBase pawn = TestGame.Spawn(GameEnums.Enemies.Pawn, Tile(20, 10));
         pawn.AddShield(50f, 10f, GameEnums.DamageType.Frost);
         float health = pawn.InstanceHealth;
@@ -62,6 +66,13 @@ public class AbilityTests : IDisposable
         Assert.True(pawn.GetComponentInChildren<ShieldEffect>().Recharging);
         Assert.InRange(CurrentPlayer.Mana, 59f, 61f);
         Assert.Equal(1, CurrentPlayer.AccumulatedAbilitiesUsed);
+
+        // Each slot's button casts its own ability.
+        DragCast(GameEnums.Abilities.Napalm, Tile(22, 10).TileTransform.position);
+        Assert.Equal((1, 0), (Live<NapalmAbility>(), Live<StormAbility>()));
+        CurrentPlayer.Mana = 100f;
+        DragCast(GameEnums.Abilities.Storm, Tile(18, 10).TileTransform.position);
+        Assert.Equal((1, 1), (Live<NapalmAbility>(), Live<StormAbility>()));
     }
 
     [Fact]

@@ -134,7 +134,13 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta;
-        public Vector2 anchoredPosition;
+
+        // Anchors are not modelled: the anchored position is the local position's x and y.
+        public Vector2 anchoredPosition
+        {
+            get { return _localPosition; }
+            set { _localPosition = new Vector3(value.x, value.y, _localPosition.z); }
+        }
 
         // Replaces the plain Transform of its object (parent, children and local values carry over).
         internal void TakeOver(Transform old)
