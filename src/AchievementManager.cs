@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using GooglePlayGames;
 using UnityEngine;
 
 /// <summary>
 /// Unlocks and increments achievements and posts leaderboard scores through Social. The ids are the
-/// enum names. Unlocks are reported at once; increments are counted and reported by SaveAchievements,
-/// which also keeps the unlocks, the step counts and the cumulative leaderboard totals across runs.
+/// enum names. Unlocks are reported at once and kept once reported; increments are counted and their
+/// steps reported by SaveAchievements, which also keeps the step counts and the cumulative leaderboard
+/// totals across runs.
 /// </summary>
 public class AchievementManager : Singleton<AchievementManager>
 {
@@ -38,14 +40,19 @@ public class AchievementManager : Singleton<AchievementManager>
     }
 
     /// <summary>
-    /// Unlocks the achievement once; later calls do nothing.
+    /// Reports the unlock until a report succeeds; later calls do nothing.
     /// </summary>
     public void UnlockAchievement(GameEnums.Achievements achievement)
     {
-        if (_unlocked.Add(achievement))
+        if (!_unlocked.Contains(achievement))
         {
-            PlayerPrefs.SetInt(CFG_ACHIEVEMENT_UNLOCKED + achievement, 1);
-            Social.ReportProgress(achievement.ToString(), 100.0, (bool success) => { });
+            Social.ReportProgress(achievement.ToString(), 100.0, (bool success) =>
+            {
+                if (success && _unlocked.Add(achievement))
+                {
+                    PlayerPrefs.SetInt(CFG_ACHIEVEMENT_UNLOCKED + achievement, 1);
+                }
+            });
         }
     }
 
@@ -80,7 +87,8 @@ public class AchievementManager : Singleton<AchievementManager>
     {
         foreach (GameEnums.Achievements achievement in _incremented)
         {
-            Social.ReportProgress(achievement.ToString(), _steps[achievement], (bool success) => { });
+            int steps = _steps[achievement] - PlayerPrefs.GetInt(CFG_ACHIEVEMENT_STEPS + achievement);
+            PlayGamesPlatform.Instance.IncrementAchievement(achievement.ToString(), steps, (bool success) => { });
             PlayerPrefs.SetInt(CFG_ACHIEVEMENT_STEPS + achievement, _steps[achievement]);
         }
         _incremented.Clear();

@@ -1,4 +1,5 @@
-// Stand-in for Google Play Games' PlayGamesPlatform: activation with a client configuration, sign-out of Social's local user, and the saved-games client.
+// Stand-in for Google Play Games' PlayGamesPlatform: activation with a client configuration, sign-out of Social's local user,
+// incremental achievement steps (totals kept by SocialStandIn while signed in), and the saved-games client.
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.SocialPlatforms;
@@ -47,6 +48,18 @@ namespace GooglePlayGames
         public ISavedGameClient SavedGame
         {
             get { return _savedGame; }
+        }
+
+        public void IncrementAchievement(string achievementID, int steps, System.Action<bool> callback)
+        {
+            bool success = SocialStandIn.User.authenticated;
+            if (success)
+            {
+                int total;
+                SocialStandIn.Steps.TryGetValue(achievementID, out total);
+                SocialStandIn.Steps[achievementID] = total + steps;
+            }
+            callback(success);
         }
 
         public void SignOut()

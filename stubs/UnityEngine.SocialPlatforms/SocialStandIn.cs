@@ -1,5 +1,5 @@
 // Stand-in for the social platform behind UnityEngine.Social (Google Play Games on the device): a local user that signs in at once,
-// and the achievement progress and scores reported while signed in, kept in memory where tests can read them.
+// and the achievement progress, steps and scores reported while signed in, kept in memory where tests can read them.
 using System;
 using System.Collections.Generic;
 
@@ -9,6 +9,8 @@ namespace UnityEngine.SocialPlatforms
     {
         /// <summary>Achievement id -> highest progress reported (0-100).</summary>
         public static readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
+        /// <summary>Incremental achievement id -> total steps reported (PlayGamesPlatform.IncrementAchievement).</summary>
+        public static readonly Dictionary<string, int> Steps = new Dictionary<string, int>();
         /// <summary>Leaderboard id -> every score reported to it, in order.</summary>
         public static readonly Dictionary<string, List<long>> Scores = new Dictionary<string, List<long>>();
 
@@ -19,6 +21,7 @@ namespace UnityEngine.SocialPlatforms
         {
             User.SignOut();
             Achievements.Clear();
+            Steps.Clear();
             Scores.Clear();
             GooglePlayGames.BasicApi.SavedGame.SavedGameClient.Clear();
         }

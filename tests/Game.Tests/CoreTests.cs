@@ -250,36 +250,48 @@ public class CoreTests : IDisposable
         Assert.Equal(90f, CurrentPlayer.ResearchPoints);
     }
 
+    // The first wave called, five Pawns of a wave killed, then a quit to the menu (which saves).
+    private static void KillFivePawnsAndQuit()
+    {
+        var core = EnemyManager.Instance.Cores[0];
+        EnemyManager.Instance.StartNextWave();
+        var wave = new Wave(1);
+        EnemyManager.Instance.ActiveWaves.Add(wave);
+        for (int i = 0; i < 5; i++)
+        {
+            EnemyBase pawn = TestGame.Spawn(GameEnums.Enemies.Pawn, GDGameManager.Instance.CurrentGrid.FindTile(core.transform.position));
+            wave.AddEnemy(pawn);
+            pawn.AttemptToDamage(1e9f, GameEnums.DamageType.Physical, 1e9f);
+        }
+        Engine.Step();
+        InputManager.QuitGame();
+    }
+
     [Fact]
     public void J33_AchievementsAndLeaderboardsAreReportedAndKept()
     {
-        Social.localUser.Authenticate(null);
-        var achievements = AchievementManager.Instance;
+        TestGame.StartGame(Layouts.Corner_Original);
 
-        achievements.UnlockAchievement(GameEnums.Achievements.BukuBucks);
+        // Earned while signed out, BukuBucks reaches the platform once the player signs in and earns credits again.
+        InputManager.SocialSignInOut();
+        CurrentPlayer.Credits = 1000000f;
+        InputManager.SocialSignInOut();
+        Assert.False(SocialStandIn.Achievements.ContainsKey("BukuBucks"));
+        CurrentPlayer.Credits += 1f;
         Assert.Equal(100.0, SocialStandIn.Achievements["BukuBucks"]);
 
-        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 1);
-        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 2);
-        Assert.False(SocialStandIn.Achievements.ContainsKey("TechnomageI"));
-        achievements.PostToLeaderboard(GameEnums.Leaderboards.EndlessModeWaveHard, 12);
-        achievements.IncrementLeaderboard(GameEnums.Leaderboards.EnemiesDestroyedNormal, 40);
-        achievements.SaveAchievements();
-        Assert.Equal(3.0, SocialStandIn.Achievements["TechnomageI"]);
-        Assert.Equal(new long[] { 12 }, SocialStandIn.Scores["EndlessModeWaveHard"]);
-
-        // The next run goes on from the kept counts.
-        Engine.Reset();
-        achievements = AchievementManager.Instance;
-        achievements.IncrementAchievement(GameEnums.Achievements.TechnomageI, 1);
-        achievements.IncrementLeaderboard(GameEnums.Leaderboards.EnemiesDestroyedNormal, 10);
-        achievements.SaveAchievements();
-        Assert.Equal(4.0, SocialStandIn.Achievements["TechnomageI"]);
-        Assert.Equal(new long[] { 40, 50 }, SocialStandIn.Scores["EnemiesDestroyedNormal"]);
+        // Kills are counted in steps and in the enemies-destroyed board's running total, across runs.
+        KillFivePawnsAndQuit();
+        Assert.Equal(5, SocialStandIn.Steps["KnowYourEnemyPawnI"]);
+        TestGame.Restart();
+        TestGame.StartGame(Layouts.Corner_Original);
+        KillFivePawnsAndQuit();
+        Assert.Equal(10, SocialStandIn.Steps["KnowYourEnemyPawnI"]);
+        Assert.Equal(10L, SocialStandIn.Scores["EnemiesDestroyedNormal"][^1]);
 
         // An unlock is reported once.
         SocialStandIn.Achievements.Clear();
-        achievements.UnlockAchievement(GameEnums.Achievements.BukuBucks);
+        AchievementManager.Instance.UnlockAchievement(GameEnums.Achievements.BukuBucks);
         Assert.False(SocialStandIn.Achievements.ContainsKey("BukuBucks"));
     }
 

@@ -139,9 +139,8 @@ public class MenuTests : IDisposable
         SoundManager.Instance.MusicVolume = 0.3f;
         SoundManager.Instance.SFXVolume = 0.2f;
 
-        TestGame.Restart();
         QualitySettings.antiAliasing = 0;
-        TestGame.Boot();
+        TestGame.Restart();
 
         Assert.Equal(1280, Screen.width);
         Assert.Equal(720, Screen.height);

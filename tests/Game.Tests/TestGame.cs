@@ -19,14 +19,20 @@ internal static class TestGame
     // The main camera of the last Scene(); Point and Tap aim through it.
     public static Camera MainCamera { get; private set; }
 
-    // Before each test: fresh PlayerPrefs, no objects, and the game's static state as at launch.
+    // Before each test: fresh PlayerPrefs, signed out, an unpaid store, and a new run.
     public static void Reset()
     {
         NewDataFolder();
-        Engine.Reset();
         SocialStandIn.Reset();
         StoreStandIn.Paid = false;
-        // A scene load cut short by an earlier test's reset would leave its static flag set.
+        NewRun();
+    }
+
+    // No objects, and the game's static state as at launch.
+    private static void NewRun()
+    {
+        Engine.Reset();
+        // A scene load cut short by a reset would leave its static flag set.
         typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
         SceneInitializer.GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         InputManager.SelectedTile = null;
@@ -44,21 +50,11 @@ internal static class TestGame
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", folder);
     }
 
-    // What the boot (SceneInitializer) loads from PlayerPrefs: the campaign, the player and the research tree.
-    public static void Load()
-    {
-        CampaignManager.Initialize();
-        CurrentPlayer.Initialize();
-        ResearchManager.ResearchTree.Clear();
-        ResearchManager.Initialize();
-    }
-
-    // A restart: every object is gone and the static data is loaded again, as the boot does.
+    // A restart: a new run of the program, booted again.
     public static void Restart()
     {
-        Engine.Reset();
-        ResearchManager.SelectedNode = null;
-        Load();
+        NewRun();
+        Boot();
     }
 
     // The boot through the start's own SceneInitializer (the managers, then the saved data, then the
