@@ -183,6 +183,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void J04_EncyclopediaOverlayShowsEachTopicAndTheEnemyStatBars()
     {
+        RemoteSettingsFile("{\"GD_TutorialVideo\": \"https://video.test/basics\"}");
         InputFacade facade = Menu();
         Open(facade.ShowHelp, "Encyclopedia");
 
@@ -217,7 +218,7 @@ public class MenuTests : IDisposable
         {
             Console.SetOut(console);
         }
-        Assert.Contains("OpenURL:", output.ToString());
+        Assert.Contains("OpenURL: https://video.test/basics", output.ToString());
 
         encyclopedia.UnloadScene();
         TestGame.StepUntil(() => !SceneManager.GetSceneByName("Encyclopedia").isLoaded);
@@ -259,8 +260,14 @@ public class MenuTests : IDisposable
         TestGame.StepUntil(() => Engine.QuitRequested, 20);
     }
 
+    // The values the remote settings service serves (its stand-in reads them from this file).
+    private static void RemoteSettingsFile(string json)
+    {
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "RemoteSettings.json"), json);
+    }
+
     // The shop scene: the shop panels, a gem pack button and the premium button; the store is connected
-    // at the boot (SceneInitializer) unless it fails.
+    // at the boot (SceneInitializer).
     private static (ShopUIController shop, GemShopUIController gems, GemButton pack, PremiumButton premium) ShopScene()
     {
         Menu();
@@ -278,7 +285,11 @@ public class MenuTests : IDisposable
     [Fact]
     public void J32_ShopListsThePricesAndAnUnpaidPurchaseGrantsNothing()
     {
+        RemoteSettingsFile("{\"GD_Gems_Sale\": true, \"GD_Gems300_Sale\": true, \"GD_Gems300_Percent\": \"+50%\"}");
         var (shop, gems, pack, premium) = ShopScene();
+        pack.CanSale = true;
+        pack.SaleKey = "GD_Gems300_Sale";
+        pack.SalePercentKey = "GD_Gems300_Percent";
         int startGems = CurrentPlayer.Gems;
 
         shop.EnableGemShop();
@@ -292,6 +303,8 @@ public class MenuTests : IDisposable
         premium.gameObject.SetActive(true);
         Assert.Equal("$2.99", pack.Price.text);
         Assert.Equal("$4.99", premium.Price.text);
+        Assert.True(gems.SaleBanner.activeSelf);
+        Assert.Equal("+50%", pack.SaleText.text);
 
         pack.Pressed();
         premium.Pressed();

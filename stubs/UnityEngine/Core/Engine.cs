@@ -81,7 +81,7 @@ namespace UnityEngine
         }
 
         // For tests: destroys every object but the loaded prefabs and blanks, clears the scenes, time and the quit flag;
-        // PlayerPrefs are read afresh.
+        // PlayerPrefs and RemoteSettings are read afresh.
         public static void Reset()
         {
             // OnDisable/OnDestroy handlers may make new objects (a singleton looked up again): those go too.
@@ -108,6 +108,7 @@ namespace UnityEngine
             QuitRequested = false;
             SceneManagement.SceneManager.Reset();
             PlayerPrefs.Reload();
+            RemoteSettings.Reload();
             InputDevice.Reset();
         }
 
