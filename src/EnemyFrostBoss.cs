@@ -55,7 +55,7 @@ public class EnemyFrostBoss : EnemyBase
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopAllCoroutines();
+        StopCoroutine(Debuff());
         if (IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;

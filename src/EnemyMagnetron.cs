@@ -61,7 +61,7 @@ public class EnemyMagnetron : EnemyBase
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopAllCoroutines();
+        StopCoroutine(Magnetize());
         if(IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;

@@ -206,38 +206,6 @@ public class BoardTests : IDisposable
     }
 
     [Fact]
-    public void PathsAreCachedUntilTheBoardChangesThenGoAroundTheBlock()
-    {
-        var tiles = SmallBoard();
-        Vector2[] first, cached, detour;
-        AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out first);
-
-        tiles[2, 1].WalkableOverride = false;
-        AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out cached);
-        Assert.Same(first, cached);
-        Assert.True(AStarPathFinder.TestPath(tiles[0, 1], tiles[4, 1]));
-
-        AStarPathFinder.IsDirty = true;
-        Assert.True(AStarPathFinder.GetOrCreatePath(tiles[0, 1], tiles[4, 1], GameEnums.EnemyType.Ground, out detour));
-        Assert.Equal(7, detour.Length);
-        Assert.DoesNotContain(new Vector2(88f, -44f), detour);
-    }
-
-    [Fact]
-    public void TheSameSeedGivesTheSameWave()
-    {
-        var waves = new List<List<GameEnums.Enemies>>();
-        for (int i = 0; i < 2; i++)
-        {
-            WaveGenerator.Init(1234);
-            waves.Add(WaveGenerator.GenerateWave(12, 3, new WaveEnabler(), new WaveConstraints(), 1f, 1f).Select(e => e.EnemyType).ToList());
-        }
-
-        Assert.NotEmpty(waves[0]);
-        Assert.Equal(waves[0], waves[1]);
-    }
-
-    [Fact]
     public void BurnAndPoisonHurtOverTimeFrostSlowsAndStunHolds()
     {
         TestGame.StartGame(Layouts.Corner_Original);

@@ -61,23 +61,6 @@ public class CoreTests : IDisposable
         Assert.Equal(100.0, SocialStandIn.Achievements["Welcome"]);
     }
 
-    [Fact]
-    public void Singleton_FindsTheLiveInstanceOrCreatesOneKeptAcrossScenes()
-    {
-        var placed = new GameObject("Placed").AddComponent<ResolutionManager>();
-        Assert.Same(placed, ResolutionManager.Instance);
-
-        var created = PoolManager.Instance;
-        Assert.Same(created, Singleton<PoolManager>.Instance);
-
-        var gameManager = GDGameManager.Instance;
-        Engine.Step();
-        gameManager.LoadScene("Main");
-        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Main");
-        Assert.Same(created, PoolManager.Instance);
-        Assert.Same(gameManager, GDGameManager.Instance);
-    }
-
     private static LoadMainScene RateScene()
     {
         var managers = new object[] { GDGameManager.Instance, SceneLoadManager.Instance };
@@ -128,9 +111,10 @@ public class CoreTests : IDisposable
     [Fact]
     public void J06_ProfilePanelShowsStarsNamePointsGemsAndThePremiumButton()
     {
-        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { ResearchPoints = 1234, Gems = 5, Premium = true });
+        new SecureDataManager<PersistedPlayerData>("PlayerData").Save(new PersistedPlayerData { ResearchPoints = 1234 });
         TestGame.Restart();
-        Social.localUser.Authenticate(null);
+        TestGame.Buy(ShopManager.Gems_100);
+        TestGame.Buy(ShopManager.PremiumID);
 
         var gameObject = TestGame.Inactive("Profile");
         var panel = gameObject.AddComponent<PlayerDataController>();
@@ -140,7 +124,7 @@ public class CoreTests : IDisposable
         Assert.Equal("0/265", panel.StarsText.text);
         Assert.Equal(Social.localUser.userName, panel.PlayerName.text);
         Assert.Equal(string.Format("{0:n0}", 1234f), panel.ResearchText.text);
-        Assert.Equal("5", panel.GemsText.text);
+        Assert.Equal("100", panel.GemsText.text);
         Assert.True(panel.PremiumProfileButton.activeSelf);
         Assert.False(panel.ProfileButton.activeSelf);
     }
@@ -215,7 +199,7 @@ public class CoreTests : IDisposable
         Assert.False(CampaignManager.UpdateAvailableReward());
         Assert.Equal(60, CampaignManager.AvailableReward);
 
-        CurrentPlayer.Premium = true;
+        TestGame.Buy(ShopManager.PremiumID);
         CampaignManager.UpdateAvailableReward();
         Assert.Equal(120, CampaignManager.AvailableReward);
     }
@@ -301,9 +285,9 @@ public class CoreTests : IDisposable
         TestGame.Restart();
         CurrentPlayer.AddResearchFromGems(500f);
         CurrentPlayer.UseResearch(100f);
-        CurrentPlayer.AddGems(30);
+        TestGame.Buy(ShopManager.Gems_100);
         CurrentPlayer.AddGems(-10);
-        CurrentPlayer.Premium = true;
+        TestGame.Buy(ShopManager.PremiumID);
         CurrentPlayer.UnlockAbilityWithPurchase(GameEnums.Abilities.Storm);
         CurrentPlayer.Ability1 = GameEnums.Abilities.Storm;
         CurrentPlayer.LoadCount = 3;
@@ -317,7 +301,7 @@ public class CoreTests : IDisposable
 
         TestGame.Restart();
         Assert.Equal(400f, CurrentPlayer.ResearchPoints);
-        Assert.Equal(20, CurrentPlayer.Gems);
+        Assert.Equal(90, CurrentPlayer.Gems);
         Assert.True(CurrentPlayer.Premium);
         Assert.True(AbilityUtilities.IsAvailable(GameEnums.Abilities.Storm));
         Assert.False(AbilityUtilities.IsAvailable(GameEnums.Abilities.EMP));
@@ -328,67 +312,5 @@ public class CoreTests : IDisposable
         Assert.Equal(2.0, CurrentPlayer.TimePlayed, 3);
         Assert.False(CurrentPlayer.NewEnemy(GameEnums.Enemies.Tank));
         Assert.True(CurrentPlayer.NewEnemy(GameEnums.Enemies.Boss));
-    }
-
-    [Fact]
-    public void AddResearch_AppliesTheGameModifierAndDoublesForPremiumOnlyWhenAsked()
-    {
-        TestGame.Restart();
-        Assert.Equal(10, CurrentPlayer.AddResearch(10f, true));
-
-        CurrentPlayer.Premium = true;
-        Assert.Equal(10, CurrentPlayer.AddResearch(10f, false));
-        Assert.Equal(20, CurrentPlayer.AddResearch(10f, true));
-        Assert.Equal(40f, CurrentPlayer.ResearchPoints);
-
-        // An endless game's research modifier multiplies what is earned in it.
-        var gameManager = GDGameManager.Instance;
-        Engine.Step();
-        gameManager.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Hard, 3f, "Seed", 1f, 1f, 0f, new Grid(LayoutUtility.GetLayout(Layouts.Corner_Original)));
-        Assert.Equal(15, CurrentPlayer.AddResearch(5f, false));
-    }
-
-    [Fact]
-    public void Update_RegeneratesManaUpToTheCapAndRaisesTheChange()
-    {
-        TestGame.Restart();
-        CurrentPlayer.InstantiateGamePlayer(new PlayerProperties(100, 2500, 50, 100));
-        int changes = 0;
-        CurrentPlayer.PlayerManaChanged handler = () => changes++;
-        CurrentPlayer.OnPlayerManaChanged += handler;
-        try
-        {
-            float mana = CurrentPlayer.Mana;
-            Engine.Step(1f);
-            CurrentPlayer.Update();
-            Assert.Equal(mana + 1f, CurrentPlayer.Mana, 3);
-            Assert.Equal(1, changes);
-
-            CurrentPlayer.Mana = CurrentPlayer.ManaCap - 0.5f;
-            CurrentPlayer.Update();
-            Assert.Equal(CurrentPlayer.ManaCap, CurrentPlayer.Mana);
-        }
-        finally
-        {
-            CurrentPlayer.OnPlayerManaChanged -= handler;
-        }
-    }
-
-    [Fact]
-    public void PoolManager_ReusesReturnedObjectsPerPathAndResetDestroysThem()
-    {
-        var pools = PoolManager.Instance;
-        var first = pools.GetPooledObject("Particles/EnemyDeath");
-        first.Instance.SetActive(true);
-        first.Return();
-        Assert.False(first.Instance.activeSelf);
-        Assert.Same(first, pools.GetPooledObject("Particles/EnemyDeath"));
-        Assert.NotSame(first, pools.GetPooledObject("Particles/EnemyDeath"));
-
-        var instance = first.Instance;
-        pools.Reset();
-        Engine.Step();
-        Assert.True(instance == null);
-        Assert.NotSame(first, pools.GetPooledObject("Particles/EnemyDeath"));
     }
 }

@@ -19,8 +19,6 @@ public class MenuTests : IDisposable
     public MenuTests()
     {
         TestGame.Reset();
-        // The store connection is static: a new start has none yet.
-        typeof(ShopManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     public void Dispose()

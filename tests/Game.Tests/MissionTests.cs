@@ -24,6 +24,7 @@ public class MissionTests : IDisposable
     {
         TestGame.Reset();
         SceneManager.sceneLoaded += BuildScene;
+        _facade = Camera();
         TestGame.Boot();
     }
 
@@ -46,23 +47,20 @@ public class MissionTests : IDisposable
         }
     }
 
-    private InputFacade Camera()
+    // The main camera and upper UI canvas, kept through the scene loads, with the input facade.
+    private static InputFacade Camera()
     {
-        var camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        var cam = camera.AddComponent<Camera>();
-        camera.AddComponent<CameraUtilities>();
-        var facade = camera.AddComponent<InputFacade>();
-        facade.Main = cam;
-        facade.GUICamera = cam;
+        Camera camera = TestGame.Scene();
+        var facade = camera.gameObject.AddComponent<InputFacade>();
+        facade.Main = camera;
+        facade.GUICamera = camera;
         return facade;
     }
 
-    // The campaign scene: its camera, the planet selection with a root per planet (a root's index is its planet's
+    // The campaign scene: the planet selection with a root per planet (a root's index is its planet's
     // value) holding a button per level, and the difficulty choice.
     private void BuildCampaign()
     {
-        _facade = Camera();
         var selection = TestGame.Inactive("PlanetSelection");
         _planets = selection.AddComponent<PlanetSelectionManager>();
         _planets.InputFacade = _facade;
@@ -97,12 +95,10 @@ public class MissionTests : IDisposable
         _difficulty = new GameObject("Difficulty").AddComponent<DifficultyController>();
     }
 
-    // The game scene: its camera, the upper UI canvas, the HUD (its result screen hidden, its wave banner and speed
+    // The game scene: the HUD (its result screen hidden, its wave banner and speed
     // button) and the new-enemy panel (hidden).
     private void BuildGame()
     {
-        _facade = Camera();
-        new GameObject("UpperUICanvas").AddComponent<Canvas>();
         var ui = TestGame.Inactive("GameUI");
         _ui = ui.AddComponent<GameUIManager>();
         foreach (var hidden in new[] { _ui.ScreenOverlay, _ui.TitleImage.gameObject, _ui.ResultsBox, _ui.Stars, _ui.Buttons,

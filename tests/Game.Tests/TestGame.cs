@@ -35,6 +35,8 @@ internal static class TestGame
         // A scene load cut short by a reset would leave its static flag set.
         typeof(SceneLoadManager).GetProperty("Loading").SetValue(null, false);
         SceneInitializer.GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        // The store connection is static: a new start has none yet.
+        typeof(ShopManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         InputManager.SelectedTile = null;
         InputManager.TowerOverride = null;
         ResearchManager.SelectedNode = null;
@@ -55,6 +57,15 @@ internal static class TestGame
     {
         NewRun();
         Boot();
+    }
+
+    // A paid purchase through the shop: only a test sets the store stand-in to paid, for this purchase.
+    public static void Buy(string productId)
+    {
+        StoreStandIn.Paid = true;
+        ShopManager.Instance.BuyProductID(productId);
+        Engine.Steps(10);
+        StoreStandIn.Paid = false;
     }
 
     // The boot through the start's own SceneInitializer (the managers, then the saved data, then the

@@ -5,7 +5,6 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public bool isKinematic;
 
         public Rigidbody2D()
         {
