@@ -160,17 +160,23 @@ public static class CurrentPlayer
     public static GameEnums.Abilities Ability1
     {
         get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY1_KEY); }
-        set { PlayerPrefs.SetInt(ABILITY1_KEY, (int)value); }
+        set { SaveAbility(ABILITY1_KEY, value); }
     }
     public static GameEnums.Abilities Ability2
     {
         get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY2_KEY); }
-        set { PlayerPrefs.SetInt(ABILITY2_KEY, (int)value); }
+        set { SaveAbility(ABILITY2_KEY, value); }
     }
     public static GameEnums.Abilities Ability3
     {
         get { return (GameEnums.Abilities)PlayerPrefs.GetInt(ABILITY3_KEY); }
-        set { PlayerPrefs.SetInt(ABILITY3_KEY, (int)value); }
+        set { SaveAbility(ABILITY3_KEY, value); }
+    }
+
+    private static void SaveAbility(string key, GameEnums.Abilities ability)
+    {
+        PlayerPrefs.SetInt(key, (int)ability);
+        PlayerPrefs.Save();
     }
 
     /// <summary>
