@@ -268,7 +268,8 @@ public class CoreTests : IDisposable
         KillFivePawnsAndQuit();
         Assert.Equal(5, SocialStandIn.Steps["KnowYourEnemyPawnI"]);
         TestGame.Restart();
-        TestGame.StartGame(Layouts.Corner_Original);
+        TestGame.Scene();
+        TestGame.Launch(Layouts.Corner_Original);
         KillFivePawnsAndQuit();
         Assert.Equal(10, SocialStandIn.Steps["KnowYourEnemyPawnI"]);
         Assert.Equal(10L, SocialStandIn.Scores["EnemiesDestroyedNormal"][^1]);

@@ -24,7 +24,8 @@ public class MissionTests : IDisposable
     {
         TestGame.Reset();
         SceneManager.sceneLoaded += BuildScene;
-        _facade = Camera();
+        TestGame.Scene();
+        _facade = TestGame.Facade();
         TestGame.Boot();
     }
 
@@ -45,16 +46,6 @@ public class MissionTests : IDisposable
         {
             BuildGame();
         }
-    }
-
-    // The main camera and upper UI canvas, kept through the scene loads, with the input facade.
-    private static InputFacade Camera()
-    {
-        Camera camera = TestGame.Scene();
-        var facade = camera.gameObject.AddComponent<InputFacade>();
-        facade.Main = camera;
-        facade.GUICamera = camera;
-        return facade;
     }
 
     // The campaign scene: the planet selection with a root per planet (a root's index is its planet's

@@ -103,9 +103,16 @@ internal static class TestGame
     {
         GDGameManager.Instance.LoadLevel("Game", GameMode.SP_Endless, Difficulty.Normal, 1, seed, 1f, 1f, flyingBias, new Grid(LayoutUtility.GetLayout(layout)));
         StepUntil(() => GDGameManager.Instance.GameState == GameState.Playing);
+        Facade();
+    }
+
+    // The input facade on the main camera of the last Scene().
+    public static InputFacade Facade()
+    {
         var facade = MainCamera.gameObject.AddComponent<InputFacade>();
         facade.Main = MainCamera;
         facade.GUICamera = MainCamera;
+        return facade;
     }
 
     // The main camera over a world point.
