@@ -110,16 +110,15 @@ public class AbilityLoadoutController : MonoBehaviour
         if (_index == 3)
             _lastSelected = CurrentPlayer.Ability3;
 
-        // An empty slot hides the highlight and purchase controls, so nothing looks selected.
+        // A slot holds an owned ability or none, so the purchase controls of an earlier preview go;
+        // an empty slot also hides the highlight, so nothing looks selected.
+        RPButton.SetActiveWithCheck(false);
+        GemButton.SetActiveWithCheck(false);
+        UnlockText.SetActiveWithCheck(false);
         if (_lastSelected != GameEnums.Abilities.None)
             HighlightButton();
         else
-        {
             AbilityHighlight.SetActiveWithCheck(false);
-            RPButton.SetActiveWithCheck(false);
-            GemButton.SetActiveWithCheck(false);
-            UnlockText.SetActiveWithCheck(false);
-        }
 
         // Both controllers are optional; whichever is assigned moves on to the tile view, and if
         // both are set both transition.

@@ -191,7 +191,7 @@ public static class CampaignManager
 	{
 		bool newLevelDataAvailable = false;
 
-		int result = 25; // 1 star
+		int result = 50; // 1 star
 
 		if (SelectedDifficulty >= Difficulty.Normal && !SelectedLevelPersistedData.NormalEarned)
 		{

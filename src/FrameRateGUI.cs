@@ -26,8 +26,8 @@ public class FrameRateGUI : MonoBehaviour
 
 	private void Update()
 	{
-		timeleft -= Time.deltaTime;
-		accumilated += Time.timeScale / Time.deltaTime;
+		timeleft -= Time.unscaledDeltaTime;
+		accumilated += 1.0f / Time.unscaledDeltaTime;
 
 		++frames;
 

@@ -104,6 +104,7 @@ public class GDGameManager : Singleton<GDGameManager> {
                 PlayerPrefs.SetInt(CFG_RESOLUTION_HEIGHT, _resolution.height);
                 PlayerPrefs.SetInt(CFG_REFRESH_RATE, _resolution.refreshRate);
                 Screen.SetResolution(_resolution.width, _resolution.height, _fullScreenMode, Resolution.refreshRate);
+                StartCoroutine(WaitForResolutionChange(_resolution));
             }
         }
     }
@@ -172,10 +173,8 @@ public class GDGameManager : Singleton<GDGameManager> {
         }
 
         if (PlayerPrefs.HasKey(CFG_FULLSCREEN)) {
-            if (PlayerPrefs.GetInt(CFG_FULLSCREEN) != 0) {
-                FullScreenMode = FullScreenMode.Windowed;
-                PlayerPrefs.DeleteKey(CFG_FULLSCREEN);
-            }
+            FullScreenMode = PlayerPrefs.GetInt(CFG_FULLSCREEN) != 0 ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed;
+            PlayerPrefs.DeleteKey(CFG_FULLSCREEN);
         }
         else if (PlayerPrefs.HasKey(CFG_WINDOW_MODE)) {
             FullScreenMode = (FullScreenMode)PlayerPrefs.GetInt(CFG_WINDOW_MODE);

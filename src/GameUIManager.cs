@@ -87,12 +87,15 @@ public class GameUIManager : MonoBehaviour
 
 	public void Awake()
 	{
-		RegisterEvents();
-
 		if(WaveAnimation != null)
         {
 			_waveAnimationText = WaveAnimation.GetComponentsInChildren<Text>();
 		}
+	}
+
+	public void OnEnable()
+	{
+		RegisterEvents();
 	}
 
 	public void OnDisable()

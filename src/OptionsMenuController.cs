@@ -124,12 +124,16 @@ public class OptionsMenuController : MonoBehaviour
 		Resolution.AddOptions(_resolutions.Select((Resolution x) => x.width + " x " + x.height + " " + x.refreshRate + " Hz").ToList());
 		WindowMode.value = (int)Singleton<GDGameManager>.Instance.FullScreenMode;
 		// Builds a Resolution equal to the current window size and refresh rate so IndexOf can
-		// find its entry in the list.
+		// find its entry in the list; a window size that is not listed leaves the dropdown as it is.
 		Resolution value = default(Resolution);
 		value.width = Screen.width;
 		value.height = Screen.height;
 		value.refreshRate = Screen.currentResolution.refreshRate;
-		Resolution.value = _resolutions.IndexOf(value);
+		int index = _resolutions.IndexOf(value);
+		if (index >= 0)
+		{
+			Resolution.value = index;
+		}
 		MSAA.value = _msaaOptions.IndexOf(Singleton<GDGameManager>.Instance.MSAA);
 		_languages = LocalizationManager.GetAllLanguages(true);
 		_final = new List<string>(_languages.Count);

@@ -171,6 +171,7 @@ public class PlanetSelectionManager : MonoBehaviour {
         // Indexed by _currentPlanet, so this must run before it is reset to None below.
         PlanetRoots[(int) _currentPlanet].DeSelected(true);
         GDGameManager.Instance.FreezeRotations = false;
+        SelectionUI.SetActiveWithCheck(false);
         MainMenu.SetActiveWithCheck(true);
         SetActiveObject(FirstLevelItems, false);
         SetActiveObject(SecondLevelItems, false);

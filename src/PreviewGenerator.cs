@@ -2,8 +2,9 @@
  * Builds a preview of a layout's tile grid out of sprite objects, placed under a fresh parent
  * object that stays inactive while it is built. Generate starts a coroutine that lays out one row
  * per frame, so large grids don't stall a single frame. When the rows are done, the parent is
- * attached under this object at a tenth of the scale and shown. Starting a new generation destroys
- * the previous parent first, and Clear and OnDisable stop generation and destroy it too.
+ * attached under this object at a tenth of the scale and shown. Starting a new generation stops one
+ * still running and destroys the previous parent first, and Clear and OnDisable stop generation and
+ * destroy it too.
  */
 using UnityEngine;
 using System.Collections;
@@ -19,6 +20,8 @@ public class PreviewGenerator : MonoBehaviour
 
     public void Generate(Layouts layout, Color color1, Color color2, Color color3)
     {
+        // A generation still running would go on adding its rows to the new parent.
+        StopAllCoroutines();
         StartCoroutine(GenerateImage(layout, color1, color2, color3));
     }
 

@@ -193,7 +193,7 @@ public class ResearchButton : SimpleButton
         if (!_nodeData.IsLocked)
         {
             // Enable() creates new label objects, so it runs only while no label exists yet.
-            if (PreviousNode != null && _text == null)
+            if (_text == null)
             {
                 Enable();
             }

@@ -46,9 +46,6 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
                 LoadOperation = SceneManager.LoadSceneAsync(levelToLoad, LoadSceneMode.Additive);
                 LoadOperation.allowSceneActivation = false;
 
-                if (OnSceneLoadBegin != null)
-                    OnSceneLoadBegin(isGameScene);
-
                 LoadPercent = 0;
 
                 while (LoadOperation.progress < 0.9f)
@@ -67,7 +64,6 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
                 LoadPercent = LoadOperation.progress;
                 if (LoadOperation.isDone)
                 {
-                    Loading = false;
                     UnloadOperation = SceneManager.UnloadSceneAsync("Load");
 
                     while (!UnloadOperation.isDone)
@@ -76,12 +72,13 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
                     }
 
                     SceneManager.SetActiveScene(SceneManager.GetSceneByName(levelToLoad));
+                    Loading = false;
+
+                    if(isGameScene)
+                        Singleton<GDGameManager>.Instance.InitializeGame();
 
                     if (OnSceneLoadComplete != null)
                     {
-                        if(isGameScene)
-                            Singleton<GDGameManager>.Instance.InitializeGame();
-
                         OnSceneLoadComplete(isGameScene);
                     }
                 }
@@ -131,7 +128,6 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
             LoadPercent = LoadOperation.progress;
             if (LoadOperation.isDone)
             {
-                Loading = false;
                 UnloadOperation = SceneManager.UnloadSceneAsync("Load");
 
                 while (!UnloadOperation.isDone)
@@ -140,6 +136,7 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
                 }
 
                 SceneManager.SetActiveScene(SceneManager.GetSceneByName(levelToLoad));
+                Loading = false;
             }
         }
     }
@@ -151,7 +148,7 @@ public class SceneLoadManager : Singleton<SceneLoadManager>
             yield return null;
         }
 
-        if (LoadOperation.isDone)
+        if (LoadOperation == null || LoadOperation.isDone)
         {
             UnloadOperation = SceneManager.UnloadSceneAsync(levelToUnload);
 

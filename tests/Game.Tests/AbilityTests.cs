@@ -251,6 +251,13 @@ public class AbilityTests : IDisposable
         Assert.Equal(Color.white, loadout.SwordButton.GetComponent<SpriteRenderer>().color);
         Assert.Equal(GameEnums.Abilities.Sword, CurrentPlayer.Ability1);
 
+        // A locked tile previewed and left unbought: the slot holding the owned Sword shows no prices.
+        loadout.AddAbilitySelected(2);
+        loadout.AddAbilityClosed((int)GameEnums.Abilities.Storm);
+        Assert.True(loadout.RPButton.activeSelf);
+        loadout.AddAbilitySelected(1);
+        Assert.False(loadout.RPButton.activeSelf);
+
         // The game closed at once: the loadout comes back at the next start.
         TestGame.Restart();
         Assert.Equal(GameEnums.Abilities.Sword, CurrentPlayer.Ability1);

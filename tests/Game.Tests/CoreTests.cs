@@ -42,6 +42,9 @@ public class CoreTests : IDisposable
         camera.AddComponent<Camera>();
         new GameObject("SceneInitializer").AddComponent(TestGame.SceneInitializer);
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().MainCamera = camera.GetComponent<Camera>();
+        Engine.Step();
+        int begins = 0;
+        SceneLoadManager.Instance.OnSceneLoadBegin += isGameScene => begins++;
 
         TestGame.StepUntil(() => SceneManager.GetSceneByName("Load").isLoaded);
         var bar = new GameObject("Loadbar").AddComponent<LoadbarController>();
@@ -54,6 +57,7 @@ public class CoreTests : IDisposable
         });
 
         Assert.True(shown > 0f);
+        Assert.Equal(1, begins);
         Assert.Equal(123f, CurrentPlayer.ResearchPoints);
         Assert.Equal(1, CurrentPlayer.LoadCount);
         Assert.Equal(1, CampaignManager.TotalStarsEarned);
@@ -181,8 +185,8 @@ public class CoreTests : IDisposable
 
         var planets = new GameObject("Planets").AddComponent<PlanetSelectionManager>();
         planets.DifficultySelect();
-        // (25 + 25 + 25 + 50 + 50 + 75) x 0.8 (Mercury 1) x 1.5
-        Assert.Equal(" +300", planets.RewardsText.text);
+        // (50 + 25 + 25 + 50 + 50 + 75) x 0.8 (Mercury 1) x 1.5
+        Assert.Equal(" +330", planets.RewardsText.text);
         Assert.True(planets.Rewards.activeSelf);
     }
 
@@ -197,11 +201,11 @@ public class CoreTests : IDisposable
         CampaignManager.SelectedLevelPersistedData.HardEarned = true;
 
         Assert.False(CampaignManager.UpdateAvailableReward());
-        Assert.Equal(60, CampaignManager.AvailableReward);
+        Assert.Equal(90, CampaignManager.AvailableReward);
 
         TestGame.Buy(ShopManager.PremiumID);
         CampaignManager.UpdateAvailableReward();
-        Assert.Equal(120, CampaignManager.AvailableReward);
+        Assert.Equal(180, CampaignManager.AvailableReward);
     }
 
     [Fact]

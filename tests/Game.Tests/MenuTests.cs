@@ -78,7 +78,12 @@ public class MenuTests : IDisposable
     [Fact]
     public void J03_OptionsOverlayAppliesEachSettingAndClosesAgain()
     {
+        // A window at a size that no listed resolution matches.
+        Screen.width = 1000;
+        Screen.height = 700;
         InputFacade facade = Menu();
+        int resolutionChanges = 0;
+        GDGameManager.Instance.OnResolutionChanged += () => resolutionChanges++;
         SleekRenderPostProcess bloom = TestGame.MainCamera.GetComponent<BloomController>().Processor;
         Open(facade.ShowOptionsMenu, "Options");
 
@@ -90,6 +95,8 @@ public class MenuTests : IDisposable
         Slider sfxSlider = sfx.Slider = sfx.gameObject.AddComponent<Slider>();
         sfxSlider.onValueChanged.AddListener(sfx.OnChange);
         Engine.Step();
+        Assert.Equal(1000, Screen.width);
+        Assert.Equal(0, resolutionChanges);
         Assert.False(facade.AllowZoom);
         Assert.Equal(1f, musicSlider.value);
         Assert.Equal(0.6f, sfxSlider.value);
@@ -106,6 +113,8 @@ public class MenuTests : IDisposable
         sfxSlider.value = 0f;
 
         Assert.Equal(1920, Screen.width);
+        Engine.Step();
+        Assert.Equal(1, resolutionChanges);
         Assert.Equal(FullScreenMode.Windowed, Screen.fullScreenMode);
         Assert.Equal(4, QualitySettings.antiAliasing);
         Assert.Equal(GameEnums.HPBarEnable.None, GDGameManager.Instance.HealthBars);

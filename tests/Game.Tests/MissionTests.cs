@@ -119,11 +119,11 @@ public class MissionTests : IDisposable
         panel.SetActive(true);
     }
 
-    // The main menu's campaign button.
+    // The main menu's campaign button, and the loading screen gone.
     private void OpenCampaign()
     {
         GDGameManager.Instance.LoadScene("Campaign");
-        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Campaign" && _planets != null);
+        TestGame.StepUntil(() => SceneManager.GetActiveScene().name == "Campaign" && _planets != null && !SceneLoadManager.Loading);
         Engine.Step();
     }
 
@@ -206,6 +206,8 @@ public class MissionTests : IDisposable
         _planets.SelectPlanet((int)Planets.Mercury);
         Assert.True(mercury.LevelButtonsRoot.activeSelf);
         Assert.True(_planets.SelectionUI.activeSelf);
+        Assert.Equal(new Vector2(2000f - 10000f, -10000f), _facade.MinValues);
+        Assert.Equal(new Vector2(2000f + 10000f, 10000f), _facade.MaxValues);
         Assert.Equal(1, CampaignManager.SelectedLevel);
         Assert.Equal(2, Children(mercury.LevelButtons[0], "LevelStar"));
         Assert.Equal(3, Children(mercury.LevelButtons[0], "UnfilledLevelStar"));
@@ -228,11 +230,18 @@ public class MissionTests : IDisposable
         Assert.Contains("1", _planets.BossCountText.text);
         Assert.Equal(CampaignManager.SelectedLevelData.Description, _planets.DescriptionText.text);
         Assert.False(_planets.DifficultyStars[0].activeSelf);
-        // (25 + 25) x 1.5 (Mercury 6) x 1.5 = 112.5, rounded to even
-        Assert.Equal(" +112", _planets.RewardsText.text);
+        // (50 + 25) x 1.5 (Mercury 6) x 1.5 = 168.75, as the win awards it
+        Assert.Equal(" +169", _planets.RewardsText.text);
         Assert.True(_planets.Rewards.activeSelf);
         Assert.True(Children(_planets.Generator, "(Generated)Grid Preview Corner_Square") == 1);
         Assert.Equal(mercury.LevelButtons[5].transform.position, _planets.LevelHighlight.transform.position);
+
+        // Back to the menu; the planet picked twice again opens its levels as the first time.
+        _planets.ReturnPressed();
+        Assert.False(GDGameManager.Instance.FreezeRotations);
+        _planets.SelectPlanet((int)Planets.Mercury);
+        _planets.SelectPlanet((int)Planets.Mercury);
+        Assert.True(GDGameManager.Instance.FreezeRotations);
     }
 
     [Fact]

@@ -31,7 +31,8 @@ public class ResearchTests
 
     /// <summary>
     /// The research window as its scene holds it: the controller, its world canvas with one node
-    /// button, the upper canvas the button labels go on, and an unlock button.
+    /// button (no previous node button to link to), the upper canvas the button labels go on, and an
+    /// unlock button.
     /// </summary>
     private static ResearchUIController OpenResearchScene(ResearchBranches branch, ResearchNodes node, out ResearchButton button, out GameObject upper)
     {
@@ -54,6 +55,7 @@ public class ResearchTests
         button.Branch = branch;
         button.Node = node;
         button.UpperCanvas = upper.AddComponent<Canvas>();
+        button.PreviousNode = null;
 
         root.SetActive(true);
         Engine.Step();
@@ -142,8 +144,12 @@ public class ResearchTests
 
         CampaignManager.TotalStarsEarned = 9;
         Assert.True(node.IsLocked);
-        Buy(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5);
+        Buy(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 4);
+        ResearchManager.SelectNode(Vector2.zero, ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I);
+        ui.Unlock();
         Assert.False(node.IsLocked);
+        // The window's refresh labels the node it has just unlocked.
+        Assert.Contains(upper.GetComponentsInChildren<Text>(true), t => t.text == "0/" + node.PerLevelInformation.Count);
     }
 
     [Fact]

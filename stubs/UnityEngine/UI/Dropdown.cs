@@ -1,6 +1,6 @@
 // Stands in for UnityEngine.UI.Dropdown: a list of options and the index of the chosen one; a change
-// raises onValueChanged. With no options the value stays as it is; otherwise it is clamped to the
-// list. Nothing is drawn.
+// raises onValueChanged. With no options the value stays as it is; otherwise a value other than the
+// current one is clamped to the list and raised. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -34,10 +34,9 @@ namespace UnityEngine.UI
                 {
                     return;
                 }
-                int clamped = Mathf.Clamp(value, 0, options.Count - 1);
-                if (clamped != _value)
+                if (value != _value)
                 {
-                    _value = clamped;
+                    _value = Mathf.Clamp(value, 0, options.Count - 1);
                     onValueChanged.Invoke(_value);
                 }
             }

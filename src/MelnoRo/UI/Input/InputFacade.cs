@@ -681,6 +681,8 @@ namespace MelnoRo.UI.Input
         {
             //Disable ZOOM...
             AllowZoom = false;
+            MinValues = newMin;
+            MaxValues = newMax;
             Main.orthographicSize = size;
             if (GUICamera != null)
             {

@@ -30,7 +30,7 @@ namespace MelnoRo.Utilities.Buttons
             {
                 foreach (var item in Items)
                 {
-                    item.transform.localPosition.Set(Offset.x, Offset.y, 0);
+                    item.transform.localPosition = new Vector2(Offset.x, Offset.y);
                     item.SetActiveWithCheck(false);
                 }
             }
