@@ -68,6 +68,7 @@ public class SwordAbilityHelper : AbilityHelper
             if(LineRenderer.positionCount >= 20 || _timer >= .5f)
             {
                 _timer = 0;
+                LineRenderer.Clear();
                 
                 if (CurrentPlayer.Mana < Cost)
                 {

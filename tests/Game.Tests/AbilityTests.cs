@@ -199,6 +199,16 @@ public class AbilityTests : IDisposable
         Assert.True(CurrentPlayer.Mana <= 100f - 2 * 5f + 1f);
         Assert.Equal(1, CurrentPlayer.AccumulatedAbilitiesUsed);
         Assert.Equal(0, Live<SwordAbility>());
+
+        // A long stroke costs once per 20 trail points, not every frame once the trail has 20.
+        CurrentPlayer.Mana = 100f;
+        TestGame.Point(Button(GameEnums.Abilities.Sword), true);
+        TestGame.Point(Button(GameEnums.Abilities.Sword), false);
+        for (int i = 0; i < 30; i++)
+        {
+            TestGame.Point(Tile(18, 10).TileTransform.position + new Vector3(i * 6f, 0f, 0f), true);
+        }
+        Assert.InRange(CurrentPlayer.Mana, 100f - 3 * 5f, 100f - 2 * 5f + 1f);
     }
 
     // The loadout screen's part: the slots, the tiles, the purchase buttons and the confirm box, with
