@@ -57,7 +57,7 @@ public static class WaveGenerator
         float waveOffset = 0;
         while (flyingPoints > 0)
         {
-            if (flyingPoints >= constraints.BossFlierSpawnNeed)
+            if (enabler.BossFlierEnabled && flyingPoints >= constraints.BossFlierSpawnNeed)
             {
                 if (DiceRoll() >= constraints.BossFlierData.CurrentThreshold)
                 {
@@ -75,7 +75,7 @@ public static class WaveGenerator
                 }
             }
 
-            if (flyingPoints >= constraints.ToughFlierSpawnNeed)
+            if (enabler.ToughFlierEnabled && flyingPoints >= constraints.ToughFlierSpawnNeed)
             {
                 if (DiceRoll() >= constraints.ToughFlierData.CurrentThreshold)
                 {
@@ -109,7 +109,7 @@ public static class WaveGenerator
                 }
             }
 
-            if (flyingPoints >= constraints.FastFlierSpawnNeed)
+            if (enabler.FastFlierEnabled && flyingPoints >= constraints.FastFlierSpawnNeed)
             {
                 if (DiceRoll() >= constraints.FastFlierData.CurrentThreshold)
                 {
@@ -130,7 +130,8 @@ public static class WaveGenerator
                 if (DiceRoll() >= constraints.PawnFlierData.CurrentThreshold)
                 {
                     flyingPoints -= constraints.PawnFlierCost;
-                    waveData.Enqueue(new EnemyWaveData(GameEnums.Enemies.PawnFlier, waveOffset));
+                    if (enabler.PawnFlierEnabled)
+                        waveData.Enqueue(new EnemyWaveData(GameEnums.Enemies.PawnFlier, waveOffset));
                     constraints.PawnFlierData.ResetThreshold();
                     waveOffset += Random.Range(0f, 0.16f);
                     continue;
@@ -146,7 +147,7 @@ public static class WaveGenerator
         waveOffset = 0;
         while (groundPoints > 0)
         {
-            if (groundPoints >= constraints.BossSpawnNeed)
+            if (enabler.BossEnabled && groundPoints >= constraints.BossSpawnNeed)
             {
                 if (DiceRoll() >= constraints.BossData.CurrentThreshold)
                 {
@@ -173,7 +174,7 @@ public static class WaveGenerator
                 }
             }
 
-            if (groundPoints >= constraints.TankSpawnNeed)
+            if (enabler.TankEnabled && groundPoints >= constraints.TankSpawnNeed)
             {
                 if (DiceRoll() >= constraints.TankData.CurrentThreshold)
                 {
@@ -189,7 +190,7 @@ public static class WaveGenerator
                 }
             }
 
-            if (groundPoints >= constraints.RunnerSpawnNeed)
+            if (enabler.RunnerEnabled && groundPoints >= constraints.RunnerSpawnNeed)
             {
                 if (DiceRoll() >= constraints.RunnerData.CurrentThreshold)
                 {
@@ -226,7 +227,8 @@ public static class WaveGenerator
                 if (DiceRoll() >= constraints.PawnData.CurrentThreshold)
                 {
                     groundPoints -= constraints.PawnCost;
-                    waveData.Enqueue(new EnemyWaveData(GameEnums.Enemies.Pawn, waveOffset));
+                    if (enabler.PawnEnabled)
+                        waveData.Enqueue(new EnemyWaveData(GameEnums.Enemies.Pawn, waveOffset));
                     constraints.PawnData.ResetThreshold();
                     waveOffset += Random.Range(0f, 0.08f);
                     continue;

@@ -85,6 +85,12 @@ public class BoardTests : IDisposable
 
         Assert.NotEmpty(runs[0]);
         Assert.Equal(runs[0], runs[1]);
+
+        // A level's per-type enabler keeps the types it turns off out of its waves.
+        var kinds = WaveGenerator.GenerateWave(40, 2, new WaveEnabler(false, true, false, false, true, false, true, false), new WaveConstraints(), 1f, 1.5f).Select(e => e.EnemyType).ToList();
+        Assert.Contains(GameEnums.Enemies.Runner, kinds);
+        Assert.Empty(kinds.Intersect(new[] { GameEnums.Enemies.Pawn, GameEnums.Enemies.Tank, GameEnums.Enemies.Boss, GameEnums.Enemies.FrostBoss,
+            GameEnums.Enemies.Magnetron, GameEnums.Enemies.FastFlier, GameEnums.Enemies.BossFlier }));
     }
 
     [Fact]
