@@ -154,6 +154,7 @@ public class EnemyBossFlier : EnemyBase
 
 			// This uses clamping to ensure maximum speed is twice the base value.
 			_modifiedVelocity = Mathf.Clamp(_modifiedVelocity * (1.0f + (0.0025f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty)), 0.0f, _baseVelocity * 2.0f);
+			_lastWave = waveNumber;
 
 		}
 	}

@@ -104,6 +104,7 @@ public class EnemyMagnetron : EnemyBase
             }
             _modifiedHealth *= (1f + (0.005f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty * modifier));
             _modifiedVelocity = Mathf.Clamp((_modifiedVelocity * (1f + (0.0025f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty))), 0f, _baseVelocity * 2f);
+            _lastWave = waveNumber;
         }
     }
 

@@ -272,6 +272,7 @@ public class EnemySapper : EnemyBase
 			}
 			_modifiedHealth *= 1.0f + (0.003f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty * difficultyOffset);
 			_modifiedVelocity = Mathf.Clamp(_modifiedVelocity * (1.0f + (0.0025f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty)), 0.0f, _baseVelocity * 2.0f);
+			_lastWave = waveNumber;
 		}
 	}
 

@@ -71,6 +71,7 @@ public class EnemyTank : EnemyBase
             }
             _modifiedHealth *= (1f + (0.004f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty * modifier));
             _modifiedVelocity = Mathf.Clamp((_modifiedVelocity * (1f + (0.0025f * (int)Singleton<GDGameManager>.Instance.GameProperties.Difficulty))), 0f, _baseVelocity * 2f);
+            _lastWave = waveNumber;
         }
     }
 

@@ -125,6 +125,24 @@ public class BoardTests : IDisposable
         Assert.InRange(slowest, 0.5f, 0.51f);
     }
 
+    // Each type's health grows once per wave, however often its stats are scaled for that wave.
+    [Fact]
+    public void J16_StatsGrowOncePerWave()
+    {
+        TestGame.StartGame(Layouts.Corner_Original);
+        var wave = new object[] { EnemyManager.Instance.CurrentWaveNumber };
+        foreach (GameEnums.Enemies type in Enum.GetValues(typeof(GameEnums.Enemies)))
+        {
+            if (type == GameEnums.Enemies.None)
+            {
+                continue;
+            }
+            float health = Spawn(type).InstanceHealth;
+            typeof(EnemyBase).Assembly.GetType("Enemy" + type).GetMethod("MutateStats").Invoke(null, wave);
+            Assert.Equal(health, Spawn(type).InstanceHealth);
+        }
+    }
+
     [Fact]
     public void J17_EnemiesReachingACoreCostHealthAndNoHealthLosesTheGame()
     {
