@@ -172,6 +172,7 @@ public class EnemyBase : MonoBehaviour, IPooledObject
         _path = new Vector2[0];
         IsDead = false;
         _speedModifier = 1f;
+        _armorModifier = 1f;
         _nextPointIndex = 0;
         Priority = 0f;
 
