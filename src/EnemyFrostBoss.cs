@@ -26,6 +26,8 @@ public class EnemyFrostBoss : EnemyBase
     public AudioClip SpawnSFX;
     public AudioClip DeathSFX;
 
+    private Coroutine _debuff;
+
     protected override void Initialize()
     {
         EnemyType = GameEnums.Enemies.FrostBoss;
@@ -50,12 +52,12 @@ public class EnemyFrostBoss : EnemyBase
         Destroy(fx, 2f);
         Singleton<SoundManager>.Instance.PlayOneShot(SpawnSFX, transform.position);
         Singleton<SoundManager>.Instance.PlayIntenseTrack();
-        StartCoroutine(Debuff());
+        _debuff = StartCoroutine(Debuff());
     }
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopCoroutine(Debuff());
+        StopCoroutine(_debuff);
         if (IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;

@@ -31,6 +31,7 @@ public class EnemyMagnetron : EnemyBase
     public Animator[] Animators;
 
     private int _auraCount;
+    private Coroutine _magnetize;
 
     protected override void Initialize()
     {
@@ -56,12 +57,12 @@ public class EnemyMagnetron : EnemyBase
         Destroy(fx, 2f);
         Singleton<SoundManager>.Instance.PlayOneShot(SpawnSFX, transform.position);
         Singleton<SoundManager>.Instance.PlayIntenseTrack();
-        StartCoroutine(Magnetize());
+        _magnetize = StartCoroutine(Magnetize());
     }
 
     protected override void OnDeath(GameEnums.DamageType type)
     {
-        StopCoroutine(Magnetize());
+        StopCoroutine(_magnetize);
         if(IsDead)
         {
             CurrentPlayer.AccumulatedBossesKilled++;
