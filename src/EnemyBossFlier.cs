@@ -65,6 +65,7 @@ public class EnemyBossFlier : EnemyBase
 		if (IsDead)
 		{
 			CurrentPlayer.AccumulatedBossesKilled++;
+			Singleton<SoundManager>.Instance.PlayOneShot(DeathSFX, transform.position);
 		}
 		
 		base.OnDeath(type);
