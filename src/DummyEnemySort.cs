@@ -34,6 +34,9 @@ public class DummyEnemySort : MonoBehaviour
     {
         for (var a = 0; a < EnemiesToSort.Length; a++)
         {
+            if (Array.IndexOf(_occupiedPositions, EnemiesToSort[a]) >= 0)
+                continue;
+
             for (var j = 0; j < EnemyPlayerPositions.Length; j++)
             {
                 if (_occupiedPositions[j] == null)
