@@ -26,6 +26,6 @@ public class EnemyComparer : IComparer<GameObject>
         float aDist = Vector3.Distance(_player.transform.position, a.transform.position);
         float bDist = Vector3.Distance(_player.transform.position, b.transform.position);
         float dist = aDist - bDist;
-        return Mathf.RoundToInt(dist);
+        return dist.CompareTo(0f);
     }
 }
