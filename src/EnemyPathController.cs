@@ -23,6 +23,7 @@ public class EnemyPathController : MonoBehaviour {
         var direction = (Path[_index] - (Vector2)transform.position).normalized * Speed;
         transform.position += (Vector3)direction * Time.deltaTime;
       } else {
+        movement -= distance;
         while (movement >= 0) {
           transform.position = Path[_index];
 
@@ -40,6 +41,7 @@ public class EnemyPathController : MonoBehaviour {
             if (movement >= distance) {
               movement -= distance;
             } else {
+              transform.position += (Vector3)((Path[_index] - (Vector2)transform.position).normalized * movement);
               break;
             }
           }
