@@ -85,6 +85,12 @@ public class BoardTests : IDisposable
 
         Assert.NotEmpty(runs[0]);
         Assert.Equal(runs[0], runs[1]);
+
+        // A level's per-type enabler keeps the types it turns off out of its waves.
+        var kinds = WaveGenerator.GenerateWave(40, 2, new WaveEnabler(false, true, false, false, true, false, true, false), new WaveConstraints(), 1f, 1.5f).Select(e => e.EnemyType).ToList();
+        Assert.Contains(GameEnums.Enemies.Runner, kinds);
+        Assert.Empty(kinds.Intersect(new[] { GameEnums.Enemies.Pawn, GameEnums.Enemies.Tank, GameEnums.Enemies.Boss, GameEnums.Enemies.FrostBoss,
+            GameEnums.Enemies.Magnetron, GameEnums.Enemies.FastFlier, GameEnums.Enemies.BossFlier }));
     }
 
     [Fact]
@@ -117,6 +123,24 @@ public class BoardTests : IDisposable
         }
         Assert.True(Vector2.Distance(enemy.transform.position, core) < walked);
         Assert.InRange(slowest, 0.5f, 0.51f);
+    }
+
+    // Each type's health grows once per wave, however often its stats are scaled for that wave.
+    [Fact]
+    public void J16_StatsGrowOncePerWave()
+    {
+        TestGame.StartGame(Layouts.Corner_Original);
+        var wave = new object[] { EnemyManager.Instance.CurrentWaveNumber };
+        foreach (GameEnums.Enemies type in Enum.GetValues(typeof(GameEnums.Enemies)))
+        {
+            if (type == GameEnums.Enemies.None)
+            {
+                continue;
+            }
+            float health = Spawn(type).InstanceHealth;
+            typeof(EnemyBase).Assembly.GetType("Enemy" + type).GetMethod("MutateStats").Invoke(null, wave);
+            Assert.Equal(health, Spawn(type).InstanceHealth);
+        }
     }
 
     [Fact]
