@@ -127,7 +127,7 @@ public class BoardTests : IDisposable
 
     // Each type's health grows once per wave, however often its stats are scaled for that wave.
     [Fact]
-    public void J16_StatsGrowOncePerWave()
+    public void EnemyStats_GrowOncePerWaveHoweverOftenTheyAreScaled()
     {
         TestGame.StartGame(Layouts.Corner_Original);
         var wave = new object[] { EnemyManager.Instance.CurrentWaveNumber };
