@@ -12,7 +12,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour _owner;
-        internal IEnumerator _routine;
         internal Stack<IEnumerator> _stack = new Stack<IEnumerator>();
         internal object _wait;
         internal float _resumeTime;

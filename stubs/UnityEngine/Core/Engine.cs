@@ -377,7 +377,7 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine co = new Coroutine { _owner = owner, _routine = routine };
+            Coroutine co = new Coroutine { _owner = owner };
             co._stack.Push(routine);
             _coroutines.Add(co);
             Advance(co);
@@ -390,17 +390,6 @@ namespace UnityEngine
             {
                 co._done = true;
                 _coroutines.Remove(co);
-            }
-        }
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in _coroutines.ToArray())
-            {
-                if (co._owner == (object)owner && co._routine == routine)
-                {
-                    StopCoroutine(co);
-                }
             }
         }
 

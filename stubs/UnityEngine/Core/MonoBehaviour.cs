@@ -22,12 +22,6 @@ namespace UnityEngine
             Engine.StopCoroutine(routine);
         }
 
-        // Stops the routine started with this enumerator, if one runs.
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.StopCoroutine(this, routine);
-        }
-
         public void StopAllCoroutines()
         {
             Engine.StopAllCoroutines(this);
