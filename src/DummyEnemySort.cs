@@ -32,16 +32,16 @@ public class DummyEnemySort : MonoBehaviour
     //===========================================================================================================
     void Update()
     {
-        for (var a = 0; a < EnemiesToSort.Length; a++)
+        for (var i = 0; i < EnemiesToSort.Length; i++)
         {
-            if (Array.IndexOf(_occupiedPositions, EnemiesToSort[a]) >= 0)
+            if (Array.IndexOf(_occupiedPositions, EnemiesToSort[i]) >= 0)
                 continue;
 
             for (var j = 0; j < EnemyPlayerPositions.Length; j++)
             {
                 if (_occupiedPositions[j] == null)
                 {
-                    _occupiedPositions[j] = EnemiesToSort[a];
+                    _occupiedPositions[j] = EnemiesToSort[i];
                     break;
                 }
             }
