@@ -25,7 +25,6 @@ public class EnemyComparer : IComparer<GameObject>
 
         float aDist = Vector3.Distance(_player.transform.position, a.transform.position);
         float bDist = Vector3.Distance(_player.transform.position, b.transform.position);
-        float dist = aDist - bDist;
-        return dist.CompareTo(0f);
+        return (aDist - bDist).CompareTo(0f);
     }
 }
