@@ -220,9 +220,7 @@ public class EnemyBase : MonoBehaviour, IPooledObject
 
     public void AddShield(float health, float rechargeRate, GameEnums.DamageType type)
     {
-        var obj = Instantiate(GameResources.EnemyShields.GetResource(EnemyType));
-
-        ShieldEffect = obj.GetComponent<ShieldEffect>();
+        ShieldEffect = Instantiate(GameResources.EnemyShields.GetResource(EnemyType)).GetComponent<ShieldEffect>();
 
         ShieldEffect.transform.parent = transform;
         ShieldEffect.transform.localPosition = Vector3.zero;
