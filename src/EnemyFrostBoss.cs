@@ -48,8 +48,7 @@ public class EnemyFrostBoss : EnemyBase
     {
         base.Enabled();
 
-        var fx = Instantiate(SpawnFX, transform.position, transform.rotation);
-        Destroy(fx, 2f);
+        Destroy(Instantiate(SpawnFX, transform.position, transform.rotation), 2f);
         Singleton<SoundManager>.Instance.PlayOneShot(SpawnSFX, transform.position);
         Singleton<SoundManager>.Instance.PlayIntenseTrack();
         _debuff = StartCoroutine(Debuff());

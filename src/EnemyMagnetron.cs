@@ -53,8 +53,7 @@ public class EnemyMagnetron : EnemyBase
     {
         base.Enabled();
 
-        var fx = Instantiate(SpawnFX, transform.position, transform.rotation);
-        Destroy(fx, 2f);
+        Destroy(Instantiate(SpawnFX, transform.position, transform.rotation), 2f);
         Singleton<SoundManager>.Instance.PlayOneShot(SpawnSFX, transform.position);
         Singleton<SoundManager>.Instance.PlayIntenseTrack();
         _magnetize = StartCoroutine(Magnetize());
