@@ -204,7 +204,7 @@ public class EnemyManager : Singleton<EnemyManager>
 
     private void RegisterEvents()
     {
-        GDGameManager.Instance.OnGameStarted += HandledGameStarted;
+        GDGameManager.Instance.OnGameStarted += HandleGameStarted;
         GDGameManager.Instance.OnGameEnded += HandleGameEnded;
         GDGameManager.Instance.OnGameContinued += HandleGameContinued;
         GDGameManager.Instance.OnGamePaused += HandleGamePaused;
@@ -214,7 +214,7 @@ public class EnemyManager : Singleton<EnemyManager>
 
     private void UnregisterEvents()
     {
-        GDGameManager.Instance.OnGameStarted -= HandledGameStarted;
+        GDGameManager.Instance.OnGameStarted -= HandleGameStarted;
         GDGameManager.Instance.OnGameEnded -= HandleGameEnded;
         GDGameManager.Instance.OnGameContinued -= HandleGameContinued;
         GDGameManager.Instance.OnGamePaused -= HandleGamePaused;
@@ -223,7 +223,7 @@ public class EnemyManager : Singleton<EnemyManager>
     }
 
     // Event Handlers
-    private void HandledGameStarted(GameProperties gameProperties)
+    private void HandleGameStarted(GameProperties gameProperties)
     {
         _targets = CurrentPlayer.Cores.Select(x => GDGameManager.Instance.CurrentGrid.FindTile(x.transform.position)).ToList();
 
@@ -474,7 +474,7 @@ public class EnemyManager : Singleton<EnemyManager>
     private void UpdateEnemies()
     {
         //  Update our active wave
-        var temp = new List<Wave>(ActiveWaves.Count);
+        var remainingWaves = new List<Wave>(ActiveWaves.Count);
 
         for (int i = 0; i < ActiveWaves.Count; i++)
         {
@@ -483,7 +483,7 @@ public class EnemyManager : Singleton<EnemyManager>
             // if wave is still spawning, add it - otherwise we know it's done/cleared
             if (WaveState == WaveState.Spawning && ActiveWave.Number == ActiveWaves[i].Number)
             {
-                temp.Add(ActiveWaves[i]);
+                remainingWaves.Add(ActiveWaves[i]);
             }
             else
             {
@@ -501,16 +501,16 @@ public class EnemyManager : Singleton<EnemyManager>
                 else
                 {
 
-                    temp.Add(ActiveWaves[i]);
+                    remainingWaves.Add(ActiveWaves[i]);
                 }
             }
         }
 
-        _activeWaves = temp;
+        _activeWaves = remainingWaves;
         AStarPathFinder.IsDirty = false;
 
         //  Update our active special enemies
-        var specialTemp = new List<EnemyBase>(_specialEnemies.Count);
+        var remainingSpecialEnemies = new List<EnemyBase>(_specialEnemies.Count);
         for (int j = 0; j < _specialEnemies.Count; j++)
         {
             if (_specialEnemies[j].IsDead)
@@ -519,12 +519,12 @@ public class EnemyManager : Singleton<EnemyManager>
             }
             else
             {
-                specialTemp.Add(_specialEnemies[j]);
+                remainingSpecialEnemies.Add(_specialEnemies[j]);
                 _specialEnemies[j].UpdateEnemy(_deltaTime);
             }
         }
 
-        _specialEnemies = specialTemp;
+        _specialEnemies = remainingSpecialEnemies;
     }
 
     private void SpawnUpdate()
@@ -540,9 +540,9 @@ public class EnemyManager : Singleton<EnemyManager>
                 {
                     if (wave.Value.Peek().SpawnTimer <= SpawnTimer)
                     {
-                        var enemieInfo = wave.Value.Dequeue();
+                        var enemyInfo = wave.Value.Dequeue();
                         var startTile = GDGameManager.Instance.CurrentGrid.FindTile(wave.Key.transform.position);
-                        var enemyRef = enemieInfo.SpawnEnemy(CoreMap[startTile][Random.Range(0, CoreMap[startTile].Count)], wave.Key.transform.position);
+                        var enemyRef = enemyInfo.SpawnEnemy(CoreMap[startTile][Random.Range(0, CoreMap[startTile].Count)], wave.Key.transform.position);
 
                         if (OnNewEnemySpawned != null)
                         {
@@ -605,19 +605,19 @@ public class EnemyManager : Singleton<EnemyManager>
 
     public int GetTotalEnemies(Planets planet, int level)
     {
-        var planetIndex = level - 1;
+        var levelIndex = level - 1;
 
         int enemyCount = 0;
 
-        WaveConstraints constraints = CampaignManager.PlanetCollection[planet].Levels[planetIndex].Constraints.DeepCopy();
+        WaveConstraints constraints = CampaignManager.PlanetCollection[planet].Levels[levelIndex].Constraints.DeepCopy();
 
-        for (int i = 1; i <= CampaignManager.PlanetCollection[planet].Levels[planetIndex].NumberOfWaves; i++)
+        for (int i = 1; i <= CampaignManager.PlanetCollection[planet].Levels[levelIndex].NumberOfWaves; i++)
         {
             var byteArray = System.Text.Encoding.UTF8.GetBytes(planet.ToString() + level + i);
             uint hash = xxHash.CalculateHash(byteArray);
             WaveGenerator.Init((int)hash);
-            enemyCount += WaveGenerator.GenerateWave(i, (int)CampaignManager.SelectedDifficulty, CampaignManager.PlanetCollection[planet].Levels[planetIndex].Enabler, 
-                constraints, CampaignManager.PlanetCollection[planet].Levels[planetIndex].PointModifier, CampaignManager.PlanetCollection[planet].Levels[planetIndex].FlyingBias).Count;
+            enemyCount += WaveGenerator.GenerateWave(i, (int)CampaignManager.SelectedDifficulty, CampaignManager.PlanetCollection[planet].Levels[levelIndex].Enabler, 
+                constraints, CampaignManager.PlanetCollection[planet].Levels[levelIndex].PointModifier, CampaignManager.PlanetCollection[planet].Levels[levelIndex].FlyingBias).Count;
         }
 
         return enemyCount;
@@ -625,25 +625,25 @@ public class EnemyManager : Singleton<EnemyManager>
 
     public int GetTotalBosses(Planets planet, int level)
     {
-        var planetIndex = level - 1;
+        var levelIndex = level - 1;
 
         int bossCount = 0;
 
-        WaveConstraints constraints = CampaignManager.PlanetCollection[planet].Levels[planetIndex].Constraints.DeepCopy();
+        WaveConstraints constraints = CampaignManager.PlanetCollection[planet].Levels[levelIndex].Constraints.DeepCopy();
 
-        for (int i = 1; i <= CampaignManager.PlanetCollection[planet].Levels[planetIndex].NumberOfWaves; i++)
+        for (int i = 1; i <= CampaignManager.PlanetCollection[planet].Levels[levelIndex].NumberOfWaves; i++)
         {
             var byteArray = System.Text.Encoding.UTF8.GetBytes(planet.ToString() + level + i);
             uint hash = xxHash.CalculateHash(byteArray);
             WaveGenerator.Init((int)hash);
-            bossCount += (WaveGenerator.GenerateWave(i, (int)CampaignManager.SelectedDifficulty, CampaignManager.PlanetCollection[planet].Levels[planetIndex].Enabler,
-                constraints, CampaignManager.PlanetCollection[planet].Levels[planetIndex].PointModifier, CampaignManager.PlanetCollection[planet].Levels[planetIndex].FlyingBias)
+            bossCount += (WaveGenerator.GenerateWave(i, (int)CampaignManager.SelectedDifficulty, CampaignManager.PlanetCollection[planet].Levels[levelIndex].Enabler,
+                constraints, CampaignManager.PlanetCollection[planet].Levels[levelIndex].PointModifier, CampaignManager.PlanetCollection[planet].Levels[levelIndex].FlyingBias)
                 .Where(x => x.EnemyType == GameEnums.Enemies.Boss || x.EnemyType == GameEnums.Enemies.BossFlier)).Count();
         }
 
-        if (CampaignManager.PlanetCollection[planet].Levels[planetIndex].CustomWaveData != null)
+        if (CampaignManager.PlanetCollection[planet].Levels[levelIndex].CustomWaveData != null)
         {
-            bossCount += CampaignManager.PlanetCollection[planet].Levels[planetIndex].CustomWaveData.Count();
+            bossCount += CampaignManager.PlanetCollection[planet].Levels[levelIndex].CustomWaveData.Count();
         }
 
         return bossCount;
@@ -697,16 +697,16 @@ public class EnemyManager : Singleton<EnemyManager>
     {
         for (int i = 0; i < _cores.Count; i++)
         {
-            List<Tile> target = new List<Tile>();
+            List<Tile> reachableTargets = new List<Tile>();
             for (int t = 0; t < _targets.Count; t++)
             {
                 if (AStarPathFinder.TestPath(GDGameManager.Instance.CurrentGrid.FindTile(_cores[i].transform.position), _targets[t]))
                 {
-                    target.Add(_targets[t]);
+                    reachableTargets.Add(_targets[t]);
                 }
             }
 
-            CoreMap.Add(GDGameManager.Instance.CurrentGrid.FindTile(_cores[i].transform.position), target);
+            CoreMap.Add(GDGameManager.Instance.CurrentGrid.FindTile(_cores[i].transform.position), reachableTargets);
         }
     }
     #endregion
