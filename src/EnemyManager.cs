@@ -321,30 +321,18 @@ public class EnemyManager : Singleton<EnemyManager>
         
         if (gameScene == true)
         {
-            var pawn = PoolManager.Instance.GetPooledObject("Enemies/Pawn");
-            pawn.Return();
-            var armoredPawn = PoolManager.Instance.GetPooledObject("Enemies/ArmoredPawn");
-            armoredPawn.Return();
-            var runner = PoolManager.Instance.GetPooledObject("Enemies/Runner");
-            runner.Return();
-            var tank = PoolManager.Instance.GetPooledObject("Enemies/Tank");
-            tank.Return();
-            var boss = PoolManager.Instance.GetPooledObject("Enemies/Boss");
-            boss.Return();
-            var pawnFlier = PoolManager.Instance.GetPooledObject("Enemies/PawnFlier");
-            pawnFlier.Return();
-            var fastFlier = PoolManager.Instance.GetPooledObject("Enemies/FastFlier");
-            fastFlier.Return();
-            var toughFlier = PoolManager.Instance.GetPooledObject("Enemies/ToughFlier");
-            toughFlier.Return();
-            var bossFlier = PoolManager.Instance.GetPooledObject("Enemies/BossFlier");
-            bossFlier.Return();
-            var sapper = PoolManager.Instance.GetPooledObject("Enemies/Sapper");
-            sapper.Return();
-            var frostBoss = PoolManager.Instance.GetPooledObject("Enemies/FrostBoss");
-            frostBoss.Return(); 
-            var magnetron = PoolManager.Instance.GetPooledObject("Enemies/Magnetron");
-            magnetron.Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Pawn").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/ArmoredPawn").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Runner").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Tank").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Boss").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/PawnFlier").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/FastFlier").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/ToughFlier").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/BossFlier").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Sapper").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/FrostBoss").Return();
+            PoolManager.Instance.GetPooledObject("Enemies/Magnetron").Return();
         }
     }
 
