@@ -40,8 +40,7 @@ public static class WaveGenerator
         {
             if (DiceRoll() <= flyingBias * 10f)
             {
-                float diceRoll = Random.value;
-                flyingPoints = Mathf.FloorToInt(points * diceRoll * flyingBias);
+                flyingPoints = Mathf.FloorToInt(points * Random.value * flyingBias);
             }
             groundPoints = points - flyingPoints;
         }
@@ -247,7 +246,6 @@ public static class WaveGenerator
 
     private static float DiceRoll()
     {
-        float roll = Random.Range(1f, 100f);
-        return roll;
+        return Random.Range(1f, 100f);
     }
 }
