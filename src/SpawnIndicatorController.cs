@@ -102,7 +102,6 @@ public class SpawnIndicatorController : SimpleButton
 
     private Vector3 GetScreenPosition()
     {
-        Vector3 screenPosition = _camera.WorldToViewportPoint(Target.transform.position);
-        return screenPosition;
+        return _camera.WorldToViewportPoint(Target.transform.position);
     }
 }
