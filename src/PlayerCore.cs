@@ -12,7 +12,7 @@ public class PlayerCore : MonoBehaviour
     private SpriteRenderer _sprite;
     private CameraUtilities _cameraShaker;
     private bool reset;
-    private float _restTimer;
+    private float _resetTimer;
     public AudioClip AudioClip;
 
     public void Awake()
@@ -29,8 +29,8 @@ public class PlayerCore : MonoBehaviour
     {
         if (reset)
         {
-            _restTimer -= Time.deltaTime;
-            if (_restTimer <= 0)
+            _resetTimer -= Time.deltaTime;
+            if (_resetTimer <= 0)
             {
                 _sprite.color = Color.white;
                 _childSprite.color = Color.white;
@@ -58,7 +58,7 @@ public class PlayerCore : MonoBehaviour
                 reset = true;
                 // Each hit restarts the 0.1 second window, so the tint lasts until 0.1 s after the
                 // latest hit.
-                _restTimer = 0.1f;
+                _resetTimer = 0.1f;
                 _cameraShaker.Shake(0.05f);
                 Singleton<SoundManager>.Instance.PlayOneShot(AudioClip, transform.position, 1f);
             }
