@@ -20,8 +20,8 @@ public class EnemyPathController : MonoBehaviour {
       var distance = Vector2.Distance(transform.position, Path[_index]);
       var movement = Speed * Time.deltaTime;
       if (movement < distance) {
-        var direction = (Path[_index] - (Vector2)transform.position).normalized * Speed;
-        transform.position += (Vector3)direction * Time.deltaTime;
+        var velocity = (Path[_index] - (Vector2)transform.position).normalized * Speed;
+        transform.position += (Vector3)velocity * Time.deltaTime;
       } else {
         movement -= distance;
         while (movement >= 0) {
