@@ -32,7 +32,7 @@ public class LightningTowerEffect : MonoBehaviour
 			{
 				base.transform.localScale = new Vector2(base.transform.localScale.x + 0.1f, base.transform.localScale.y + 0.1f);
 				StormRenderer.color = new Color(Color.r, Color.g, Color.b, StormRenderer.color.a + 0.1f);
-				if ((double)base.transform.localScale.x >= target)
+				if (base.transform.localScale.x >= target)
 				{
 					grow = false;
 					base.transform.localScale = new Vector2(target, target);
@@ -45,7 +45,7 @@ public class LightningTowerEffect : MonoBehaviour
 				StormRenderer.color = new Color(Color.r, Color.g, Color.b, StormRenderer.color.a - 0.2f);
 				// From a target of 1.05, shrinking takes 11 ticks, about 0.55 seconds, before the
 				// object is destroyed.
-				if ((double)base.transform.localScale.x <= 0.0)
+				if (base.transform.localScale.x <= 0f)
 				{
 					Object.Destroy(base.gameObject);
 				}
