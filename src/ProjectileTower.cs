@@ -240,17 +240,17 @@ public class ProjectileTower : TowerBase
 
     protected virtual bool FireShot(Vector2 offset, Quaternion rotation)
     {
-        PooledObject po = Singleton<PoolManager>.Instance.GetPooledObject(Properties.ProjectileLoadPath);
-        ProjectileBase pb = po.Instance.GetComponent<ProjectileBase>();
-        pb.PoolReference = po;
+        PooledObject pooledObject = Singleton<PoolManager>.Instance.GetPooledObject(Properties.ProjectileLoadPath);
+        ProjectileBase projectile = pooledObject.Instance.GetComponent<ProjectileBase>();
+        projectile.PoolReference = pooledObject;
         // The barrel offset is in tower space, so it turns with the tower when converted to world
         // space.
-        pb.transform.position = transform.TransformPoint(new Vector3(offset.x, offset.y, 0));
-        pb.transform.rotation = rotation;
+        projectile.transform.position = transform.TransformPoint(new Vector3(offset.x, offset.y, 0));
+        projectile.transform.rotation = rotation;
         // The projectile is enabled after its position and rotation are set, and gets its
         // multipliers after Enable, which resets them.
-        pb.Enable();
-        pb.SetMultiplier(DamageBuff, ResearchUtilities.GetTotalRange(RangeBuff));
+        projectile.Enable();
+        projectile.SetMultiplier(DamageBuff, ResearchUtilities.GetTotalRange(RangeBuff));
         return true;
     }
 }
