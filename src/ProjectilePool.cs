@@ -31,13 +31,13 @@ public class ProjectilePool : ProjectileBase
         {
             time -= Time.deltaTime;
 
-            int enemies = _collider.OverlapCollider(GDGameManager.GroundFilter, _enemiesInRange);
-            if (enemies > 0)
+            int count = _collider.OverlapCollider(GDGameManager.GroundFilter, _enemiesInRange);
+            if (count > 0)
             {
                 // Scaled by frame time so that Damage acts as a per-second rate: a rate of 60 at
                 // 60 fps deals about 1 per frame to each enemy.
                 float damage = ResearchUtilities.GetTotalDamage(Properties.DamageType, Properties.Damage, Properties.Tier) * DamageMultiplier * Time.deltaTime;
-                for (int x = 0; x < enemies; x++)
+                for (int x = 0; x < count; x++)
                 {
                     if (_enemiesInRange[x] != null)
                     {
