@@ -11,7 +11,7 @@ using UnityEngine;
 
 public class ObjectPool
 {
-	private GameObject _pooledObject;
+	private GameObject _prefab;
 	private GameObject _parent;
 	private int _poolCapacity;
 	private List<PooledObject> _pooledObjects;
@@ -22,12 +22,12 @@ public class ObjectPool
 		GameObject.DontDestroyOnLoad(_parent);
 		_pooledObjects = new List<PooledObject>(_poolCapacity);
 		
-		_pooledObject = prefab;
-		GameObject.DontDestroyOnLoad(_pooledObject);
+		_prefab = prefab;
+		GameObject.DontDestroyOnLoad(_prefab);
 		
 		for(int i = 0; i < _pooledObjects.Capacity; i++)
 		{
-			PooledObject pooledObj = new PooledObject(GameObject.Instantiate(_pooledObject), ReturnPooledObject);
+			PooledObject pooledObj = new PooledObject(GameObject.Instantiate(_prefab), ReturnPooledObject);
 			pooledObj.Instance.SetActiveWithCheck(false);
 			_pooledObjects.Add(pooledObj);
 			pooledObj.Instance.transform.parent = _parent.transform;
@@ -45,7 +45,7 @@ public class ObjectPool
 			return pooledObj;
 		}
 		
-		return new PooledObject(GameObject.Instantiate(_pooledObject), ReturnPooledObject){ Instance = { transform = { parent = _parent.transform } } };
+		return new PooledObject(GameObject.Instantiate(_prefab), ReturnPooledObject){ Instance = { transform = { parent = _parent.transform } } };
 	}
 	
 	/// <summary>
