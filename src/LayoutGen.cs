@@ -28,13 +28,13 @@ public class LayoutGen : MonoBehaviour
 
         for (int i = 0; i < Height; i++)
         {
-            List<TileType> tt = new List<TileType>(Width);
+            List<TileType> row = new List<TileType>(Width);
             for (int j = 0; j < Width; j++)
             {
                 // Cells that no sprite lands on keep No.
-                tt.Add(TileType.No);
+                row.Add(TileType.No);
             }
-            data.Add(tt);
+            data.Add(row);
         }
 
         SpriteRenderer[] tiles = Root.GetComponentsInChildren<SpriteRenderer>();
@@ -42,17 +42,17 @@ public class LayoutGen : MonoBehaviour
         for (int i = 0; i < tiles.Length; i++)
         {
             int x = 0, y = 0;
-            float divisor = 0;
-            TileType tileType = GetTileType(tiles[i], out divisor);
+            float offset = 0;
+            TileType tileType = GetTileType(tiles[i], out offset);
 
             float xDiff = tiles[i].transform.position.x - TopLeft.transform.position.x;
             float yDiff = tiles[i].transform.position.y - TopLeft.transform.position.y;
 
             if (xDiff != 0)
-                x = (int)Mathf.Abs(xDiff / 44 + divisor);
+                x = (int)Mathf.Abs(xDiff / 44 + offset);
 
             if (yDiff != 0)
-                y = (int)Mathf.Abs(yDiff / 44 - divisor);
+                y = (int)Mathf.Abs(yDiff / 44 - offset);
 
             try
             {
@@ -76,18 +76,18 @@ public class LayoutGen : MonoBehaviour
         }
     }
 
-    private TileType GetTileType(SpriteRenderer renderer, out float divisor)
+    private TileType GetTileType(SpriteRenderer renderer, out float offset)
     {
         // Filler and large no-build tiles use 0, and every other name, unknown ones included, uses
         // 1.
-        divisor = 1;
+        offset = 1;
 
         if (renderer.name == "WallTile")
             return TileType.Wa;
 
         if (renderer.name == "FillerTile")
         {
-            divisor = 0;
+            offset = 0;
             return TileType.Fi;
         }
 
@@ -99,7 +99,7 @@ public class LayoutGen : MonoBehaviour
 
         if (renderer.name == "LargeNoBuildTile")
         {
-            divisor = 0;
+            offset = 0;
             return TileType.LN;
         }
 
