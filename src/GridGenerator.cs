@@ -60,14 +60,14 @@ public class GridGenerator
         {
             for (int x = 0; x < grid.Width; x++)
             {
-                Vector3 position = new Vector3(tileCenter.x + (float)x * _tileDimensions,
-                    tileCenter.y - (float)y * _tileDimensions,
+                Vector3 position = new Vector3(tileCenter.x + x * _tileDimensions,
+                    tileCenter.y - y * _tileDimensions,
                     0);
 
                 // Works out to position shifted 22 left and 22 up, the cell's top-left corner;
                 // walls, Bu, SN and No tiles use it, the others use the centre.
-                Vector3 spriteCenter = new Vector3(tileCenter.x + ((float)x * _tileDimensions - _tileDimensions / 2),
-                    tileCenter.y - ((float)y * _tileDimensions - _tileDimensions / 2),
+                Vector3 spriteCenter = new Vector3(tileCenter.x + (x * _tileDimensions - _tileDimensions / 2),
+                    tileCenter.y - (y * _tileDimensions - _tileDimensions / 2),
                     0);
 
                 Tile tile = grid.Layout.Tiles[x, y];
