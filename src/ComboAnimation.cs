@@ -23,9 +23,9 @@ public class ComboAnimation : MonoBehaviour
             RewardController reward = other.gameObject.GetComponent<RewardController>();
             if (reward.RewardType == GameEnums.Rewards.Combo)
             {
-                GameObject o = Instantiate(ParticleEffect);
-                o.transform.position = transform.position;
-                o.SetActiveWithCheck(true);
+                GameObject effect = Instantiate(ParticleEffect);
+                effect.transform.position = transform.position;
+                effect.SetActiveWithCheck(true);
                 Singleton<SoundManager>.Instance.PlayUIEffect(Audio, 0f);
                 Destroy(reward.gameObject);
             }

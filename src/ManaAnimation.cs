@@ -22,9 +22,9 @@ public class ManaAnimation : MonoBehaviour
         {
             RewardController reward = other.gameObject.GetComponent<RewardController>();
             if (reward.RewardType == GameEnums.Rewards.Mana) { 
-                GameObject o = (GameObject)Instantiate(ParticleEffect);
-                o.transform.position = transform.position;
-                o.SetActiveWithCheck(true);
+                GameObject effect = Instantiate(ParticleEffect);
+                effect.transform.position = transform.position;
+                effect.SetActiveWithCheck(true);
                 Singleton<SoundManager>.Instance.PlayUIEffect(Audio, 0f);
                 reward.Disable();
             }
