@@ -26,13 +26,13 @@ public class NapalmAbility : Ability
 	{
 		base.Activate();
 		_tickCount = 0;
-		Collider2D[] array = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(132f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
-		for (int i = 0; i < array.Length; i++)
+		Collider2D[] enemies = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(132f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
+		for (int i = 0; i < enemies.Length; i++)
 		{
-			EnemyBase component = array[i].GetComponent<EnemyBase>();
-			if (component != null)
+			EnemyBase enemy = enemies[i].GetComponent<EnemyBase>();
+			if (enemy != null)
 			{
-				component.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage + component.SpawnedHealth * 0.03f), _damageType, 35f);
+				enemy.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage + enemy.SpawnedHealth * 0.03f), _damageType, 35f);
 			}
 		}
 		Singleton<SoundManager>.Instance.PlayOneShot(SFX, base.transform.position);
@@ -57,15 +57,15 @@ public class NapalmAbility : Ability
 
 	private void ApplyDamage()
 	{
-		Collider2D[] array = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(110f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
-		for (int i = 0; i < array.Length; i++)
+		Collider2D[] enemies = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(110f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
+		for (int i = 0; i < enemies.Length; i++)
 		{
-			EnemyBase component = array[i].GetComponent<EnemyBase>();
-			if (component != null)
+			EnemyBase enemy = enemies[i].GetComponent<EnemyBase>();
+			if (enemy != null)
 			{
 				// The flat part shrinks with each tick: 200/1/1.5 ≈ 133.3 on tick 1 and 200/16/1.5
 				// ≈ 8.3 on tick 16, while an enemy spawned with 1000 health adds 30 every time.
-				component.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage / (float)_tickCount / 1.5f + component.SpawnedHealth * 0.03f), _damageType, 15f);
+				enemy.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage / (float)_tickCount / 1.5f + enemy.SpawnedHealth * 0.03f), _damageType, 15f);
 			}
 		}
 	}
