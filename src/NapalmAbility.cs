@@ -65,7 +65,7 @@ public class NapalmAbility : Ability
 			{
 				// The flat part shrinks with each tick: 200/1/1.5 ≈ 133.3 on tick 1 and 200/16/1.5
 				// ≈ 8.3 on tick 16, while an enemy spawned with 1000 health adds 30 every time.
-				enemy.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage / (float)_tickCount / 1.5f + enemy.SpawnedHealth * 0.03f), _damageType, 15f);
+				enemy.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage / _tickCount / 1.5f + enemy.SpawnedHealth * 0.03f), _damageType, 15f);
 			}
 		}
 	}
