@@ -69,7 +69,7 @@ public class LightningStormEffect : MonoBehaviour
 			{
 				Storms[index].localScale = new Vector2(Storms[index].localScale.x + 0.1f, Storms[index].localScale.y + 0.1f);
 				StormRenderers[index].color = new Color(Colors[colorIndex].r, Colors[colorIndex].g, Colors[colorIndex].b, StormRenderers[index].color.a + 0.01f);
-				if ((double)Storms[index].localScale.x >= target)
+				if (Storms[index].localScale.x >= target)
 				{
 					grow = false;
 					Storms[index].localScale = new Vector2(target, target);
@@ -80,7 +80,7 @@ public class LightningStormEffect : MonoBehaviour
 			{
 				Storms[index].localScale = new Vector2(Storms[index].localScale.x - 0.1f, Storms[index].localScale.y - 0.1f);
 				StormRenderers[index].color = new Color(Colors[colorIndex].r, Colors[colorIndex].g, Colors[colorIndex].b, StormRenderers[index].color.a - 0.2f);
-				if ((double)Storms[index].localScale.x <= 0.0)
+				if (Storms[index].localScale.x <= 0f)
 				{
 					grow = true;
 					Storms[index].localScale = Vector2.zero;
