@@ -6,7 +6,7 @@ public class SwordAbilityHelper : AbilityHelper
     public AudioClip SwordCast;
     public InputFacade InputFacade;
     public GameObject Highlight;
-    private TrailRenderer LineRenderer;
+    private TrailRenderer _trail;
 
     private bool Enabled;
     private float _timer;
@@ -23,7 +23,7 @@ public class SwordAbilityHelper : AbilityHelper
             InputManager.UpdateSelections(true);
             ActiveAbility.Activate();
             OverlayActive = true;
-            LineRenderer = ActiveAbility.GetComponent<TrailRenderer>();
+            _trail = ActiveAbility.GetComponent<TrailRenderer>();
             CurrentPlayer.Mana -= Cost;
             Singleton<SoundManager>.Instance.PlayOneShot(SwordCast, _main.ScreenToWorldPoint(Input.mousePosition), 1f);
         }
@@ -65,10 +65,10 @@ public class SwordAbilityHelper : AbilityHelper
             ActiveAbility.transform.position = _main.ScreenToWorldPoint(Input.mousePosition);
             _timer += Time.deltaTime;
 
-            if(LineRenderer.positionCount >= 20 || _timer >= .5f)
+            if(_trail.positionCount >= 20 || _timer >= .5f)
             {
                 _timer = 0;
-                LineRenderer.Clear();
+                _trail.Clear();
                 
                 if (CurrentPlayer.Mana < Cost)
                 {
