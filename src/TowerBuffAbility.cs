@@ -11,20 +11,20 @@ public class TowerBuffAbility : Ability
     {
         base.Activate();
         List<TowerBase> towers = Singleton<GDGameManager>.Instance.CurrentGrid.FindTowers(transform.position, 110f);
-        GameObject g = Instantiate(ParticleEffectPrefab);
-        g.transform.position = transform.position;
-        g.SetActiveWithCheck(true);
-        Destroy(g, 2f);
+        GameObject effect = Instantiate(ParticleEffectPrefab);
+        effect.transform.position = transform.position;
+        effect.SetActiveWithCheck(true);
+        Destroy(effect, 2f);
         Destroy(gameObject, 2f);
 
         for (int i = 0; i < towers.Count; i++)
         {
-            g = Instantiate(TowerEffectPrefab);
-            g.transform.position = towers[i].transform.position;
-            g.SetActiveWithCheck(true);
+            effect = Instantiate(TowerEffectPrefab);
+            effect.transform.position = towers[i].transform.position;
+            effect.SetActiveWithCheck(true);
 
             towers[i].BuffTower(1.25f, 1.5f, 1.10f, 10f);
-            Destroy(g, 10f);
+            Destroy(effect, 10f);
         }
 
         Singleton<SoundManager>.Instance.PlayOneShot(SFX, transform.position, 1f);
