@@ -53,9 +53,9 @@ public class CloudController : MonoBehaviour
     //---------------------------------------------------------------------------------------------
     void EnabelDisableObjects(bool enable)
     {
-        for (int a = 0; a < ItemsToDisable.Length; a++)
+        for (int i = 0; i < ItemsToDisable.Length; i++)
         {
-            ItemsToDisable[a].SetActiveWithCheck(enable);
+            ItemsToDisable[i].SetActiveWithCheck(enable);
         }
     }
     #endregion Button Management

@@ -68,21 +68,21 @@ public class EncyclopediaController : MonoBehaviour
             );
 
         var text = I2.Loc.ScriptLocalization.Physical + "/<color=#ff8000ff>" + I2.Loc.ScriptLocalization.Fire + "</color>";
-        for (int a = 0; a < PhysicalFire.Length; a++)
+        for (int i = 0; i < PhysicalFire.Length; i++)
         {
-            PhysicalFire[a].text = text;
+            PhysicalFire[i].text = text;
         }
 
         text = "<color=#0000ffff>" + I2.Loc.ScriptLocalization.Electrical + "</color>/<color=#ff0000ff>" + I2.Loc.ScriptLocalization.Energy + "</color>";
-        for (int b = 0; b < ElectricalEnergy.Length; b++)
+        for (int i = 0; i < ElectricalEnergy.Length; i++)
         {
-            ElectricalEnergy[b].text = text;
+            ElectricalEnergy[i].text = text;
         }
 
         text = "<color=#ff0000ff>" + I2.Loc.ScriptLocalization.Energy + "</color>/<color=#9900ccff>" + I2.Loc.ScriptLocalization.Void + "</color>";
-        for (int c = 0; c < EnergyVoid.Length; c++)
+        for (int i = 0; i < EnergyVoid.Length; i++)
         {
-            EnergyVoid[c].text = text;
+            EnergyVoid[i].text = text;
         }
     }
 
