@@ -24,9 +24,9 @@ public class ShopRewardsController : MonoBehaviour
             RewardController reward = other.gameObject.GetComponent<RewardController>();
             if (reward.RewardType == GameEnums.Rewards.Research || reward.RewardType == GameEnums.Rewards.Gem)
             {
-                GameObject o = Instantiate(ParticleEffect);
-                o.transform.position = transform.position;
-                o.SetActiveWithCheck(true);
+                GameObject effect = Instantiate(ParticleEffect);
+                effect.transform.position = transform.position;
+                effect.SetActiveWithCheck(true);
                 Singleton<SoundManager>.Instance.PlayUIEffect(Audio, 0f);
                 reward.Disable();
             }
