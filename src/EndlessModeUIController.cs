@@ -36,12 +36,12 @@ public class EndlessModeUIController: MonoBehaviour
     public void LayoutSelected(GameObject caller)
     {
         Generator.Clear();
-        PreviewOnLoad subscript = caller.GetComponent<PreviewOnLoad>();
+        PreviewOnLoad preview = caller.GetComponent<PreviewOnLoad>();
         MapSelector.transform.parent = caller.transform;
         MapSelector.transform.localPosition = Vector3.zero;
         MapSelector.transform.localRotation = Quaternion.identity;
-        _selectedLayout = subscript.Layout;
-        Generator.Generate(subscript.Layout, new Color(0.5686275f, 0, 1f, 1f), new Color(0.5882353f, 0.5882353f, 0.5882353f, 1), new Color(0.19607843f, 0.19607843f, 0.19607843f, 1));
+        _selectedLayout = preview.Layout;
+        Generator.Generate(preview.Layout, new Color(0.5686275f, 0, 1f, 1f), new Color(0.5882353f, 0.5882353f, 0.5882353f, 1), new Color(0.19607843f, 0.19607843f, 0.19607843f, 1));
     }
 
     public void ReturnPressed()
