@@ -107,67 +107,67 @@ public class PreviewGenerator : MonoBehaviour
                 // Location is given relative to the cropped region, not the layout's own indices.
                 tile.Location = new MelnoRo.Utilities.Point(x, y);
 
-                GameObject gameObject = null;
+                GameObject tileObject = null;
 
                 switch (theLayout.Tiles[x + startWidth, y + startHeight].Type)
                 {
                     case TileType.Fi:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
-                        gameObject.transform.position = location;
-                        gameObject.transform.localScale = scale;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject.transform.position = location;
+                        tileObject.transform.localScale = scale;
                         // Assigning the parent keeps the world position just set; the later
                         // rescale of _parent then shrinks all tiles together.
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = color3;
+                        tileObject.GetComponent<SpriteRenderer>().color = color3;
                         break;
                     case TileType.Wa:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
-                        gameObject.transform.position = halfLocaiton;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject.transform.position = halfLocaiton;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = color2;
+                        tileObject.GetComponent<SpriteRenderer>().color = color2;
                         break;
                     case TileType.Bu:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
-                        gameObject.transform.position = halfLocaiton;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject.transform.position = halfLocaiton;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = color1;
+                        tileObject.GetComponent<SpriteRenderer>().color = color1;
                         break;
                     case TileType.SN:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
-                        gameObject.transform.position = halfLocaiton;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject.transform.position = halfLocaiton;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
+                        tileObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
                         break;
                     case TileType.LN:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
-                        gameObject.transform.position = location;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject.transform.position = location;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
+                        tileObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
                         break;
                     case TileType.Co:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
-                        gameObject.transform.position = location;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject.transform.position = location;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = Color.cyan;
+                        tileObject.GetComponent<SpriteRenderer>().color = Color.cyan;
                         break;
                     case TileType.EC:
-                        gameObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
-                        gameObject.transform.position = location;
-                        gameObject.transform.localScale = scale;
-                        gameObject.transform.parent = _parent.transform;
+                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject.transform.position = location;
+                        tileObject.transform.localScale = scale;
+                        tileObject.transform.parent = _parent.transform;
 
-                        gameObject.GetComponent<SpriteRenderer>().color = Color.red;
+                        tileObject.GetComponent<SpriteRenderer>().color = Color.red;
                         break;
                     case TileType.NW:
                     case TileType.No:
@@ -175,9 +175,9 @@ public class PreviewGenerator : MonoBehaviour
                 }
 
                 // NW and No tiles create nothing, so their TileTransform is left untouched.
-                if (gameObject != null)
+                if (tileObject != null)
                 {
-                    tile.TileTransform = gameObject.transform;
+                    tile.TileTransform = tileObject.transform;
                 }
             }
         }
