@@ -112,7 +112,7 @@ public class PreviewGenerator : MonoBehaviour
                 switch (theLayout.Tiles[x + startWidth, y + startHeight].Type)
                 {
                     case TileType.Fi:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
                         tileObject.transform.position = location;
                         tileObject.transform.localScale = scale;
                         // Assigning the parent keeps the world position just set; the later
@@ -122,7 +122,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = color3;
                         break;
                     case TileType.Wa:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
                         tileObject.transform.position = halfLocaiton;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
@@ -130,7 +130,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = color2;
                         break;
                     case TileType.Bu:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
                         tileObject.transform.position = halfLocaiton;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
@@ -138,7 +138,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = color1;
                         break;
                     case TileType.SN:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.SmallUITile));
                         tileObject.transform.position = halfLocaiton;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
@@ -146,7 +146,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
                         break;
                     case TileType.LN:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
                         tileObject.transform.position = location;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
@@ -154,7 +154,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = new Color(0.19607843f, 0.19607843f, 0.19607843f, 1f);
                         break;
                     case TileType.Co:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
                         tileObject.transform.position = location;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
@@ -162,7 +162,7 @@ public class PreviewGenerator : MonoBehaviour
                         tileObject.GetComponent<SpriteRenderer>().color = Color.cyan;
                         break;
                     case TileType.EC:
-                        tileObject = (GameObject)Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
+                        tileObject = Instantiate(GameResources.TileResources.GetResource(TileType.LargeUITile));
                         tileObject.transform.position = location;
                         tileObject.transform.localScale = scale;
                         tileObject.transform.parent = _parent.transform;
