@@ -36,8 +36,7 @@ public class FrameRateGUI : MonoBehaviour
 		{
 			// display two fractional digits (f2 format)
 			float fps = accumilated / frames;
-			string format = System.String.Format("{0:F2} FPS", fps);
-			_guiText.text = format;
+			_guiText.text = System.String.Format("{0:F2} FPS", fps);
 
 			if (fps < 10)
 				_guiText.color = Color.red;
