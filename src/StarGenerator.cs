@@ -23,8 +23,7 @@ public class StarGenerator : MonoBehaviour {
         for (var x = 0; x < 120; x++) {
             var nebula = Instantiate(Nebula);
             nebula.transform.parent = transform;
-            var scalefactor = Random.Range(1f, 5f);
-            nebula.transform.localScale *= scalefactor;
+            nebula.transform.localScale *= Random.Range(1f, 5f);
             nebula.transform.localPosition = new Vector3(Random.Range(-24520f, 25480f), Random.Range(-24520f, 25480f), 0);
             nebula.transform.localRotation *= Quaternion.Euler(0, 0, Random.Range(0f, 360f));
             nebula.GetComponent<SpriteRenderer>().color = Random.ColorHSV(0.55710304f, 1f, 1f, 1, .75f, 1, 0.02f, 0.03f);
