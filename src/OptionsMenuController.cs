@@ -67,12 +67,12 @@ public class OptionsMenuController : MonoBehaviour
 	};
 
 	/// <summary>
-	/// _languages and _final are parallel, so a dropdown index picks the language name at the same
-	/// position.
+	/// _languages and _languageLabels are parallel, so a dropdown index picks the language name at
+	/// the same position.
 	/// </summary>
 	private List<string> _languages;
 
-	private List<string> _final;
+	private List<string> _languageLabels;
 
 	private bool _zoom;
 
@@ -125,30 +125,30 @@ public class OptionsMenuController : MonoBehaviour
 		WindowMode.value = (int)Singleton<GDGameManager>.Instance.FullScreenMode;
 		// Builds a Resolution equal to the current window size and refresh rate so IndexOf can
 		// find its entry in the list; a window size that is not listed leaves the dropdown as it is.
-		Resolution value = default(Resolution);
-		value.width = Screen.width;
-		value.height = Screen.height;
-		value.refreshRate = Screen.currentResolution.refreshRate;
-		int index = _resolutions.IndexOf(value);
+		Resolution current = default(Resolution);
+		current.width = Screen.width;
+		current.height = Screen.height;
+		current.refreshRate = Screen.currentResolution.refreshRate;
+		int index = _resolutions.IndexOf(current);
 		if (index >= 0)
 		{
 			Resolution.value = index;
 		}
 		MSAA.value = _msaaOptions.IndexOf(Singleton<GDGameManager>.Instance.MSAA);
 		_languages = LocalizationManager.GetAllLanguages(true);
-		_final = new List<string>(_languages.Count);
+		_languageLabels = new List<string>(_languages.Count);
 		for (int i = 0; i < _languages.Count; i++)
 		{
 			if (_Native.ContainsKey(_languages[i]))
 			{
-				_final.Add(_Native[_languages[i]]);
+				_languageLabels.Add(_Native[_languages[i]]);
 			}
 			else
 			{
-				_final.Add(_languages[i]);
+				_languageLabels.Add(_languages[i]);
 			}
 		}
-		LanguageDropdown.AddOptions(_final);
+		LanguageDropdown.AddOptions(_languageLabels);
 		LanguageDropdown.value = _languages.IndexOf(LocalizationManager.CurrentLanguage);
 	}
 
