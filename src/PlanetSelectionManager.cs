@@ -361,8 +361,8 @@ public class PlanetSelectionManager : MonoBehaviour {
         // real seconds pass before it is within 1 unit and snapped to zero; real-time waits keep
         // this running when Time.timeScale is 0.
         _movingIn = true;
-        var targetPosition = new Vector2(2000, 0);
-        SubPanels[index].transform.localPosition = targetPosition;
+        var startPosition = new Vector2(2000, 0);
+        SubPanels[index].transform.localPosition = startPosition;
         SubPanels[index].SetActiveWithCheck(true);
         while (Vector3.Distance(SubPanels[index].transform.localPosition, Vector3.zero) > 1) {
             SubPanels[index].transform.localPosition =
