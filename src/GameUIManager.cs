@@ -576,8 +576,8 @@ public class GameUIManager : MonoBehaviour
 
 					HandleSelectionUpdated(false);
 
-					GameObject buildEffectTemp = Instantiate(BuildEffect, InputManager.SelectedTile.TileTransform.position, Quaternion.identity);
-					Destroy(buildEffectTemp, 2f);
+					GameObject buildEffect = Instantiate(BuildEffect, InputManager.SelectedTile.TileTransform.position, Quaternion.identity);
+					Destroy(buildEffect, 2f);
 					ClearPreview();
 
 					TileSelector.SetMenu(InputManager.SelectedTile);
@@ -596,14 +596,14 @@ public class GameUIManager : MonoBehaviour
 
 				ClearPreview();
 				_buildPreview = Instantiate(GameResources.TowerResources.GetResource(SelectedTowerToBuild, 1));
-				TowerBase temp = _buildPreview.GetComponentInChildren<TowerBase>();
-				temp.BuildPreviewColor();
-				temp.enabled = false;
-				InputManager.TowerOverride = temp;
+				TowerBase previewTower = _buildPreview.GetComponentInChildren<TowerBase>();
+				previewTower.BuildPreviewColor();
+				previewTower.enabled = false;
+				InputManager.TowerOverride = previewTower;
 
 				_buildPreview.transform.position = InputManager.SelectedTile.TileTransform.position;
 
-				TileSelector.PreviewRange(temp.Properties.MaxTargetingRange);
+				TileSelector.PreviewRange(previewTower.Properties.MaxTargetingRange);
 				TileSelector.PreviewStats();
 			}
 		}
