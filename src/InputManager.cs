@@ -248,11 +248,11 @@ public static class InputManager {
             // shares that depth.
             tapped.z = position.z;
 
-            Tile t = Singleton<GDGameManager>.Instance.CurrentGrid.FindTile(tapped);
+            Tile tile = Singleton<GDGameManager>.Instance.CurrentGrid.FindTile(tapped);
             //if the tapped tile was a playerTile(open)
-            if (t.Type == TileType.Bu) {
+            if (tile.Type == TileType.Bu) {
                 //if it's the same tap as before, deselect everything
-                if (t == SelectedTile) {
+                if (tile == SelectedTile) {
                     // Tapping the buildable tile that is already selected toggles the selection
                     // off.
                     UpdateSelections(true);
@@ -261,9 +261,9 @@ public static class InputManager {
                 else {
                     // SelectedTile is set before OnTileSelected fires, so listeners can read it
                     // during the event.
-                    SelectedTile = t;
+                    SelectedTile = tile;
                     if (OnTileSelected != null) {
-                        OnTileSelected(t);
+                        OnTileSelected(tile);
                     }
                 }
             }
