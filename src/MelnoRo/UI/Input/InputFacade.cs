@@ -171,11 +171,11 @@ namespace MelnoRo.UI.Input
                     Collider2D c2D = Physics2D.OverlapPoint(GUICamera.ScreenToWorldPoint(fingers[0].ScreenPosition), UIMask);
                     if (c2D != null)
                     {
-                        AbilityHelper tA = c2D.GetComponent<AbilityHelper>();
-                        if (tA != null && tA == _currentAbility)
+                        AbilityHelper touchedAbility = c2D.GetComponent<AbilityHelper>();
+                        if (touchedAbility != null && touchedAbility == _currentAbility)
                         {
                             //If we return false...then we cancel...
-                            if (!tA.OnTap())
+                            if (!touchedAbility.OnTap())
                             {
                                 _currentAbility = null;
                             }
@@ -196,8 +196,8 @@ namespace MelnoRo.UI.Input
                     Collider2D c2D = Physics2D.OverlapPoint(GUICamera.ScreenToWorldPoint(fingers[0].ScreenPosition), UIMask);
                     if (c2D != null)
                     {
-                        AbilityHelper tA = c2D.GetComponent<AbilityHelper>();
-                        if (tA != null && tA == _currentAbility)
+                        AbilityHelper touchedAbility = c2D.GetComponent<AbilityHelper>();
+                        if (touchedAbility != null && touchedAbility == _currentAbility)
                         {
                             _currentAbility = null;
                         }
@@ -312,13 +312,13 @@ namespace MelnoRo.UI.Input
                         float zoomScale = LeanGesture.GetPinchScale(fingers);
 
                         //Make sure we stay in our bounds...
-                        float zoomFactor = Mathf.Clamp(Main.orthographicSize * (1.0f / zoomScale), OriginalSize * MinZoomScale, OriginalSize * MaxZoomScale);
+                        float zoomedSize = Mathf.Clamp(Main.orthographicSize * (1.0f / zoomScale), OriginalSize * MinZoomScale, OriginalSize * MaxZoomScale);
 
                         //Update our camera orthographic sizes
-                        Main.orthographicSize = zoomFactor;
+                        Main.orthographicSize = zoomedSize;
                         if (GUICamera != null)
                         {
-                            GUICamera.orthographicSize = zoomFactor;
+                            GUICamera.orthographicSize = zoomedSize;
                         }
 
                         //move back into our bounds...
