@@ -434,8 +434,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             100,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Easy, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Easy, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetNormalSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -445,8 +444,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             50,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Normal, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Normal, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetHardSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -456,8 +454,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             25,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Hard, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Hard, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetNightmareSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -467,8 +464,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             0,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Nightmare, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Nightmare, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     private void CleanupBeforeLoad() {
