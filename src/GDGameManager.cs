@@ -116,9 +116,8 @@ public class GDGameManager : Singleton<GDGameManager> {
         if (OnResolutionChanged != null) { OnResolutionChanged(); }
 
         SpriteManager.SpriteCache = new Dictionary<string, Sprite>();
-        var sprites = Resources.FindObjectsOfTypeAll<SVGSpriteLoaderBehaviour>();
-        foreach (var sprite in sprites) {
-            sprite.Preload();
+        foreach (var loader in Resources.FindObjectsOfTypeAll<SVGSpriteLoaderBehaviour>()) {
+            loader.Preload();
         }
         Canvas.ForceUpdateCanvases();
     }
