@@ -469,10 +469,10 @@ public class GameUIManager : MonoBehaviour
 			Camera.main.GetComponent<CameraUtilities>().PlayManaEffect(Mathf.CeilToInt(5f * remainingTime));
 		}
 
-		string waveAnimationTextTemp = string.Format(I2.Loc.ScriptLocalization.Wave_Start, EnemyManager.Instance.CurrentWaveNumber);
-		_waveAnimationText[0].text = waveAnimationTextTemp;
-		_waveAnimationText[1].text = waveAnimationTextTemp;
-		_waveAnimationText[2].text = waveAnimationTextTemp;
+		string waveText = string.Format(I2.Loc.ScriptLocalization.Wave_Start, EnemyManager.Instance.CurrentWaveNumber);
+		_waveAnimationText[0].text = waveText;
+		_waveAnimationText[1].text = waveText;
+		_waveAnimationText[2].text = waveText;
 
 		//NOTE: This reset the animator state 
 		WaveAnimation.SetActive(false);
@@ -484,10 +484,10 @@ public class GameUIManager : MonoBehaviour
 		CurrentPlayer.Credits += ResearchUtilities.GetTotalCreditsPerWave(200f);
 		Camera.main.GetComponent<CameraUtilities>().PlayCreditEffect(15);
 
-		string waveAnimationTextTemp = I2.Loc.ScriptLocalization.Wave_Cleared;
-		_waveAnimationText[0].text = waveAnimationTextTemp;
-		_waveAnimationText[1].text = waveAnimationTextTemp;
-		_waveAnimationText[2].text = waveAnimationTextTemp;
+		string waveText = I2.Loc.ScriptLocalization.Wave_Cleared;
+		_waveAnimationText[0].text = waveText;
+		_waveAnimationText[1].text = waveText;
+		_waveAnimationText[2].text = waveText;
 
 		//NOTE: This reset the animator state 
 		WaveAnimation.SetActive(false);
