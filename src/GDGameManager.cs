@@ -116,9 +116,8 @@ public class GDGameManager : Singleton<GDGameManager> {
         if (OnResolutionChanged != null) { OnResolutionChanged(); }
 
         SpriteManager.SpriteCache = new Dictionary<string, Sprite>();
-        var sprites = Resources.FindObjectsOfTypeAll<SVGSpriteLoaderBehaviour>();
-        foreach (var sprite in sprites) {
-            sprite.Preload();
+        foreach (var loader in Resources.FindObjectsOfTypeAll<SVGSpriteLoaderBehaviour>()) {
+            loader.Preload();
         }
         Canvas.ForceUpdateCanvases();
     }
@@ -434,8 +433,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             100,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Easy, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Easy, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetNormalSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -445,8 +443,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             50,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Normal, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Normal, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetHardSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -456,8 +453,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             25,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Hard, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Hard, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     public GameProperties GetNightmareSettings(GameMode mode, float researchModifier, string baseSeed, float pointModifier, float difficultyModifier, float flyingBias) {
@@ -467,8 +463,7 @@ public class GDGameManager : Singleton<GDGameManager> {
             0,
             100
         );
-        var game = new GameProperties(mode, Difficulty.Nightmare, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
-        return game;
+        return new GameProperties(mode, Difficulty.Nightmare, researchModifier, baseSeed, pointModifier, difficultyModifier, flyingBias, properties);
     }
 
     private void CleanupBeforeLoad() {

@@ -469,10 +469,10 @@ public class GameUIManager : MonoBehaviour
 			Camera.main.GetComponent<CameraUtilities>().PlayManaEffect(Mathf.CeilToInt(5f * remainingTime));
 		}
 
-		string waveAnimationTextTemp = string.Format(I2.Loc.ScriptLocalization.Wave_Start, EnemyManager.Instance.CurrentWaveNumber);
-		_waveAnimationText[0].text = waveAnimationTextTemp;
-		_waveAnimationText[1].text = waveAnimationTextTemp;
-		_waveAnimationText[2].text = waveAnimationTextTemp;
+		string waveText = string.Format(I2.Loc.ScriptLocalization.Wave_Start, EnemyManager.Instance.CurrentWaveNumber);
+		_waveAnimationText[0].text = waveText;
+		_waveAnimationText[1].text = waveText;
+		_waveAnimationText[2].text = waveText;
 
 		//NOTE: This reset the animator state 
 		WaveAnimation.SetActive(false);
@@ -484,10 +484,10 @@ public class GameUIManager : MonoBehaviour
 		CurrentPlayer.Credits += ResearchUtilities.GetTotalCreditsPerWave(200f);
 		Camera.main.GetComponent<CameraUtilities>().PlayCreditEffect(15);
 
-		string waveAnimationTextTemp = I2.Loc.ScriptLocalization.Wave_Cleared;
-		_waveAnimationText[0].text = waveAnimationTextTemp;
-		_waveAnimationText[1].text = waveAnimationTextTemp;
-		_waveAnimationText[2].text = waveAnimationTextTemp;
+		string waveText = I2.Loc.ScriptLocalization.Wave_Cleared;
+		_waveAnimationText[0].text = waveText;
+		_waveAnimationText[1].text = waveText;
+		_waveAnimationText[2].text = waveText;
 
 		//NOTE: This reset the animator state 
 		WaveAnimation.SetActive(false);
@@ -576,8 +576,8 @@ public class GameUIManager : MonoBehaviour
 
 					HandleSelectionUpdated(false);
 
-					GameObject buildEffectTemp = Instantiate(BuildEffect, InputManager.SelectedTile.TileTransform.position, Quaternion.identity);
-					Destroy(buildEffectTemp, 2f);
+					GameObject buildEffect = Instantiate(BuildEffect, InputManager.SelectedTile.TileTransform.position, Quaternion.identity);
+					Destroy(buildEffect, 2f);
 					ClearPreview();
 
 					TileSelector.SetMenu(InputManager.SelectedTile);
@@ -596,14 +596,14 @@ public class GameUIManager : MonoBehaviour
 
 				ClearPreview();
 				_buildPreview = Instantiate(GameResources.TowerResources.GetResource(SelectedTowerToBuild, 1));
-				TowerBase temp = _buildPreview.GetComponentInChildren<TowerBase>();
-				temp.BuildPreviewColor();
-				temp.enabled = false;
-				InputManager.TowerOverride = temp;
+				TowerBase previewTower = _buildPreview.GetComponentInChildren<TowerBase>();
+				previewTower.BuildPreviewColor();
+				previewTower.enabled = false;
+				InputManager.TowerOverride = previewTower;
 
 				_buildPreview.transform.position = InputManager.SelectedTile.TileTransform.position;
 
-				TileSelector.PreviewRange(temp.Properties.MaxTargetingRange);
+				TileSelector.PreviewRange(previewTower.Properties.MaxTargetingRange);
 				TileSelector.PreviewStats();
 			}
 		}
