@@ -133,14 +133,14 @@ public static class ResearchManager
 
         // Same "ResearchData" key as in Initialize and LoadPersistedData; if these keys ever
         // differ, saves land in a slot Initialize never reads.
-        SecureDataManager<List<PersistedResearchNodeData>> researchManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
+        SecureDataManager<List<PersistedResearchNodeData>> dataManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
         // Flattens every branch's nodes into one list of PersistedData records, offense first.
         // Initialize re-keys the records by Node when reading, so the position of a record in this
         // list carries no meaning.
         var data = ResearchTree.SelectMany(x => x.Values.Select(y => y.PersistedData)).ToList();
         // The full tree is written each time, not just the node that changed, so the stored list
         // always holds one record per built node.
-        researchManager.Save(data);
+        dataManager.Save(data);
         // Runs after the research list is written, so the auto-save follows the new research
         // state; LoadPersistedData does not make this call.
         SaveManager.AutoSave();
@@ -153,10 +153,10 @@ public static class ResearchManager
     /// </summary>
     public static void Initialize()
     {
-        SecureDataManager<List<PersistedResearchNodeData>> researchManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
+        SecureDataManager<List<PersistedResearchNodeData>> dataManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
         // Whatever comes back here decides each node's starting record; the code below handles a
         // null or empty result.
-        var data = researchManager.Get();
+        var data = dataManager.Get();
         // Defaults are built when nothing is stored, the list is empty, or its first record's
         // Version is below _version. Only data[0] is checked, which works because the list is
         // always written as a whole. The defaults are not saved here; they reach storage on the
@@ -1215,11 +1215,11 @@ public static class ResearchManager
 
         // Same key that Initialize reads, so the loaded records are what the next Initialize
         // starts from.
-        SecureDataManager<List<PersistedResearchNodeData>> researchManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
+        SecureDataManager<List<PersistedResearchNodeData>> dataManager = new SecureDataManager<List<PersistedResearchNodeData>>("ResearchData");
         // Saves the full tree, not just the loaded records, keeping one stored record per built
         // node.
         var dataList = ResearchTree.SelectMany(x => x.Values.Select(y => y.PersistedData)).ToList();
-        researchManager.Save(dataList);
+        dataManager.Save(dataList);
     }
 
     public static PersistedResearchNodeData[] GetPersistedData()
