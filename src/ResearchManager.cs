@@ -4,7 +4,7 @@
  * and persists every node's PersistedData record through SecureDataManager under the
  * "ResearchData" key. Initialize must run before anything else: it reads the saved record list (or
  * builds default records when it is missing, empty or older than _version), then creates every
- * ResearchNode with its level table from GetResearchNodes, a star value and a PreviousNodeData
+ * ResearchNode with its level table from GetResearchLevels, a star value and a PreviousNodeData
  * link. SelectNode stores the chosen node in SelectedNode and raises OnResearchNodeSelected, and
  * UnlockCurrentNode then acts on that stored node and saves. GetPersistedData and
  * LoadPersistedData move the same per-node records out of and back into the built tree.
@@ -36,7 +36,7 @@ public static class ResearchManager
     public delegate void ResearchNodeSelected(Vector2 position);
 
     /// <summary>
-    /// Base costs per tier. GetResearchNodes multiplies the base by the level number, so a tier-I
+    /// Base costs per tier. GetResearchLevels multiplies the base by the level number, so a tier-I
     /// line built from 30 charges 30, 60, 90 and so on, reaching 30 × 30 = 900 for its thirtieth
     /// level; tier V reaches 50 × 30 = 1500.
     /// </summary>
@@ -117,7 +117,7 @@ public static class ResearchManager
     public static void UnlockCurrentNode()
     {
         // CurrentLevel counts levels already bought and also serves as the index of the next
-        // level's entry, because GetResearchNodes stores level 1 at index 0. Example: a node built
+        // level's entry, because GetResearchLevels stores level 1 at index 0. Example: a node built
         // from base 35 at CurrentLevel 2 reads index 2, cost 35 × 3 = 105; with 100 points nothing
         // happens, with 105 the purchase goes through. At CurrentLevel 30 the first test fails and
         // the && stops the list from being read past its end.
@@ -221,7 +221,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalDamage + " I",
                 ResearchDescriptions.Offense_PhysicalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
 
         // Physical damage tiers II to V pass their own amounts (1.5, 2, 2.5, 5) in place of the
         // falling LEVELn_AMOUNT values, so this line's per-level step grows with the tier while
@@ -232,7 +232,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalDamage + " II",
                 ResearchDescriptions.Offense_PhysicalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
+                GetResearchLevels(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
 
         // Tier III steps by 2 per level at 40 per level of cost: level 10 gives 20 and costs 400.
         offenseNodes.Add(ResearchNodes.Offense_PhysicalDamage_III,
@@ -240,7 +240,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalDamage + " III",
                 ResearchDescriptions.Offense_PhysicalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
+                GetResearchLevels(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
 
         // Tier IV steps by 2.5 at 45 per level, so level 30 reaches 75 for a cost of 1350.
         offenseNodes.Add(ResearchNodes.Offense_PhysicalDamage_IV,
@@ -248,7 +248,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalDamage + " IV",
                 ResearchDescriptions.Offense_PhysicalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
+                GetResearchLevels(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
 
         // Tier V steps by 5 at 50 per level, so level 30 reaches 150 for a cost of 1500, the
         // largest per-level gain in the offense branch.
@@ -257,9 +257,9 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalDamage + " V",
                 ResearchDescriptions.Offense_PhysicalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, 5.00f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
+                GetResearchLevels(LEVEL5_COST, 5.00f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
 
-        // Single-level node: GetResearchNodes(2000, 1.00f, 1) yields one entry with amount 1 and
+        // Single-level node: GetResearchLevels(2000, 1.00f, 1) yields one entry with amount 1 and
         // cost 2000, so one purchase maxes it. It links to Offense_PhysicalDamage_V, passes 80 as
         // its star value, and its name carries no numeral suffix.
         offenseNodes.Add(ResearchNodes.Offense_TrueDamage_I,
@@ -267,14 +267,14 @@ public static class ResearchManager
                 ResearchNames.Offense_TrueDamage,
                 ResearchDescriptions.Offense_TrueDamage,
                 "{0}%",
-                GetResearchNodes(2000, 1.00f, 1), 80, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
+                GetResearchLevels(2000, 1.00f, 1), 80, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_PhysicalPen_I,
             new ResearchNode(dictData[ResearchNodes.Offense_PhysicalPen_I],
                 ResearchNames.Offense_PhysicalPenetration + " I",
                 ResearchDescriptions.Offense_PhysicalPenetration,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
 
         // From here on most lines use the matching LEVELn trio: tier II costs 35n per level n for
         // 0.75n, with 9 as its star value.
@@ -283,7 +283,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalPenetration + " II",
                 ResearchDescriptions.Offense_PhysicalPenetration,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
 
         // Tier III under the standard trio: level 30 gives 0.5 × 30 = 15 for 40 × 30 = 1200.
         offenseNodes.Add(ResearchNodes.Offense_PhysicalPen_III,
@@ -291,7 +291,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalPenetration + " III",
                 ResearchDescriptions.Offense_PhysicalPenetration,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
 
         // Tier IV under the standard trio: level 30 gives 0.25 × 30 = 7.5 for 45 × 30 = 1350.
         offenseNodes.Add(ResearchNodes.Offense_PhysicalPen_IV,
@@ -299,7 +299,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalPenetration + " IV",
                 ResearchDescriptions.Offense_PhysicalPenetration,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
 
         // Tier V under the standard trio: level n gives 0.1n as a float product for 50n, so level
         // 30 shows about 3 and costs 1500.
@@ -308,7 +308,7 @@ public static class ResearchManager
                 ResearchNames.Offense_PhysicalPenetration + " V",
                 ResearchDescriptions.Offense_PhysicalPenetration,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
 
         // Shield damage tier n links to penetration tier n, giving the chain physical damage, then
         // penetration, then shield damage at each tier.
@@ -317,7 +317,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ShieldDamage + " I",
                 ResearchDescriptions.Offense_ShieldDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_I, 5)));
 
         // Linked to PhysicalPen_II, so this tier hangs off the second tier of penetration, not off
         // ShieldDamage_I.
@@ -326,14 +326,14 @@ public static class ResearchManager
                 ResearchNames.Offense_ShieldDamage + " II",
                 ResearchDescriptions.Offense_ShieldDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_II, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_ShieldDamage_III,
             new ResearchNode(dictData[ResearchNodes.Offense_ShieldDamage_III],
                 ResearchNames.Offense_ShieldDamage + " III",
                 ResearchDescriptions.Offense_ShieldDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_III, 5)));
 
         // Tier IV keeps the standard trio: 45n cost, 0.25n amount, 36 as its star value.
         offenseNodes.Add(ResearchNodes.Offense_ShieldDamage_IV,
@@ -341,7 +341,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ShieldDamage + " IV",
                 ResearchDescriptions.Offense_ShieldDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_IV, 5)));
 
         // The last shield tier links to PhysicalPen_V; no offense node links to any shield damage
         // node.
@@ -350,7 +350,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ShieldDamage + " V",
                 ResearchDescriptions.Offense_ShieldDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalPen_V, 5)));
 
         // Elemental damage branches off physical damage tier by tier, alongside penetration, and
         // opens the effect lines that follow.
@@ -359,7 +359,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ElementalDamage + " I",
                 ResearchDescriptions.Offense_ElementalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_I, 5)));
 
         // Like physical damage, elemental tiers II to V pass their own amounts (1.5, 2, 2.5, 3),
         // so this line grows with the tier instead of shrinking.
@@ -368,14 +368,14 @@ public static class ResearchManager
                 ResearchNames.Offense_ElementalDamage + " II",
                 ResearchDescriptions.Offense_ElementalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_II, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_ElementalDamage_III,
             new ResearchNode(dictData[ResearchNodes.Offense_ElementalDamage_III],
                 ResearchNames.Offense_ElementalDamage + " III",
                 ResearchDescriptions.Offense_ElementalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_III, 5)));
 
         // Tier IV steps by 2.5 at 45 per level; level 4 gives 10 for a cost of 180.
         offenseNodes.Add(ResearchNodes.Offense_ElementalDamage_IV,
@@ -383,7 +383,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ElementalDamage + " IV",
                 ResearchDescriptions.Offense_ElementalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_IV, 5)));
 
         // Tier V is where the two damage lines differ: 3 per level here against 5 on physical
         // damage V, at the same 50 per level of cost.
@@ -392,7 +392,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ElementalDamage + " V",
                 ResearchDescriptions.Offense_ElementalDamage,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, 3.00f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, 3.00f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_PhysicalDamage_V, 5)));
 
         // Bio, fire and frost effect tiers all link to the elemental damage node of the same tier,
         // so buying into elemental tier n concerns three effect lines at once.
@@ -401,14 +401,14 @@ public static class ResearchManager
                 ResearchNames.Offense_BioEffect + " I",
                 ResearchDescriptions.Offense_BioEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_BioEffect_II,
             new ResearchNode(dictData[ResearchNodes.Offense_BioEffect_II],
                 ResearchNames.Offense_BioEffect + " II",
                 ResearchDescriptions.Offense_BioEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
 
         // Standard tier III trio; bio III at level 2 gives 1 for a cost of 80.
         offenseNodes.Add(ResearchNodes.Offense_BioEffect_III,
@@ -416,14 +416,14 @@ public static class ResearchManager
                 ResearchNames.Offense_BioEffect + " III",
                 ResearchDescriptions.Offense_BioEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_BioEffect_IV,
             new ResearchNode(dictData[ResearchNodes.Offense_BioEffect_IV],
                 ResearchNames.Offense_BioEffect + " IV",
                 ResearchDescriptions.Offense_BioEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
 
         // Links to Offense_ElementalDamage_V, the same node as fire V and frost V.
         offenseNodes.Add(ResearchNodes.Offense_BioEffect_V,
@@ -431,7 +431,7 @@ public static class ResearchManager
                 ResearchNames.Offense_BioEffect + " V",
                 ResearchDescriptions.Offense_BioEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
 
         // Display text comes from the FlameEffect entries of ResearchNames and
         // ResearchDescriptions while the key is Offense_FireEffect_I; the two are paired only
@@ -441,14 +441,14 @@ public static class ResearchManager
                 ResearchNames.Offense_FlameEffect + " I",
                 ResearchDescriptions.Offense_FlameEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_FireEffect_II,
             new ResearchNode(dictData[ResearchNodes.Offense_FireEffect_II],
                 ResearchNames.Offense_FlameEffect + " II",
                 ResearchDescriptions.Offense_FlameEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
 
         // Standard tier III trio linked to ElementalDamage_III, same as bio III and frost III.
         offenseNodes.Add(ResearchNodes.Offense_FireEffect_III,
@@ -456,14 +456,14 @@ public static class ResearchManager
                 ResearchNames.Offense_FlameEffect + " III",
                 ResearchDescriptions.Offense_FlameEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_FireEffect_IV,
             new ResearchNode(dictData[ResearchNodes.Offense_FireEffect_IV],
                 ResearchNames.Offense_FlameEffect + " IV",
                 ResearchDescriptions.Offense_FlameEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
 
         // Tier V of fire uses 50n and 0.1n like every standard tier V.
         offenseNodes.Add(ResearchNodes.Offense_FireEffect_V,
@@ -471,21 +471,21 @@ public static class ResearchManager
                 ResearchNames.Offense_FlameEffect + " V",
                 ResearchDescriptions.Offense_FlameEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_FrostEffect_I,
             new ResearchNode(dictData[ResearchNodes.Offense_FrostEffect_I],
                 ResearchNames.Offense_FrostEffect + " I",
                 ResearchDescriptions.Offense_FrostEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_I, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_FrostEffect_II,
             new ResearchNode(dictData[ResearchNodes.Offense_FrostEffect_II],
                 ResearchNames.Offense_FrostEffect + " II",
                 ResearchDescriptions.Offense_FrostEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_II, 5)));
 
         // Standard tier III trio; at level 30 this gives 15 for 1200.
         offenseNodes.Add(ResearchNodes.Offense_FrostEffect_III,
@@ -493,14 +493,14 @@ public static class ResearchManager
                 ResearchNames.Offense_FrostEffect + " III",
                 ResearchDescriptions.Offense_FrostEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_III, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_FrostEffect_IV,
             new ResearchNode(dictData[ResearchNodes.Offense_FrostEffect_IV],
                 ResearchNames.Offense_FrostEffect + " IV",
                 ResearchDescriptions.Offense_FrostEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_IV, 5)));
 
         // Frost V ends the range scanned by the offense default-record loop in Initialize.
         offenseNodes.Add(ResearchNodes.Offense_FrostEffect_V,
@@ -508,7 +508,7 @@ public static class ResearchManager
                 ResearchNames.Offense_FrostEffect + " V",
                 ResearchDescriptions.Offense_FrostEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_ElementalDamage_V, 5)));
 
         // Electrical effect is the only effect line linked to another effect: tier n links to
         // frost tier n instead of elemental damage, one step deeper in the chain.
@@ -517,14 +517,14 @@ public static class ResearchManager
                 ResearchNames.Offense_ElectricalEffect + " I",
                 ResearchDescriptions.Offense_ElectricalEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_I, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_ElectricalEffect_II,
             new ResearchNode(dictData[ResearchNodes.Offense_ElectricalEffect_II],
                 ResearchNames.Offense_ElectricalEffect + " II",
                 ResearchDescriptions.Offense_ElectricalEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_II, 5)));
 
         // Linked to FrostEffect_III; the level table is the standard tier III one.
         offenseNodes.Add(ResearchNodes.Offense_ElectricalEffect_III,
@@ -532,14 +532,14 @@ public static class ResearchManager
                 ResearchNames.Offense_ElectricalEffect + " III",
                 ResearchDescriptions.Offense_ElectricalEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_III, 5)));
 
         offenseNodes.Add(ResearchNodes.Offense_ElectricalEffect_IV,
             new ResearchNode(dictData[ResearchNodes.Offense_ElectricalEffect_IV],
                 ResearchNames.Offense_ElectricalEffect + " IV",
                 ResearchDescriptions.Offense_ElectricalEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_IV, 5)));
 
         // Deepest offense tier: it links to FrostEffect_V, which links to ElementalDamage_V, which
         // links to PhysicalDamage_V.
@@ -548,7 +548,7 @@ public static class ResearchManager
                 ResearchNames.Offense_ElectricalEffect + " V",
                 ResearchDescriptions.Offense_ElectricalEffect,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Offense, ResearchNodes.Offense_FrostEffect_V, 5)));
 
 
         // Added first, so the offense dictionary sits at index 0 of ResearchTree.
@@ -567,7 +567,7 @@ public static class ResearchManager
                 ResearchNames.Towers_Damage + " I",
                 ResearchDescriptions.Towers_Damage,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
 
         // Tower damage tiers II to V pass their own amounts (1.5, 2, 2.5, 5), the same shape as
         // offense physical damage.
@@ -576,14 +576,14 @@ public static class ResearchManager
                 ResearchNames.Towers_Damage + " II",
                 ResearchDescriptions.Towers_Damage,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
+                GetResearchLevels(LEVEL2_COST, 1.50f, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerDamage_III,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerDamage_III],
                 ResearchNames.Towers_Damage + " III",
                 ResearchDescriptions.Towers_Damage,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
+                GetResearchLevels(LEVEL3_COST, 2.00f, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
 
         // Tier IV steps by 2.5; level 20 gives 50 for a cost of 900.
         towerNodes.Add(ResearchNodes.Towers_TowerDamage_IV,
@@ -591,7 +591,7 @@ public static class ResearchManager
                 ResearchNames.Towers_Damage + " IV",
                 ResearchDescriptions.Towers_Damage,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
+                GetResearchLevels(LEVEL4_COST, 2.50f, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
 
         // Tier V steps by 5 per level, reaching 150 at level 30 for 1500.
         towerNodes.Add(ResearchNodes.Towers_TowerDamage_V,
@@ -599,7 +599,7 @@ public static class ResearchManager
                 ResearchNames.Towers_Damage + " V",
                 ResearchDescriptions.Towers_Damage,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, 5f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
+                GetResearchLevels(LEVEL5_COST, 5f, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
 
         // Tower cost tier n links to tower damage tier n and uses the standard trio.
         towerNodes.Add(ResearchNodes.Towers_TowerCost_I,
@@ -607,14 +607,14 @@ public static class ResearchManager
                 ResearchNames.Towers_Cost + " I",
                 ResearchDescriptions.Towers_Cost,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerCost_II,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerCost_II],
                 ResearchNames.Towers_Cost + " II",
                 ResearchDescriptions.Towers_Cost,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
 
         // Standard tier III: level 30 gives 15 for 1200.
         towerNodes.Add(ResearchNodes.Towers_TowerCost_III,
@@ -622,14 +622,14 @@ public static class ResearchManager
                 ResearchNames.Towers_Cost + " III",
                 ResearchDescriptions.Towers_Cost,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerCost_IV,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerCost_IV],
                 ResearchNames.Towers_Cost + " IV",
                 ResearchDescriptions.Towers_Cost,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
 
         // Links to Towers_TowerDamage_V; level n costs 50n for 0.1n.
         towerNodes.Add(ResearchNodes.Towers_TowerCost_V,
@@ -637,7 +637,7 @@ public static class ResearchManager
                 ResearchNames.Towers_Cost + " V",
                 ResearchDescriptions.Towers_Cost,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_V, 5)));
 
         // Range and rate of fire pass LEVEL1_AMOUNT / 2 = 0.5 at every tier, so all five tiers add
         // the same 0.5 per level (15 at level 30) while the cost still rises with LEVELn_COST.
@@ -646,14 +646,14 @@ public static class ResearchManager
                 ResearchNames.Towers_Range + " I",
                 ResearchDescriptions.Towers_Range,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT / 2, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT / 2, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_I, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerRange_II,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerRange_II],
                 ResearchNames.Towers_Range + " II",
                 ResearchDescriptions.Towers_Range,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL1_AMOUNT / 2, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL1_AMOUNT / 2, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_II, 5)));
 
         // Same 0.5 step as range I, but at 40 per level: level 30 costs 1200 for 15.
         towerNodes.Add(ResearchNodes.Towers_TowerRange_III,
@@ -661,14 +661,14 @@ public static class ResearchManager
                 ResearchNames.Towers_Range + " III",
                 ResearchDescriptions.Towers_Range,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL1_AMOUNT / 2, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL1_AMOUNT / 2, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_III, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerRange_IV,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerRange_IV],
                 ResearchNames.Towers_Range + " IV",
                 ResearchDescriptions.Towers_Range,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL1_AMOUNT / 2, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL1_AMOUNT / 2, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_IV, 5)));
 
         // Tier V keeps the 0.5 step at 50 per level, so its level 30 costs 1500 where range I's
         // costs 900 for the same 15.
@@ -677,7 +677,7 @@ public static class ResearchManager
                 ResearchNames.Towers_Range + " V",
                 ResearchDescriptions.Towers_Range,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL1_AMOUNT / 2, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL1_AMOUNT / 2, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerDamage_V, 5)));
 
         // Rate of fire tier n links to range tier n, giving the chain tower damage, then range,
         // then rate of fire.
@@ -686,14 +686,14 @@ public static class ResearchManager
                 ResearchNames.Towers_RateOfFire + " I",
                 ResearchDescriptions.Towers_RateOfFire,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT / 2, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT / 2, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_I, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerRateOfFire_II,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerRateOfFire_II],
                 ResearchNames.Towers_RateOfFire + " II",
                 ResearchDescriptions.Towers_RateOfFire,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL1_AMOUNT / 2, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL1_AMOUNT / 2, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_II, 5)));
 
         // Same flat 0.5 step; level 10 gives 5 for 400.
         towerNodes.Add(ResearchNodes.Towers_TowerRateOfFire_III,
@@ -701,14 +701,14 @@ public static class ResearchManager
                 ResearchNames.Towers_RateOfFire + " III",
                 ResearchDescriptions.Towers_RateOfFire,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL1_AMOUNT / 2, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL1_AMOUNT / 2, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_III, 5)));
 
         towerNodes.Add(ResearchNodes.Towers_TowerRateOfFire_IV,
             new ResearchNode(dictData[ResearchNodes.Towers_TowerRateOfFire_IV],
                 ResearchNames.Towers_RateOfFire + " IV",
                 ResearchDescriptions.Towers_RateOfFire,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL1_AMOUNT / 2, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL1_AMOUNT / 2, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_IV, 5)));
 
         // Links to Towers_TowerRange_V and ends the range scanned by the towers default-record
         // loop.
@@ -717,7 +717,7 @@ public static class ResearchManager
                 ResearchNames.Towers_RateOfFire + " V",
                 ResearchDescriptions.Towers_RateOfFire,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL1_AMOUNT / 2, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL1_AMOUNT / 2, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Towers, ResearchNodes.Towers_TowerRange_V, 5)));
 
         // Added second, so the towers dictionary sits at index 1.
         ResearchTree.Add(towerNodes);
@@ -734,7 +734,7 @@ public static class ResearchManager
                 ResearchNames.Utility_PlayerHealth + " I",
                 ResearchDescriptions.Utility_PlayerHealth,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
 
         // Player health tiers II to V keep LEVEL1_AMOUNT, so every tier adds 1 per level; only
         // cost and star value change with the tier.
@@ -743,14 +743,14 @@ public static class ResearchManager
                 ResearchNames.Utility_PlayerHealth + " II",
                 ResearchDescriptions.Utility_PlayerHealth,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL1_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL1_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_PlayerHealth_III,
             new ResearchNode(dictData[ResearchNodes.Utility_PlayerHealth_III],
                 ResearchNames.Utility_PlayerHealth + " III",
                 ResearchDescriptions.Utility_PlayerHealth,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL1_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL1_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
 
         // Tier IV: level 30 gives 30 for 45 × 30 = 1350.
         utilityNodes.Add(ResearchNodes.Utility_PlayerHealth_IV,
@@ -758,7 +758,7 @@ public static class ResearchManager
                 ResearchNames.Utility_PlayerHealth + " IV",
                 ResearchDescriptions.Utility_PlayerHealth,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL1_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL1_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
 
         // Tier V: still 1 per level, now at 50 per level of cost.
         utilityNodes.Add(ResearchNodes.Utility_PlayerHealth_V,
@@ -766,7 +766,7 @@ public static class ResearchManager
                 ResearchNames.Utility_PlayerHealth + " V",
                 ResearchDescriptions.Utility_PlayerHealth,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL1_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL1_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
 
         // Wave bonus tier n links to player health tier n and uses the standard trio.
         utilityNodes.Add(ResearchNodes.Utility_WaveBonus_I,
@@ -774,14 +774,14 @@ public static class ResearchManager
                 ResearchNames.Utility_WaveBonus + " I",
                 ResearchDescriptions.Utility_WaveBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_WaveBonus_II,
             new ResearchNode(dictData[ResearchNodes.Utility_WaveBonus_II],
                 ResearchNames.Utility_WaveBonus + " II",
                 ResearchDescriptions.Utility_WaveBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
 
         // Standard tier III: level 6 gives 3 for 240.
         utilityNodes.Add(ResearchNodes.Utility_WaveBonus_III,
@@ -789,14 +789,14 @@ public static class ResearchManager
                 ResearchNames.Utility_WaveBonus + " III",
                 ResearchDescriptions.Utility_WaveBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_WaveBonus_IV,
             new ResearchNode(dictData[ResearchNodes.Utility_WaveBonus_IV],
                 ResearchNames.Utility_WaveBonus + " IV",
                 ResearchDescriptions.Utility_WaveBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
 
         // Links to PlayerHealth_V; 0.1n for 50n.
         utilityNodes.Add(ResearchNodes.Utility_WaveBonus_V,
@@ -804,7 +804,7 @@ public static class ResearchManager
                 ResearchNames.Utility_WaveBonus + " V",
                 ResearchDescriptions.Utility_WaveBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_V, 5)));
 
         // Start bonus tier n links to wave bonus tier n, giving the chain health, then wave bonus,
         // then start bonus.
@@ -813,14 +813,14 @@ public static class ResearchManager
                 ResearchNames.Utility_StartBonus + " I",
                 ResearchDescriptions.Utility_StartBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_I, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_StartBonus_II,
             new ResearchNode(dictData[ResearchNodes.Utility_StartBonus_II],
                 ResearchNames.Utility_StartBonus + " II",
                 ResearchDescriptions.Utility_StartBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_II, 5)));
 
         // Standard tier III trio linked to WaveBonus_III.
         utilityNodes.Add(ResearchNodes.Utility_StartBonus_III,
@@ -828,14 +828,14 @@ public static class ResearchManager
                 ResearchNames.Utility_StartBonus + " III",
                 ResearchDescriptions.Utility_StartBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_III, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_StartBonus_IV,
             new ResearchNode(dictData[ResearchNodes.Utility_StartBonus_IV],
                 ResearchNames.Utility_StartBonus + " IV",
                 ResearchDescriptions.Utility_StartBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_IV, 5)));
 
         // Deepest start bonus tier, linked to WaveBonus_V.
         utilityNodes.Add(ResearchNodes.Utility_StartBonus_V,
@@ -843,7 +843,7 @@ public static class ResearchManager
                 ResearchNames.Utility_StartBonus + " V",
                 ResearchDescriptions.Utility_StartBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_WaveBonus_V, 5)));
 
         // Credit bounty tier n also links to player health tier n, a second line beside wave
         // bonus.
@@ -852,14 +852,14 @@ public static class ResearchManager
                 ResearchNames.Utility_BountyBonus + " I",
                 ResearchDescriptions.Utility_BountyBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_I, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_CreditBounty_II,
             new ResearchNode(dictData[ResearchNodes.Utility_CreditBounty_II],
                 ResearchNames.Utility_BountyBonus + " II",
                 ResearchDescriptions.Utility_BountyBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_II, 5)));
 
         // Standard tier III: level 30 gives 15 for 1200.
         utilityNodes.Add(ResearchNodes.Utility_CreditBounty_III,
@@ -867,14 +867,14 @@ public static class ResearchManager
                 ResearchNames.Utility_BountyBonus + " III",
                 ResearchDescriptions.Utility_BountyBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_III, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_CreditBounty_IV,
             new ResearchNode(dictData[ResearchNodes.Utility_CreditBounty_IV],
                 ResearchNames.Utility_BountyBonus + " IV",
                 ResearchDescriptions.Utility_BountyBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_IV, 5)));
 
         // Links to PlayerHealth_V, the same node wave bonus V links to.
         utilityNodes.Add(ResearchNodes.Utility_CreditBounty_V,
@@ -882,7 +882,7 @@ public static class ResearchManager
                 ResearchNames.Utility_BountyBonus + " V",
                 ResearchDescriptions.Utility_BountyBonus,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_PlayerHealth_V, 5)));
 
         // Research bounty tier n links to credit bounty tier n.
         utilityNodes.Add(ResearchNodes.Utility_ResearchBounty_I,
@@ -890,7 +890,7 @@ public static class ResearchManager
                 ResearchNames.Utility_ResearchBounty + " I",
                 ResearchDescriptions.Utility_ResearchBounty,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_I, 5)));
 
         // Research bounty tiers II to V keep LEVEL1_COST, so every tier costs 30n while the amount
         // falls with the tier. Tier II's level 30 costs 900 for 22.5.
@@ -899,14 +899,14 @@ public static class ResearchManager
                 ResearchNames.Utility_ResearchBounty + " II",
                 ResearchDescriptions.Utility_ResearchBounty,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_II, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_II, 5)));
 
         utilityNodes.Add(ResearchNodes.Utility_ResearchBounty_III,
             new ResearchNode(dictData[ResearchNodes.Utility_ResearchBounty_III],
                 ResearchNames.Utility_ResearchBounty + " III",
                 ResearchDescriptions.Utility_ResearchBounty,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_III, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_III, 5)));
 
         // Tier IV: 30n cost for 0.25n, so level 30 costs 900 for 7.5.
         utilityNodes.Add(ResearchNodes.Utility_ResearchBounty_IV,
@@ -914,7 +914,7 @@ public static class ResearchManager
                 ResearchNames.Utility_ResearchBounty + " IV",
                 ResearchDescriptions.Utility_ResearchBounty,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_IV, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_IV, 5)));
 
         // Tier V: 30n for 0.1n, so level 30 costs 900 for about 3, against 1500 for the same
         // amount on other tier V lines.
@@ -923,7 +923,7 @@ public static class ResearchManager
                 ResearchNames.Utility_ResearchBounty + " V",
                 ResearchDescriptions.Utility_ResearchBounty,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_V, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_V, 5)));
 
         // Single-level node shown with the "{0}" format, without a percent sign; it costs 2000,
         // passes 18 as its star value and links to CreditBounty_I.
@@ -932,7 +932,7 @@ public static class ResearchManager
                 ResearchNames.Utility_ComboMeter + " I",
                 ResearchDescriptions.Utility_ComboMeter,
                 "{0}",
-                GetResearchNodes(2000, 1, 1), 18, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_I, 5)));
+                GetResearchLevels(2000, 1, 1), 18, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_I, 5)));
 
         // The second combo step costs 3000, passes 36 as its star value and links to
         // CreditBounty_III rather than to ComboLevel_I.
@@ -941,7 +941,7 @@ public static class ResearchManager
                 ResearchNames.Utility_ComboMeter + " II",
                 ResearchDescriptions.Utility_ComboMeter,
                 "{0}",
-                GetResearchNodes(3000, 1, 1), 36, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_III, 5)));
+                GetResearchLevels(3000, 1, 1), 36, new PreviousNodeData(ResearchBranches.Utility, ResearchNodes.Utility_CreditBounty_III, 5)));
 
         // Added third, so the utility dictionary sits at index 2.
         ResearchTree.Add(utilityNodes);
@@ -958,7 +958,7 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaMeter + " I",
                 ResearchDescriptions.Abilities_ManaMeter,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, null));
 
         // Mana meter tiers II to V keep LEVEL1_AMOUNT, adding 1 per level at every tier like
         // player health.
@@ -967,14 +967,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaMeter + " II",
                 ResearchDescriptions.Abilities_ManaMeter,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL1_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL1_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaMeterLimit_III,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaMeterLimit_III],
                 ResearchNames.Abilities_ManaMeter + " III",
                 ResearchDescriptions.Abilities_ManaMeter,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL1_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL1_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
 
         // Tier IV: level 30 gives 30 for 1350.
         abilityNodes.Add(ResearchNodes.Abilities_ManaMeterLimit_IV,
@@ -982,14 +982,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaMeter + " IV",
                 ResearchDescriptions.Abilities_ManaMeter,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL1_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL1_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaMeterLimit_V,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaMeterLimit_V],
                 ResearchNames.Abilities_ManaMeter + " V",
                 ResearchDescriptions.Abilities_ManaMeter,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL1_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL1_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
 
         // Single-level node costing 5000, the highest single price in the tree, with 100 as its
         // star value; it links to ManaMeterLimit_V and uses the "{0}" format.
@@ -998,7 +998,7 @@ public static class ResearchManager
                 ResearchNames.Abilities_AdditionalAbility,
                 ResearchDescriptions.Abilities_AdditionalAbility,
                 "{0}",
-                GetResearchNodes(5000, 1, 1), 100, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
+                GetResearchLevels(5000, 1, 1), 100, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
 
         // Mana regen tier n links to mana meter tier n and uses the standard trio.
         abilityNodes.Add(ResearchNodes.Abilities_ManaRegen_I,
@@ -1006,14 +1006,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaRegen + " I",
                 ResearchDescriptions.Abilities_ManaRegen,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaRegen_II,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaRegen_II],
                 ResearchNames.Abilities_ManaRegen + " II",
                 ResearchDescriptions.Abilities_ManaRegen,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
 
         // Standard tier III: level 30 gives 15 for 1200.
         abilityNodes.Add(ResearchNodes.Abilities_ManaRegen_III,
@@ -1021,21 +1021,21 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaRegen + " III",
                 ResearchDescriptions.Abilities_ManaRegen,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaRegen_IV,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaRegen_IV],
                 ResearchNames.Abilities_ManaRegen + " IV",
                 ResearchDescriptions.Abilities_ManaRegen,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaRegen_V,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaRegen_V],
                 ResearchNames.Abilities_ManaRegen + " V",
                 ResearchDescriptions.Abilities_ManaRegen,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
 
         // Mana start tier n links to mana regen tier n, giving the chain mana meter, then regen,
         // then start.
@@ -1044,14 +1044,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaStart + " I",
                 ResearchDescriptions.Abilities_ManaStart,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_I, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaStart_II,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaStart_II],
                 ResearchNames.Abilities_ManaStart + " II",
                 ResearchDescriptions.Abilities_ManaStart,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_II, 5)));
 
         // Tier III of mana start is also the node CoreShield links to below.
         abilityNodes.Add(ResearchNodes.Abilities_ManaStart_III,
@@ -1059,21 +1059,21 @@ public static class ResearchManager
                 ResearchNames.Abilities_ManaStart + " III",
                 ResearchDescriptions.Abilities_ManaStart,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_III, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaStart_IV,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaStart_IV],
                 ResearchNames.Abilities_ManaStart + " IV",
                 ResearchDescriptions.Abilities_ManaStart,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_IV, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_ManaStart_V,
             new ResearchNode(dictData[ResearchNodes.Abilities_ManaStart_V],
                 ResearchNames.Abilities_ManaStart + " V",
                 ResearchDescriptions.Abilities_ManaStart,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaRegen_V, 5)));
 
         // Ability duration tier n links to mana meter tier n, a second line beside mana regen.
         abilityNodes.Add(ResearchNodes.Abilities_AbilityDuration_I,
@@ -1081,14 +1081,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_AbilityDuration + " I",
                 ResearchDescriptions.Abilities_AbilityDuration,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_I, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_AbilityDuration_II,
             new ResearchNode(dictData[ResearchNodes.Abilities_AbilityDuration_II],
                 ResearchNames.Abilities_AbilityDuration + " II",
                 ResearchDescriptions.Abilities_AbilityDuration,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_II, 5)));
 
         // Standard tier III trio linked to ManaMeterLimit_III.
         abilityNodes.Add(ResearchNodes.Abilities_AbilityDuration_III,
@@ -1096,21 +1096,21 @@ public static class ResearchManager
                 ResearchNames.Abilities_AbilityDuration + " III",
                 ResearchDescriptions.Abilities_AbilityDuration,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_III, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_AbilityDuration_IV,
             new ResearchNode(dictData[ResearchNodes.Abilities_AbilityDuration_IV],
                 ResearchNames.Abilities_AbilityDuration + " IV",
                 ResearchDescriptions.Abilities_AbilityDuration,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_IV, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_AbilityDuration_V,
             new ResearchNode(dictData[ResearchNodes.Abilities_AbilityDuration_V],
                 ResearchNames.Abilities_AbilityDuration + " V",
                 ResearchDescriptions.Abilities_AbilityDuration,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaMeterLimit_V, 5)));
 
         // Area range tier n links to ability duration tier n.
         abilityNodes.Add(ResearchNodes.Abilities_AOERange_I,
@@ -1118,14 +1118,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_AOERange + " I",
                 ResearchDescriptions.Abilities_AOERange,
                 "{0}%",
-                GetResearchNodes(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_I, 5)));
+                GetResearchLevels(LEVEL1_COST, LEVEL1_AMOUNT, 30), LEVEL1_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_I, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_AOERange_II,
             new ResearchNode(dictData[ResearchNodes.Abilities_AOERange_II],
                 ResearchNames.Abilities_AOERange + " II",
                 ResearchDescriptions.Abilities_AOERange,
                 "{0}%",
-                GetResearchNodes(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_II, 5)));
+                GetResearchLevels(LEVEL2_COST, LEVEL2_AMOUNT, 30), LEVEL2_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_II, 5)));
 
         // Standard tier III: level 12 gives 6 for 480.
         abilityNodes.Add(ResearchNodes.Abilities_AOERange_III,
@@ -1133,14 +1133,14 @@ public static class ResearchManager
                 ResearchNames.Abilities_AOERange + " III",
                 ResearchDescriptions.Abilities_AOERange,
                 "{0}%",
-                GetResearchNodes(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_III, 5)));
+                GetResearchLevels(LEVEL3_COST, LEVEL3_AMOUNT, 30), LEVEL3_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_III, 5)));
 
         abilityNodes.Add(ResearchNodes.Abilities_AOERange_IV,
             new ResearchNode(dictData[ResearchNodes.Abilities_AOERange_IV],
                 ResearchNames.Abilities_AOERange + " IV",
                 ResearchDescriptions.Abilities_AOERange,
                 "{0}%",
-                GetResearchNodes(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_IV, 5)));
+                GetResearchLevels(LEVEL4_COST, LEVEL4_AMOUNT, 30), LEVEL4_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_IV, 5)));
 
         // Last five-tier ability node, linked to AbilityDuration_V.
         abilityNodes.Add(ResearchNodes.Abilities_AOERange_V,
@@ -1148,7 +1148,7 @@ public static class ResearchManager
                 ResearchNames.Abilities_AOERange + " V",
                 ResearchDescriptions.Abilities_AOERange,
                 "{0}%",
-                GetResearchNodes(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_V, 5)));
+                GetResearchLevels(LEVEL5_COST, LEVEL5_AMOUNT, 30), LEVEL5_STARS, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AbilityDuration_V, 5)));
         // Single-level node costing 2000 with 30 as its star value; it links to AOERange_II,
         // partway along the area range line.
         abilityNodes.Add(ResearchNodes.Abilities_TowerBuff_I,
@@ -1156,7 +1156,7 @@ public static class ResearchManager
                 ResearchNames.Abilities_TowerBuff,
                 ResearchDescriptions.Abilities_TowerBuff,
                 "{0}",
-                GetResearchNodes(2000, 1, 1), 30, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AOERange_II, 5)));
+                GetResearchLevels(2000, 1, 1), 30, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_AOERange_II, 5)));
 
         // Single-level node costing 3000 with 50 as its star value, linked to ManaStart_III; it
         // ends the range scanned by the abilities default-record loop.
@@ -1165,7 +1165,7 @@ public static class ResearchManager
                 ResearchNames.Abilities_CoreShield,
                 ResearchDescriptions.Abilities_CoreShield,
                 "{0}",
-                GetResearchNodes(3000, 1, 1), 50, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaStart_III, 5)));
+                GetResearchLevels(3000, 1, 1), 50, new PreviousNodeData(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaStart_III, 5)));
 
         // Added last, so the abilities dictionary sits at index 3.
         ResearchTree.Add(abilityNodes);
@@ -1180,7 +1180,7 @@ public static class ResearchManager
     /// yields (0.5, 40), (1.0, 80) and so on up to (15, 1200). A count of 0 gives an empty table,
     /// and such a node can never be bought.
     /// </summary>
-    private static List<ResearchLevelData> GetResearchNodes(int baseCost, float amount, int count)
+    private static List<ResearchLevelData> GetResearchLevels(int baseCost, float amount, int count)
     {
         // The capacity is preset to count, so the list does not grow while it is filled.
         var result = new List<ResearchLevelData>(count);
