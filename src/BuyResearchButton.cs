@@ -85,8 +85,8 @@ public class BuyResearchButton : MonoBehaviour
 
     System.Collections.IEnumerator PlayResearchEffect()
     {
-        var finalCount = RPAmount / 50;
-        for (var it = 0; it < finalCount; ++it)
+        var effectCount = RPAmount / 50;
+        for (var i = 0; i < effectCount; ++i)
         {
             Camera.main.GetComponent<CameraUtilities>().PlayResearchEffect(5);
             yield return new WaitForSeconds(1f / 60f);
