@@ -150,10 +150,10 @@ public class ResearchButton : SimpleButton
         backImage.rectTransform.SetSize(new Vector2(60, 20));
         backImage.raycastTarget = false;
         
-        GameObject go = new GameObject();
-        go.name = "Generated Text";
-        go.transform.parent = textBackground.transform;
-        _text = go.AddComponent<Text>();
+        GameObject textObject = new GameObject();
+        textObject.name = "Generated Text";
+        textObject.transform.parent = textBackground.transform;
+        _text = textObject.AddComponent<Text>();
        
         _text.fontSize = 18;
         // Shows levels done out of total, e.g. 1 of 3 levels gives "1/3".
@@ -166,7 +166,7 @@ public class ResearchButton : SimpleButton
         _text.verticalOverflow = VerticalWrapMode.Overflow;
 
         // Nudges the text slightly down within its background.
-        go.transform.localPosition = new Vector3(0, -2f, 0f);
+        textObject.transform.localPosition = new Vector3(0, -2f, 0f);
     }
     
     private void SetChildren(Color color)
