@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Abilities in play (J21), cast from their buttons through the input facade, and the loadout (J31).
+// Abilities in play, cast from their buttons through the input facade, and the loadout.
 public class AbilityTests : IDisposable
 {
     private GameAbilityController _abilities;

@@ -5,7 +5,7 @@ using MelnoRo.Utilities;
 using UnityEngine;
 using Xunit;
 
-// The board, paths, waves and enemies (J14-J17, J27), through GDGameManager.LoadLevel as the game starts a mission.
+// The board, paths, waves and enemies, through GDGameManager.LoadLevel as the game starts a mission.
 public class BoardTests : IDisposable
 {
     public BoardTests()

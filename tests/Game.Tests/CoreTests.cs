@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 
 // The game's core: boot, rate request, profile and cloud save, sound, difficulty, a mission won,
-// achievements and the player data kept between runs (J01, J02, J06, J07, J09, J11, J33, J34).
+// achievements and the player data kept between runs.
 public class CoreTests : IDisposable
 {
     public CoreTests()

@@ -6,8 +6,8 @@ using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using Xunit;
 
-// Endless mode set up, launched and rewarded (J12, J13), the camera (J26), dev mode (J28) and the
-// social handlers of J06, each run from the handler that the scene's button calls.
+// Endless mode set up, launched and rewarded, the camera, dev mode and the
+// social handlers, each run from the handler that the scene's button calls.
 public class EndlessTests : IDisposable
 {
     public EndlessTests()

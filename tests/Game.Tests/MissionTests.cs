@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The campaign path (J08, J10, J22-J24): a planet and a level chosen on the campaign screen, the mission launched,
+// The campaign path: a planet and a level chosen on the campaign screen, the mission launched,
 // played with its HUD, paused, sped up, restarted, lost and continued once through the ad, won, and the next level.
 // The scenes are empty in the stand-in, so each time one loads the test builds the objects it would hold.
 public class MissionTests : IDisposable

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Research: earned in play (J25), the tree and its purchase (J29), and its effects (J30).
+/// Research: earned in play, the tree and its purchase, and its effects.
 /// </summary>
 public class ResearchTests
 {

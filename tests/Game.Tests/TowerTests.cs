@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Towers (J18-J20): building through the device stand-in, targeting, firing and damage, the info panel.
+// Towers: building through the device stand-in, targeting, firing and damage, the info panel.
 public class TowerTests : IDisposable
 {
     private TileSelector _selector;
