@@ -12,8 +12,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The menus and screens between games: the options and encyclopedia overlays, the exit prompt and the shop,
-// and the tower descriptions of the tower info panel.
+// The menus and screens between games: the options and encyclopedia overlays, the exit prompt and the shop.
 public class MenuTests : IDisposable
 {
     public MenuTests()
