@@ -220,15 +220,15 @@ public class AbilityTests : IDisposable
         controller.SubPanels = new[] { new GameObject("Setup"), new GameObject("Loadout") };
         endless.SetActive(true);
 
-        var obj = TestGame.Inactive("AbilityLoadout");
-        var loadout = obj.AddComponent<AbilityLoadoutController>();
+        var screen = TestGame.Inactive("AbilityLoadout");
+        var loadout = screen.AddComponent<AbilityLoadoutController>();
         loadout.EndlessController = controller;
         loadout.PlanetSelectionController = null;
         loadout.RPButton = PriceButton("RP");
         loadout.GemButton = PriceButton("Gems");
         loadout.SwordButton = new GameObject("SwordTile");
         loadout.SwordButton.AddComponent<SpriteRenderer>().color = Color.gray;
-        obj.SetActive(true);
+        screen.SetActive(true);
         return loadout;
     }
 

@@ -68,10 +68,10 @@ public class TowerTests : IDisposable
 
     private static SimpleButton Button(GameObject parent, string name, Vector3 localPosition)
     {
-        var obj = Child(parent, name, localPosition);
-        obj.layer = LayerMask.NameToLayer("UI");
-        obj.AddComponent<BoxCollider2D>().size = new Vector2(40f, 40f);
-        return obj.AddComponent<SimpleButton>();
+        var buttonObject = Child(parent, name, localPosition);
+        buttonObject.layer = LayerMask.NameToLayer("UI");
+        buttonObject.AddComponent<BoxCollider2D>().size = new Vector2(40f, 40f);
+        return buttonObject.AddComponent<SimpleButton>();
     }
 
     private static Tile Tile(int x, int y) => TestGame.Tile(x, y);
