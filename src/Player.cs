@@ -12,7 +12,7 @@ public class Player
    {
         Health = ResearchUtilities.GetTotalPlayerHealth(properties.Health);
         Credits = ResearchUtilities.GetTotalStartCredits(properties.Credits);
-        Mana = ResearchUtilities.GetSartingMana(properties.Mana);
+        Mana = ResearchUtilities.GetStartingMana(properties.Mana);
         ManaCap = ResearchUtilities.GetTotalMana(properties.ManaCap);
     }
 

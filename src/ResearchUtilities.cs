@@ -107,7 +107,7 @@ public static class ResearchUtilities
         return Increase(research, GetBonus(ResearchBranches.Utility, ResearchNodes.Utility_ResearchBounty_I, ResearchNodes.Utility_ResearchBounty_V));
     }
 
-    public static float GetSartingMana(float mana)
+    public static float GetStartingMana(float mana)
     {
         return Increase(mana, GetBonus(ResearchBranches.Abilities, ResearchNodes.Abilities_ManaStart_I, ResearchNodes.Abilities_ManaStart_V));
     }
