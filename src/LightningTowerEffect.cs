@@ -17,7 +17,7 @@ public class LightningTowerEffect : MonoBehaviour
 
 	private void OnEnable()
 	{
-		_startPos = base.transform.position;
+		_startPos = transform.position;
 		StartCoroutine(StormEffect());
 	}
 
@@ -30,27 +30,27 @@ public class LightningTowerEffect : MonoBehaviour
 		{
 			if (grow)
 			{
-				base.transform.localScale = new Vector2(base.transform.localScale.x + 0.1f, base.transform.localScale.y + 0.1f);
+				transform.localScale = new Vector2(transform.localScale.x + 0.1f, transform.localScale.y + 0.1f);
 				StormRenderer.color = new Color(Color.r, Color.g, Color.b, StormRenderer.color.a + 0.1f);
-				if (base.transform.localScale.x >= target)
+				if (transform.localScale.x >= target)
 				{
 					grow = false;
-					base.transform.localScale = new Vector2(target, target);
+					transform.localScale = new Vector2(target, target);
 					StormRenderer.color = Color;
 				}
 			}
 			else
 			{
-				base.transform.localScale = new Vector2(base.transform.localScale.x - 0.1f, base.transform.localScale.y - 0.1f);
+				transform.localScale = new Vector2(transform.localScale.x - 0.1f, transform.localScale.y - 0.1f);
 				StormRenderer.color = new Color(Color.r, Color.g, Color.b, StormRenderer.color.a - 0.2f);
 				// From a target of 1.05, shrinking takes 11 ticks, about 0.55 seconds, before the
 				// object is destroyed.
-				if (base.transform.localScale.x <= 0f)
+				if (transform.localScale.x <= 0f)
 				{
-					Object.Destroy(base.gameObject);
+					Object.Destroy(gameObject);
 				}
 			}
-			base.transform.position = new Vector2(_startPos.x + Random.Range(-1f, 1f), _startPos.y + Random.Range(-1f, 1f));
+			transform.position = new Vector2(_startPos.x + Random.Range(-1f, 1f), _startPos.y + Random.Range(-1f, 1f));
 			yield return new WaitForSeconds(0.050000004f);
 		}
 	}

@@ -26,7 +26,7 @@ public class NapalmAbility : Ability
 	{
 		base.Activate();
 		_tickCount = 0;
-		Collider2D[] enemies = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(132f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
+		Collider2D[] enemies = Physics2D.OverlapCircleAll(transform.position, ResearchUtilities.GetAbilityRange(132f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
 		for (int i = 0; i < enemies.Length; i++)
 		{
 			EnemyBase enemy = enemies[i].GetComponent<EnemyBase>();
@@ -35,7 +35,7 @@ public class NapalmAbility : Ability
 				enemy.AttemptToDamage(ResearchUtilities.GetTotalDamage(_damageType, _damage + enemy.SpawnedHealth * 0.03f), _damageType, 35f);
 			}
 		}
-		Singleton<SoundManager>.Instance.PlayOneShot(SFX, base.transform.position);
+		Singleton<SoundManager>.Instance.PlayOneShot(SFX, transform.position);
 		Camera.main.GetComponent<CameraUtilities>().Shake(0.15f);
 		StartCoroutine(Explode());
 	}
@@ -43,21 +43,21 @@ public class NapalmAbility : Ability
 	private IEnumerator Explode()
 	{
 		GameObject particles = Object.Instantiate(ParticleEffectPrefab);
-		particles.transform.position = base.transform.position;
-		particles.SetActiveWithCheck(value: true);
+		particles.transform.position = transform.position;
+		particles.SetActiveWithCheck(true);
 		while (_tickCount != 16)
 		{
 			_tickCount++;
 			ApplyDamage();
 			yield return new WaitForSeconds(0.5f);
 		}
-		Object.Destroy(base.gameObject);
+		Object.Destroy(gameObject);
 		Object.Destroy(particles);
 	}
 
 	private void ApplyDamage()
 	{
-		Collider2D[] enemies = Physics2D.OverlapCircleAll(base.transform.position, ResearchUtilities.GetAbilityRange(110f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
+		Collider2D[] enemies = Physics2D.OverlapCircleAll(transform.position, ResearchUtilities.GetAbilityRange(110f), Singleton<GDGameManager>.Instance.BothMaskAbilities);
 		for (int i = 0; i < enemies.Length; i++)
 		{
 			EnemyBase enemy = enemies[i].GetComponent<EnemyBase>();

@@ -276,26 +276,26 @@ public class NewEnemyController : MonoBehaviour
 		// The enum value picks the matching entry from each of the four arrays. Each entry is
 		// stored before it is shown so CloseInfo can hide it later.
 		_lastImage = EnemyImages[(int)enemy];
-		_lastImage.SetActiveWithCheck(value: true);
+		_lastImage.SetActiveWithCheck(true);
 		_lastAbility = EnemyAbilities[(int)enemy];
-		_lastAbility.SetActiveWithCheck(value: true);
+		_lastAbility.SetActiveWithCheck(true);
 		_lastT1 = T1Towers[(int)enemy];
-		_lastT1.SetActiveWithCheck(value: true);
+		_lastT1.SetActiveWithCheck(true);
 		_lastT2 = T2Towers[(int)enemy];
-		_lastT2.SetActiveWithCheck(value: true);
+		_lastT2.SetActiveWithCheck(true);
 		// The root is activated last, after its contents are in place.
-		Root.SetActiveWithCheck(value: true);
+		Root.SetActiveWithCheck(true);
 	}
 
 	public void CloseInfo()
 	{
 		// Hides the root and the objects remembered from EnableEnemyInfo, then tells the game
 		// manager the panel is closed.
-		Root.SetActiveWithCheck(value: false);
-		_lastImage.SetActiveWithCheck(value: false);
-		_lastAbility.SetActive(value: false);
-		_lastT1.SetActive(value: false);
-		_lastT2.SetActive(value: false);
+		Root.SetActiveWithCheck(false);
+		_lastImage.SetActiveWithCheck(false);
+		_lastAbility.SetActive(false);
+		_lastT1.SetActive(false);
+		_lastT2.SetActive(false);
 		Singleton<GDGameManager>.Instance.NewInfoClosed();
 	}
 
