@@ -26,7 +26,7 @@ public class LoadMainScene : MonoBehaviour
 				MainCamera.backgroundColor = new Color(0.1f, 0.1f, 0.1f, 1f);
 				CurrentPlayer.HideRate = true;
 				ReviewText.text = string.Format(ScriptLocalization.TheRequest, "<b> Geometry Defense </b>", "<b>" + ScriptLocalization.Review + "</b>", "<b>" + ScriptLocalization.Rating + "</b>", "Talvotor Pelsaren");
-				RatePanel.SetActiveWithCheck(value: true);
+				RatePanel.SetActiveWithCheck(true);
 			}
 			else
 			{
